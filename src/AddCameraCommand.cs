@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// Creates ARCamera from its prefab unless an object with that name exists.
+/// </summary>
+public class AddCameraCommand : BaseCommand
+{
+	public AddCameraCommand(){}
+
+	public override void Execute() 
+	{
+		Object Anim_object = GameObject.Find("ARCamera");
+
+		if(!Anim_object)
+		{
+			Object resourses_prefab = Resources.Load("Prefabs/Vuforia/ARCamera", typeof(GameObject));
+			if(!resourses_prefab)
+			{
+				Log.Error("Resources.Load  prefab == NULL");
+			}
+			else
+			{
+				GameObject ARCamera = (Object.Instantiate(resourses_prefab, Vector3.zero, Quaternion.identity) as GameObject);
+				ARCamera.transform.position = Vector3.one;
+				// Other commands find the camera by the name "ARCamera", so it must stay.
+				ARCamera.name = "ARCamera";
+				ARCamera.AddComponent<CameraView>();
+			}
+		}
+		else
+		{
+			Log.Error("ARCamera Redy");
+		}
+
+		Log.Write("AddCameraCommand End");
+	}
+}

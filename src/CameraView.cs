@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class CameraView : BaseView
+{
+	AudioListener al;
+
+	public void LoadView()
+	{
+		al = gameObject.GetComponent<AudioListener>();
+
+        Log.Write("Init CameraView");
+	}
+
+    private void Update()
+    {
+        float volume = SFXManager.Instance.GetMusicVolume();
+        if (al != null)
+        {
+            // A music volume of 0.2 or less disables the listener, which silences effects too. It
+            // is checked every frame.
+            al.enabled = (volume > 0.2f);
+        }
+    }
+
+    public void RemoveView()
+	{
+		Log.Write("Remove CameraView");
+	}
+}

@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Debug: adds ten random ingredients, which may repeat.
+/// </summary>
+public class DebugAddIngredients : BaseCommand
+{
+	public DebugAddIngredients(){}
+
+	[Inject]public IngredientsInventoryModel inventory { get; private set; }
+	[Inject]public IngredientsPrototypeManager ingredients { get; private set; }
+
+	public override void Execute() 
+	{ 
+		List<Ingredient> iList=new List<Ingredient>();
+		List<Ingredient> tList=new List<Ingredient>();
+		tList.AddRange(ingredients.All());
+		for (int i = 0; i < 10; i++) 
+		{
+			// Needs a non-empty catalog; with no entries the index is out of range.
+			iList.Add(tList[Random.Range(0,tList.Count)]);
+		}
+		inventory.Add(iList);
+		dispatcher.Dispatch(EventGlobal.E_IngredientsInventoryUpdateView,inventory);
+	}
+}

@@ -1,0 +1,77 @@
+using System;
+using Firebase.Analytics;
+using strange.extensions.command.impl;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// Shows the find-vumark popup and loads its prefab synchronously from Resources the first time.
+/// </summary>
+public class UICanvasFindVumarkPopUpShowCommand : BaseCommand
+{
+    public static Canvas canvas = null;
+
+    public UICanvasFindVumarkPopUpShowCommand() { }
+
+    public override void Execute()
+    {
+        Object prefab = GameObject.Find("UICanvasFindVumarkPopUp");
+        // GameObject.Find sees only active objects; an inactive popup counts as absent, and a
+        // second copy is loaded.
+        if (!prefab)
+        {
+            var instancePrefab = Resources.Load("Prefabs/UI/UICanvasFindVumarkPopUp", typeof(GameObject));
+
+            if (!instancePrefab)
+            {
+                Log.Error("Resources.Load  prefab == NULL");
+            }
+            else
+            {
+                GameObject instance = Object.Instantiate(instancePrefab, Vector3.zero, Quaternion.identity) as GameObject;
+                instance.transform.position = Vector3.one;
+                // The name must match the Find calls here and in the hide command.
+                instance.name = "UICanvasFindVumarkPopUp";
+                canvas = instance.GetComponent<Canvas>();
+                GameObject cameraLoader = getCamera();
+                if (cameraLoader != null)
+                {
+                    Camera cam = cameraLoader.GetComponent<Camera>();
+                    Canvas preloader = instance.GetComponent<Canvas>();
+                    if (preloader != null && cam != null)
+                    {
+                        // In ScreenSpaceOverlay mode the canvas draws above all cameras.
+                        // worldCamera takes effect only in ScreenSpaceCamera mode.
+                        preloader.renderMode = RenderMode.ScreenSpaceOverlay;
+                        preloader.worldCamera = cam;
+                    }
+                }
+                
+                if (mediationBinder != null)
+                {
+                    BaseView view = instance.GetComponent<BaseView>();
+                    if (view)
+                    {
+                    }
+                    else
+                    {
+                        Log.Error("UICanvasFindVumarkPopUp == NULL");
+                    }
+                }
+            }
+        }
+        else
+        {
+            if (canvas != null)
+            {
+                canvas.enabled = true;
+            }
+            else
+            {
+                Log.Error("canvas UICanvasFindVumarkPopUp == NULL");
+            }
+        }
+
+        Log.Write("UICanvasFindVumarkPopUpShowCommand End");
+    }
+}

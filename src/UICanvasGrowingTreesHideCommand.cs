@@ -1,0 +1,50 @@
+using System;
+using DG.Tweening;
+using Firebase.Analytics;
+using strange.extensions.command.impl;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+/// <summary>
+/// Plays the trees screen's hide animation, then destroys it and re-enables the mini-games menu
+/// buttons.
+/// </summary>
+public class UICanvasGrowingTreesHideCommand : BaseCommand
+{
+    private GameObject obj;
+
+    public UICanvasGrowingTreesHideCommand() { }
+
+    public override void Execute()
+    {
+        obj = GameObject.Find("UICanvasGrowingTreesScreen");
+        // Needs a bool payload; unlike the show command, it has no default for null.
+        bool direction = (bool) eventData.data;
+        if (!obj)
+        {
+            Log.Error("GameObject.Find UICanvasGrowingTreesScreen == NULL");
+        }
+        else
+        {
+            UIGrowingTreesScreenView view = obj.GetComponent<UIGrowingTreesScreenView>();
+            // Held until the animation calls Hide. If the screen is not found, the command ends at
+            // once and the buttons are not re-enabled.
+            Retain();
+            view.Hide(direction, Hide);
+        }
+        
+        Resources.UnloadUnusedAssets();
+        Log.Write("UICanvasGrowingTreesHideCommand");
+    }
+    
+    private void Hide()
+    {
+        Release();
+        obj.GetComponent<Canvas>().enabled = false;
+        Object.Destroy(obj);
+        obj = null;
+        Resources.UnloadUnusedAssets();
+        // Dispatched only after the animation has finished.
+        dispatcher.Dispatch(EventGlobal.E_UIMiniGamesSwitchMenuSetButtonsInteractable);
+    }
+}

@@ -1,0 +1,26 @@
+using strange.extensions.command.impl;
+using UnityEngine;
+
+public class UIHUDTutorialHideCommand : BaseCommand
+{
+    public override void Execute()
+    {
+        // Found by name among active objects, so an inactive tutorial only logs an error.
+        GameObject UIPauseMenuPage = GameObject.Find("UICanvasHUDTutorial");
+        if (!UIPauseMenuPage)
+        {
+            Log.Error("GameObject.Find UICanvasHUDTutorial == NULL");
+        }
+        else
+        {
+            Canvas canvas = UIPauseMenuPage.GetComponent<Canvas>();
+            // Disabling the canvas hides it this frame, before Destroy completes. A Canvas
+            // component is required.
+            canvas.enabled = false;
+
+            Object.Destroy(UIPauseMenuPage);
+            UIPauseMenuPage = null;
+        }
+        Log.Write("UIHUDTutorialHideCommand");
+    }
+}

@@ -1,0 +1,34 @@
+using Zalvolio;
+using UnityEngine;
+using strange.extensions.context.api;
+using ZalvolioDataStep;
+
+public class ZalvolioHiAnimationMediator : strange.extensions.mediation.impl.BaseMediator
+{
+    [Inject]
+    public ZalvolioHiAnimationView view { get; set; }
+
+    public override void PreRegister()
+    {
+
+    }
+
+    public override void OnRegister()
+    {
+    	view.LoadView();
+
+    }
+
+    public override void OnRemove()
+    {
+    	view.RemoveView();
+
+    }
+
+    /// <summary>
+    /// Empty override; the base back-button handling does not run for this screen.
+    /// </summary>
+    public override void onAppBackButton()
+    {
+    }
+}
