@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Resets the three story unlock timers and, unless the event data is true, the per-story unlock
+/// Resets the story unlock timer and, unless the event data is true, the per-story unlock
 /// flags, then reloads the stories and refreshes their view.
 /// </summary>
 public class DebugDiscardHeroicStoriesSavesCommand : BaseCommand
@@ -14,9 +14,7 @@ public class DebugDiscardHeroicStoriesSavesCommand : BaseCommand
         // The event data must be a bool; any other payload throws on this cast.
         bool isSkipTimer = (bool)eventData.data;
 
-        PlayerPrefs.DeleteKey("energyUnlockDateTime");
-        PlayerPrefs.DeleteKey("powerUnlockDateTime");
-        PlayerPrefs.DeleteKey("intellectUnlockDateTime");
+        PlayerPrefs.DeleteKey("cardUnlockDateTime");
 
         if (!isSkipTimer)
         {

@@ -240,6 +240,7 @@ public class MainContextRoot : MVCSContext
 
 		mediationBinder.BindView<UIZalvolioAdviceView>().ToMediator<UIZalvolioAdviceMediator>();
 		mediationBinder.BindView<UIUnlockedRecipePopUpView>().ToMediator<UIUnlockedRecipePopUpMediator>();
+		mediationBinder.BindView<ZalvolioHiAnimationView>().ToMediator<ZalvolioHiAnimationMediator>();
 		
 		// not enough zalvolio coins
 		mediationBinder.BindView<UINotEnoughCoinsPopUpView>().ToMediator<UINotenoughCoinsPopUpMediator>();

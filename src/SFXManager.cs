@@ -9,6 +9,10 @@ using UnityEngine;
 /// </summary>
 public class SFXManager
 { //singleton
+	public const string POPUP_APEAR = "popup_apear";
+	public const string EXIT_BUTTON = "exit_button";
+	public const string BUTTON_SOUND = "button_sound";
+	public const string SOUND_ON = "sound_on";
 
 	private SimpleJSON.JSONClass jClass;
 

@@ -11,7 +11,7 @@ public class UICanvasOtherBooksShowCommand : BaseCommand
 
     public override void Execute()
     {
-		GameObject UICanvasSettingsGO = GameObject.Find("UICanvasSettings");
+		GameObject UICanvasSettingsGO = GameObject.Find(ConstText.UI.UICanvasOtherBooks);
 		if(!UICanvasSettingsGO){
             Object prefab = Resources.Load("Prefabs/UI/UICanvasOtherBooks", typeof(GameObject));
 

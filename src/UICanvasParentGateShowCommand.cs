@@ -9,9 +9,7 @@ public class UICanvasParentGateShowCommand : BaseCommand
 
     public override void Execute()
     {
-        // Searches for "ParentGate" while the instance is named "UICanvasParentGate", so each call
-        // creates a new instance.
-        var gameObject = GameObject.Find("ParentGate");
+        var gameObject = GameObject.Find("UICanvasParentGate");
         if (!gameObject)
         {
             var prefab = Resources.Load("Prefabs/UI/UICanvasParentGate", typeof(GameObject));

@@ -1,0 +1,6 @@
+public enum CookType
+{
+    Mixing,
+    Baking,
+    Glazing
+}

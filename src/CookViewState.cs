@@ -1,0 +1,5 @@
+public enum CookViewState
+{
+    Cook,
+    Feed
+}

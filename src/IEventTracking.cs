@@ -1,0 +1,7 @@
+/// <summary>
+/// Analytics events.
+/// </summary>
+public interface IEventTracking
+{
+	void LogEvent(string name);
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Marks what an inventory slot can hold (Ingredient, SweetTreeSeed).
+/// </summary>
+public interface IInventorySlot
+{
+}

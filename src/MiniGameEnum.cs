@@ -1,0 +1,6 @@
+public enum MiniGameEnum
+{
+    Cooking,
+    GrowingTrees,
+    HeroicStories
+}

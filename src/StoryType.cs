@@ -1,0 +1,6 @@
+public enum StoryType
+{
+    Power,
+    Energy,
+    Intellect
+}

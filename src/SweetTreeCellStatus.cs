@@ -1,0 +1,11 @@
+public enum SweetTreeCellStatus
+{
+    Locked,
+    Free,
+    Empty = Free,
+    Sprout,
+    Plant,
+    Tree,
+    Fruitful,
+    Dead
+}

@@ -1,0 +1,11 @@
+public enum TutorialScreen
+{
+    MiniGamesMenuCooking,
+    CookingInventory,
+    CookingTypes,
+    CookingFeed,
+    TreesInventory,
+    StoriesTypes,
+    StoriesStory,
+    StoriesOptions
+}

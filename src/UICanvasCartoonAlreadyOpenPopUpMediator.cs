@@ -1,0 +1,22 @@
+using strange.extensions.mediation.impl;
+
+public class UICanvasCartoonAlreadyOpenPopUpMediator : BaseMediator
+{
+	[Inject]
+	public UICanvasCartoonAlreadyOpenPopUpView view { get; set; }
+
+	public override void OnRegister()
+	{
+		view.LoadView();
+	}
+
+	public override void OnRemove()
+	{
+		view.RemoveView();
+	}
+
+	public override void onAppBackButton()
+	{
+		view.OnBack();
+	}
+}

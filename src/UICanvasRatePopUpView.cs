@@ -1,0 +1,45 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Asks for a review. Rate opens the store and is remembered for good; later stops the question
+/// for this session (UICanvasCheckRatePopUpCommand reads both).
+/// </summary>
+public class UICanvasRatePopUpView : UIBasePopUpView
+{
+	public const string STORE_URL = "market://details?id=com.gamestudio.example";
+	public Button rateButton;
+	public Button laterButton;
+
+	public void LoadView()
+	{
+		AnimateOpening();
+		AddListenerToButton(rateButton, OnRate);
+		AddListenerToButton(laterButton, OnBack);
+	}
+
+	void OnRate()
+	{
+		Application.OpenURL(STORE_URL);
+		PlayerPrefs.SetInt("reviewed", 1);
+		Executer.Execute(CloseDelayed());
+	}
+
+	public void OnBack()
+	{
+		RateUsModel.isFirstLaunch = false;
+		Executer.Execute(CloseDelayed());
+	}
+
+	IEnumerator CloseDelayed()
+	{
+		AnimateClosing();
+		yield return new WaitForSeconds(closingTime);
+		dispatcher.Dispatch(EventGlobal.E_UICanvasRatePopUpHide);
+	}
+
+	public void RemoveView()
+	{
+	}
+}

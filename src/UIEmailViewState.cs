@@ -1,0 +1,7 @@
+public enum UIEmailViewState
+{
+    Idle = 0,
+    Sending,
+    Success,
+    Fail
+}

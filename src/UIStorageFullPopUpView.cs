@@ -1,0 +1,33 @@
+using System.Collections;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shown when a downloaded cartoon could not be written; close hides it.
+/// </summary>
+public class UIStorageFullPopUpView : UIBasePopUpView
+{
+	public Button closeButton;
+
+	public void LoadView()
+	{
+		AnimateOpening();
+		AddListenerToButton(closeButton, OnBack);
+	}
+
+	public void OnBack()
+	{
+		Executer.Execute(CloseDelayed());
+	}
+
+	IEnumerator CloseDelayed()
+	{
+		AnimateClosing();
+		yield return new WaitForSeconds(closingTime);
+		dispatcher.Dispatch(EventGlobal.E_UIStorageFullPopUpHide);
+	}
+
+	public void RemoveView()
+	{
+	}
+}

@@ -1,0 +1,22 @@
+using strange.extensions.mediation.impl;
+
+public class UISunEnergyNotEnoughPopUpMediator : BaseMediator
+{
+	[Inject]
+	public UISunEnergyNotEnoughPopUpView view { get; set; }
+
+	public override void OnRegister()
+	{
+		view.LoadView();
+	}
+
+	public override void OnRemove()
+	{
+		view.RemoveView();
+	}
+
+	public override void onAppBackButton()
+	{
+		view.OnBack();
+	}
+}

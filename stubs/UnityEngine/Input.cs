@@ -1,0 +1,42 @@
+// Stand-in for the Unity engine: Input, set by the host (touches, keys; the mouse follows the first touch).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum KeyCode { Escape = 27 }
+
+    public struct Touch
+    {
+        public int fingerId { get; set; }
+        public Vector2 position { get; set; }
+        public Vector2 deltaPosition { get; set; }
+        public TouchPhase phase { get; set; }
+    }
+
+    public static class Input
+    {
+        static Touch[] current = Array.Empty<Touch>();
+        static readonly HashSet<KeyCode> pressed = new(), down = new();
+
+        public static void SetTouches(params Touch[] touches) => current = touches;
+        public static void PressKey(KeyCode key) => pressed.Add(key);
+
+        internal static void BeginFrame()
+        {
+            down.Clear();
+            down.UnionWith(pressed);
+            pressed.Clear();
+        }
+
+        public static Touch[] touches => (Touch[])current.Clone();
+        public static int touchCount => current.Length;
+        public static Vector3 acceleration => default;
+        public static Vector3 mousePosition => current.Length > 0 ? current[0].position : default;
+        public static bool GetKeyDown(KeyCode key) => down.Contains(key);
+        public static bool GetMouseButton(int button) => button == 0 && current.Length > 0 && current[0].phase is not (TouchPhase.Ended or TouchPhase.Canceled);
+        public static bool GetMouseButtonUp(int button) => button == 0 && current.Any(t => t.phase == TouchPhase.Ended);
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using System.Reflection;
+using StandIn;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts the game as the example does, on a fresh save folder and fresh game statics.
+public abstract class GameTest : IDisposable
+{
+	protected readonly string saves = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+
+	protected GameTest()
+	{
+		Player.Reset();
+		foreach (var type in typeof(MainContextRoot).Assembly.GetTypes())
+		{
+			if (type.ContainsGenericParameters)
+				continue;
+			foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (!f.IsLiteral && !f.IsInitOnly)
+					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			type.TypeInitializer?.Invoke(null, null);
+		}
+		Directory.CreateDirectory(saves);
+		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", saves);
+		Environment.SetEnvironmentVariable("WEB_STANDIN", GameServer.Start());
+	}
+
+	protected static string Do(params string[] lines)
+	{
+		string output = "";
+		foreach (var line in lines)
+			output += Program.Do(line);
+		return output;
+	}
+
+	protected static string Seen() => Program.Seen();
+
+	public void Dispose()
+	{
+		Player.Reset();
+	}
+}
