@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using StandIn;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Vuforia;
 
@@ -14,7 +15,7 @@ public static class Program
 	static void Main()
 	{
 		Start();
-		Console.WriteLine("ready: click <path> | vumark <id>|lost | marker <name>|lost | floor | swipe dx dy | pinch factor | back | wait <s> | screen | quit");
+		Console.WriteLine("ready: click <path> | hold <path> <s> | type <path> <text> | vumark <id>|lost | marker <name>|lost | floor | swipe dx dy | pinch factor | back | wait <s> | screen | quit");
 		string line;
 		while (!Player.QuitRequested && (line = Console.ReadLine()) != null && line.Trim() != "quit")
 			Console.Write(Do(line));
@@ -44,6 +45,8 @@ public static class Program
 			switch (a[0])
 			{
 				case "click": output = Click(arg); break;
+				case "hold": output = Hold(a[1], F(a[2])); break;
+				case "type": output = TypeText(a[1], string.Join(" ", a.Skip(2))); break;
 				case "vumark": if (arg == "lost") StandInCamera.LoseVuMark(); else StandInCamera.ShowVuMark(int.Parse(arg)); break;
 				case "marker": if (arg == "lost") StandInCamera.LoseMarker(); else StandInCamera.ShowMarker(arg); break;
 				case "floor": StandInCamera.ShowFloor(); break;
@@ -83,8 +86,43 @@ public static class Program
 			button.onClick.Invoke();
 		else if (toggle && toggle.interactable)
 			toggle.isOn = !toggle.isOn;
+		else if (go && go.GetComponent<Collider>())
+			Tap(go);
 		else
 			return (go ? "not clickable: " : "not found: ") + path + "\n";
+		return "";
+	}
+
+	// A tap on an object of the AR scene: one finger put on it (under the touch) for a frame, then lifted.
+	static void Tap(GameObject go)
+	{
+		var at = new Vector2(Screen.width / 2f, Screen.height / 2f);
+		Input.Under = go;
+		Touches(TouchPhase.Began, Vector2.zero, at);
+		Touches(TouchPhase.Ended, Vector2.zero, at);
+		Input.SetTouches();
+		Input.Under = null;
+	}
+
+	// A press on the object held for some seconds, as the event system delivers it: pointer down, then up.
+	static string Hold(string path, float seconds)
+	{
+		var go = GameObject.Find(path);
+		if (!go)
+			return "not found: " + path + "\n";
+		go.GetComponent<IPointerDownHandler>()?.OnPointerDown(new PointerEventData());
+		Player.Run(seconds);
+		go.GetComponent<IPointerUpHandler>()?.OnPointerUp(new PointerEventData());
+		return "";
+	}
+
+	// Typing into a text field: its Text gets the text.
+	static string TypeText(string path, string text)
+	{
+		var field = GameObject.Find(path)?.GetComponent<Text>();
+		if (!field)
+			return "not found: " + path + "\n";
+		field.text = text;
 		return "";
 	}
 
@@ -127,13 +165,14 @@ public static class Program
 		Player.Step();
 	}
 
-	// What the player sees: active objects (not under a disabled canvas), with texts and controls.
+	// What the player sees: active objects (not under a disabled canvas, not scaled to nothing (a canvas keeps the screen's
+	// scale), no transparent text), with texts and controls.
 	static void Print(GameObject go, string indent, StringBuilder sb)
 	{
 		var canvas = go.GetComponent<Canvas>();
-		if (!go.activeSelf || (canvas && !canvas.enabled))
-			return;
 		var text = go.GetComponent<Text>();
+		if (!go.activeSelf || (canvas && !canvas.enabled) || (!canvas && go.transform.localScale.x == 0) || (text && text.color.a == 0))
+			return;
 		string what = go.GetComponent<Button>() ? " [button]" : go.GetComponent<Toggle>() ? " [toggle " + (go.GetComponent<Toggle>().isOn ? "on]" : "off]") : "";
 		sb.AppendLine(indent + go.name + what + (text && !string.IsNullOrEmpty(text.text) ? ": " + text.text : ""));
 		foreach (Transform child in go.transform)

@@ -2,8 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Builds the reminder notifications; every model goes through NotificationPlatform, whose body is
-/// empty.
+/// Builds the reminder notifications and schedules each through E_AddIOSNotification.
 /// </summary>
 public class AddNotificationsCommand : BaseCommand
 {
@@ -73,5 +72,6 @@ public class AddNotificationsCommand : BaseCommand
 
     private void NotificationPlatform (NotificationModel notification)
     {
+        dispatcher.Dispatch(EventGlobal.E_AddIOSNotification, notification);
     }
 }

@@ -1,5 +1,5 @@
 /// <summary>
-/// Execute has an empty body.
+/// Clears the scheduled notifications through E_ClearIOSNotifications.
 /// </summary>
 public class ClearNotificationsCommand : BaseCommand
 {
@@ -9,5 +9,6 @@ public class ClearNotificationsCommand : BaseCommand
 
     public override void Execute()
     {
+        dispatcher.Dispatch(EventGlobal.E_ClearIOSNotifications);
     }
 }

@@ -1,5 +1,5 @@
 /// <summary>
-/// Execute has an empty body.
+/// Schedules the NotificationModel it is given as a local notification.
 /// </summary>
 public class IOSAddLocalNotificationsCommand : BaseCommand
 {    
@@ -8,5 +8,7 @@ public class IOSAddLocalNotificationsCommand : BaseCommand
 	}
 	public override void Execute()
 	{
+		NotificationModel notification = eventData.data as NotificationModel;
+		LocalNotifications.Schedule(notification.title, notification.message, notification.hours);
     }  
 }

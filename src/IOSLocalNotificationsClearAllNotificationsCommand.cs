@@ -1,5 +1,5 @@
 /// <summary>
-/// Execute has an empty body.
+/// Cancels every scheduled local notification.
 /// </summary>
 public class IOSLocalNotificationsClearAllNotificationsCommand : BaseCommand
 {
@@ -8,5 +8,6 @@ public class IOSLocalNotificationsClearAllNotificationsCommand : BaseCommand
 	}
 	public override void Execute()
 	{
+		LocalNotifications.CancelAll();
     }  
 }

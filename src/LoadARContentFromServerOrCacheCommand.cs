@@ -24,6 +24,7 @@ public class LoadARContentFromServerOrCacheCommand : BaseCommand
 	IEnumerator WaitForAppData()
 	{
 		WWW check = new WWW ("https://www.google.com/");
+		yield return check;
 
 		if(check.error == null)
 		{

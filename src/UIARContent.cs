@@ -96,12 +96,10 @@ public class UIARContent : MonoBehaviour
         while (true)
         {
 			yield return new WaitForSeconds(1f);
-			// Time is added, not subtracted: a span of 1 day 2:03 grows to 1 day 2:04 after 60
-			// ticks.
-			timerTime += TimeSpan.FromSeconds(1F);
+			timerTime -= TimeSpan.FromSeconds(1F);
 			timer.text = string.Format("{0:D2} дн.  {1:D2}:{2:D2}", timerTime.Days, timerTime.Hours, timerTime.Minutes);
 			yield return new WaitForSeconds(1f);
-			timerTime += TimeSpan.FromSeconds(1F);
+			timerTime -= TimeSpan.FromSeconds(1F);
 			timer.text = string.Format("{0:D2} дн.  {1:D2}\u200A\u200A{2:D2}", timerTime.Days, timerTime.Hours, timerTime.Minutes);
         }
     }

@@ -25,6 +25,10 @@ public class UIMapView : BaseView
 			Effect effect = appDataModel.GetEffectByNumber(i);
 			tile.SetUp(effect != null ? effect.name : string.Empty, i, vumark, appDataModel.TimeToOpenNextAnimation);
 			tile.SetLock(!appDataModel.IsVumarkOpen(vumark));
+			if (i == appDataModel.GetLastOpenAnimationIndex() + 1 && !appDataModel.CanOpenNextAnimation)
+			{
+				tile.StartCoroutine(tile.Timer());
+			}
 		}
 	}
 

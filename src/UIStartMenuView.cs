@@ -58,8 +58,19 @@ public class UIStartMenuView : BaseView
 		zalvolio.SetActive(true);
 	}
 
+	/// <summary>
+	/// Back belongs to the top screen: a view's canvas open over the menu (tutorial, parent gate,
+	/// settings, pop-ups) takes it, so the menu asks to exit only when nothing covers it.
+	/// </summary>
 	public void OnBack()
 	{
+		foreach (Canvas canvas in FindObjectsOfType<Canvas>())
+		{
+			if (canvas.enabled && canvas.gameObject != gameObject && canvas.GetComponent<BaseView>() && !canvas.GetComponent<UIBackgroundView>())
+			{
+				return;
+			}
+		}
 		dispatcher.Dispatch(EventGlobal.E_UICanvasAndroidExitPopUpShow);
 	}
 

@@ -92,6 +92,7 @@ public class ZalvolioAdviceService
 	{
         if (DateTime.Today.Subtract(date).TotalDays >= 1)
         {
+            date = DateTime.Today;
             PlayerPrefs.SetString("ZalvolioAdviceService_date", DateTime.Today.ToString());
 
             AppearancesCount = 0;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using StandIn;
 using Xunit;
 
@@ -21,7 +22,15 @@ public abstract class GameTest : IDisposable
 			foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				if (!f.IsLiteral && !f.IsInitOnly)
 					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			type.TypeInitializer?.Invoke(null, null);
+			if (type.TypeInitializer != null)
+			{
+				// TypeInitializer.Invoke does not run an initializer twice; a call from IL does.
+				var rerun = new DynamicMethod("cctor", null, Type.EmptyTypes, type.Module, true);
+				var il = rerun.GetILGenerator();
+				il.Emit(OpCodes.Call, type.TypeInitializer);
+				il.Emit(OpCodes.Ret);
+				rerun.Invoke(null, null);
+			}
 		}
 		Directory.CreateDirectory(saves);
 		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", saves);

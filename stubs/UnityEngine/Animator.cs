@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: Animator and its state machine behaviours. The prefab line gives the states
 // (`Animator states=Idle:2,End:1>EndAnimation,FXActivator`: name:seconds>behaviours); they play in order, each for its
-// seconds, and the last one stays. A trigger (or bool set true) that names a state jumps there on the next animator update.
+// seconds, and the last one stays. A trigger (or bool set true) that names a state jumps there on the next animator update;
+// deactivating the object starts it again from its first state.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -67,6 +68,8 @@ namespace UnityEngine
             Call(b => b.OnStateUpdate(this, default, 0));
             if (elapsed >= States[index].length && index < States.Count - 1) Enter(index + 1);
         }
+
+        internal void Rewind() => index = -1;
 
         public void SetTrigger(string name) => parameters[pending = name] = true;
         public void SetBool(string name, bool value) { parameters[name] = value; if (value) pending = name; }

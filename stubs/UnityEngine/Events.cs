@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: UnityEngine.Events (callbacks and UnityEvents) and the EventSystems pointer data.
+// Stand-in for the Unity engine: UnityEngine.Events (callbacks and UnityEvents) and the EventSystems pointer handlers (EventTrigger).
 using System;
 using System.Collections.Generic;
 
@@ -33,4 +33,20 @@ namespace UnityEngine.Events
 namespace UnityEngine.EventSystems
 {
 	public class PointerEventData { }
+	public interface IPointerDownHandler { void OnPointerDown(PointerEventData eventData); }
+	public interface IPointerUpHandler { void OnPointerUp(PointerEventData eventData); }
+
+	// Its persistent calls: the prefab names the method called, found on a component of this object or of a parent.
+	public class EventTrigger : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
+	{
+		public string PointerDown, PointerUp;
+		public void OnPointerDown(PointerEventData eventData) => Call(PointerDown);
+		public void OnPointerUp(PointerEventData eventData) => Call(PointerUp);
+		void Call(string method)
+		{
+			for (var t = transform; t != null && method != null; t = t.parent)
+				foreach (var c in t.gameObject.components)
+					if (c.GetType().GetMethod(method, Type.EmptyTypes) is { } m) { m.Invoke(c, null); return; }
+		}
+	}
 }

@@ -52,7 +52,8 @@ namespace UnityEngine
         void Deactivate()
         {
             foreach (var c in components.ToArray())
-                if (c is MonoBehaviour m && m.awoken)
+                if (c is Animator a) a.Rewind();
+                else if (c is MonoBehaviour m && m.awoken)
                 {
                     if (m._enabled) m.Send("OnDisable");
                     m.StopAllCoroutines();

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine: Input, set by the host (touches, keys; the mouse follows the first touch).
+// Stand-in for the Unity engine: Input, set by the host (touches, keys, the object under the touches; the mouse follows the
+// first touch).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,6 +23,9 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> pressed = new(), down = new();
 
         public static void SetTouches(params Touch[] touches) => current = touches;
+        // Set by the host: the object under the touches (rays hit its collider; a touch beginning on it sends OnMouseDown).
+        public static GameObject Under { get; set; }
+        internal static Collider Hit => Under && Under.activeInHierarchy ? Under.GetComponent<Collider>() : null;
         public static void PressKey(KeyCode key) => pressed.Add(key);
 
         internal static void BeginFrame()
@@ -29,6 +33,8 @@ namespace UnityEngine
             down.Clear();
             down.UnionWith(pressed);
             pressed.Clear();
+            if (Hit is { } c && current.Any(t => t.phase == TouchPhase.Began))
+                foreach (var m in c.gameObject.components.OfType<MonoBehaviour>().ToArray()) if (m.Live) m.Send("OnMouseDown");
         }
 
         public static Touch[] touches => (Touch[])current.Clone();

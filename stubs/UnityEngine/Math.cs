@@ -145,15 +145,21 @@ namespace UnityEngine
 		public Vector3 direction { get; set; }
 	}
 
+	public class Collider : Component { }
+
 	public struct RaycastHit
 	{
-		public Transform transform => null;
+		public Transform transform { get; internal set; }
 	}
 
-	// Nothing has a collider here, so no ray hits anything.
+	// A ray from the screen hits the collider under the touches (Input.Under), wherever it points.
 	public static class Physics
 	{
-		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) { hit = default; return false; }
+		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
+		{
+			hit = new RaycastHit { transform = Input.Hit ? Input.Hit.transform : null };
+			return hit.transform != null;
+		}
 	}
 
 	public struct LayerMask

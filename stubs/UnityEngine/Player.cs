@@ -58,6 +58,7 @@ namespace StandIn
             doomed.Clear();
             Time.time = Time.deltaTime = Time.unscaledTime = 0;
             Time.frameCount = 0;
+            QuitRequested = false;
             Resetting?.Invoke();
         }
 

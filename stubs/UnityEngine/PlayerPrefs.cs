@@ -30,7 +30,9 @@ namespace UnityEngine
 
         static void Set(string key, char type, string value)
         {
-            Data[key] = type + ":" + value;
+            value = type + ":" + value;
+            if (Data.TryGetValue(key, out var old) && old == value) return;
+            Data[key] = value;
             Save();
         }
 

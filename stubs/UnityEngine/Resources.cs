@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: Resources, TextAsset and the loader of prefabs in the plain form (DESIGN.md).
 // Loader details: a reference value names a child path of the object carrying the component; a null serialized field of an
 // asset type (Sprite, AudioClip, Material...) gets a blank instance; null serialized lists and arrays become empty; an
-// unknown TypeName is logged and its line skipped.
+// unknown TypeName is logged and its line skipped; values are URL-escaped (a space is %20); a vector or colour value is its
+// comma-separated floats; a list of structs names, for each element, the child carrying its engine-object field.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -104,11 +105,11 @@ namespace UnityEngine
                     }
                     foreach (var kv in tokens.Skip(1))
                     {
-                        var (key, value) = (kv[..kv.IndexOf('=')], kv[(kv.IndexOf('=') + 1)..]);
+                        var (key, value) = (kv[..kv.IndexOf('=')], Uri.UnescapeDataString(kv[(kv.IndexOf('=') + 1)..]));
                         if (target is GameObject && key == "active") { go.activeSelf = bool.Parse(value); continue; }
                         var m = Member(target.GetType(), key) ?? throw new InvalidOperationException($"Prefab {name}: {typeName} has no {key}");
                         var mt = m is FieldInfo f ? f.FieldType : ((PropertyInfo)m).PropertyType;
-                        if (typeof(Object).IsAssignableFrom(mt) || typeof(Object).IsAssignableFrom(Element(mt) ?? typeof(string))) refs.Add((target, go, m, mt, value));
+                        if (typeof(Object).IsAssignableFrom(mt) || typeof(Object).IsAssignableFrom(Element(mt) ?? typeof(string)) || RefField(Element(mt)) != null) refs.Add((target, go, m, mt, value));
                         else SetMember(target, m, Parse(value, mt));
                     }
                 }
@@ -116,6 +117,7 @@ namespace UnityEngine
                 {
                     var et = Element(mt);
                     if (et == null) SetMember(target, m, Carry(Child(at, value), mt));
+                    else if (RefField(et) is { } rf) SetMember(target, m, List(mt, value.Split(',').Select(p => { var e = Activator.CreateInstance(et); rf.SetValue(e, Carry(Child(at, p), rf.FieldType)); return e; })));
                     else SetMember(target, m, List(mt, Enumerable.Range(0, int.Parse(value)).Select(i => Carry(Child(at, m.Name + i), et))));
                 }
                 foreach (var g in root.Tree().ToList())
@@ -139,6 +141,8 @@ namespace UnityEngine
             else ((PropertyInfo)m).SetValue(target, value);
         }
 
+        static FieldInfo RefField(Type t) => t is { IsValueType: true } ? t.GetFields().FirstOrDefault(f => typeof(Object).IsAssignableFrom(f.FieldType)) : null;
+
         static Type Element(Type t) => t.IsArray ? t.GetElementType() : t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null;
 
         static object List(Type t, IEnumerable<object> items)
@@ -155,6 +159,7 @@ namespace UnityEngine
             t == typeof(string) ? v
             : t.IsEnum ? Enum.Parse(t, v)
             : Element(t) == typeof(string) ? List(t, v.Split(','))
+            : t.IsValueType && !t.IsPrimitive ? Activator.CreateInstance(t, v.Split(',').Select(x => (object)float.Parse(x, CultureInfo.InvariantCulture)).ToArray())
             : Convert.ChangeType(v, t, CultureInfo.InvariantCulture);
 
         static GameObject Child(GameObject at, string path)

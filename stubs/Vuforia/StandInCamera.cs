@@ -2,6 +2,7 @@
 // or a floor, and the Vuforia stand-in raises the callbacks the game registered. The camera sees markers only while
 // it is started with the object tracker running (VuMarks also need an active data set). It sees one thing at a time:
 // showing a VuMark, a marker or the floor takes the others out of view. Returns tell whether the camera saw it.
+// Torch tells whether the game turned the flash on.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -25,6 +26,7 @@ namespace Vuforia
         internal static State S => s ??= new State();
         static StandInCamera() => StandIn.Player.Resetting += () => s = null;
 
+        public static bool Torch => S.camera.torch;
         static ObjectTracker Objects => S.trackers.GetTracker<ObjectTracker>();
         static VuMarkManager VuMarks => S.trackers.GetStateManager().GetVuMarkManager();
         static bool Sees => S.camera.started && Objects.IsActive;

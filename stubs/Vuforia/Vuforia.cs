@@ -24,7 +24,8 @@ namespace Vuforia
         public bool Stop() { started = false; return true; }
         public CameraDirection GetCameraDirection() => direction;
         public bool SetFocusMode(FocusMode mode) => true;
-        public bool SetFlashTorchMode(bool on) => true;
+        internal bool torch;
+        public bool SetFlashTorchMode(bool on) { torch = on; return true; }
         public VideoModeData GetVideoMode() => new() { width = 1280, height = 720, frameRate = 30 };
         public IEnumerable<CameraField> GetCameraFields() => new CameraField[0];
     }

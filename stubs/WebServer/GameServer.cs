@@ -1,6 +1,7 @@
 // Stand-in for the game's servers (content, support e-mail, connectivity probe): an HTTP server on 127.0.0.1 and a
-// free port. GET /<host>/<path> serves <AppContext.BaseDirectory>/content/<host>/<path> (a path ending in "/" serves
-// its index.html) or answers 404; POST is answered 200. Every request is kept in Requests; every answer has a Date.
+// free port. GET /<host>/<path> serves <Content>/<host>/<path> (Content: <AppContext.BaseDirectory>/content unless set;
+// a path ending in "/" serves its index.html) or answers 404; POST is answered 200. Every request is kept in Requests;
+// every answer has a Date.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,6 +19,8 @@ namespace StandIn
         static HttpListener listener;
 
         public static string BaseAddress { get; private set; }
+
+        public static string Content { get; set; } = Path.Combine(AppContext.BaseDirectory, "content");
 
         public static IReadOnlyList<Request> Requests { get { lock (requests) return requests.ToArray(); } }
 
@@ -59,7 +62,7 @@ namespace StandIn
             lock (requests) requests.Add(new Request(q.HttpMethod, path, q.Url.Query.TrimStart('?'), body));
             var r = c.Response;
             r.Headers["Date"] = DateTime.UtcNow.ToString("r");
-            string file = Path.Combine(AppContext.BaseDirectory, "content" + (path.EndsWith("/") ? path + "index.html" : path));
+            string file = Content + (path.EndsWith("/") ? path + "index.html" : path);
             if (q.HttpMethod == "GET")
             {
                 if (File.Exists(file)) r.OutputStream.Write(File.ReadAllBytes(file));
