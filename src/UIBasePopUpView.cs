@@ -1,3 +1,4 @@
+using System.Collections;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Events;
@@ -25,6 +26,21 @@ public class UIBasePopUpView : BaseView
 	public void AnimateClosing()
 	{
 		transform.DOScale(Vector3.zero, closingTime).SetEase(Ease.InOutSine);
+	}
+
+	/// <summary>
+	/// Animates the closing, then dispatches the pop-up's hide event.
+	/// </summary>
+	protected void CloseAndDispatch(EventGlobal hideEvent)
+	{
+		Executer.Execute(CloseDelayed(hideEvent));
+	}
+
+	IEnumerator CloseDelayed(EventGlobal hideEvent)
+	{
+		AnimateClosing();
+		yield return new WaitForSeconds(closingTime);
+		dispatcher.Dispatch(hideEvent);
 	}
 
 	protected void AddListenerToToggle(Toggle toggle, UnityAction<bool> action)

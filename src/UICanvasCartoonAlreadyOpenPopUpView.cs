@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -27,14 +26,7 @@ public class UICanvasCartoonAlreadyOpenPopUpView : UIBasePopUpView
 
 	public void OnBack()
 	{
-		Executer.Execute(CloseDelayed());
-	}
-
-	IEnumerator CloseDelayed()
-	{
-		AnimateClosing();
-		yield return new WaitForSeconds(closingTime);
-		dispatcher.Dispatch(EventGlobal.E_UICanvasCartoonAlreadyOpenPopUpHide);
+		CloseAndDispatch(EventGlobal.E_UICanvasCartoonAlreadyOpenPopUpHide);
 	}
 
 	public void RemoveView()

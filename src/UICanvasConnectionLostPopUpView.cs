@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -17,14 +16,7 @@ public class UICanvasConnectionLostPopUpView : UIBasePopUpView
 
 	public void OnBack()
 	{
-		Executer.Execute(CloseDelayed());
-	}
-
-	IEnumerator CloseDelayed()
-	{
-		AnimateClosing();
-		yield return new WaitForSeconds(closingTime);
-		dispatcher.Dispatch(EventGlobal.E_UICanvasConnectionLostPopUpHide);
+		CloseAndDispatch(EventGlobal.E_UICanvasConnectionLostPopUpHide);
 	}
 
 	public void RemoveView()

@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -23,20 +22,13 @@ public class UICanvasRatePopUpView : UIBasePopUpView
 	{
 		Application.OpenURL(STORE_URL);
 		PlayerPrefs.SetInt("reviewed", 1);
-		Executer.Execute(CloseDelayed());
+		CloseAndDispatch(EventGlobal.E_UICanvasRatePopUpHide);
 	}
 
 	public void OnBack()
 	{
 		RateUsModel.isFirstLaunch = false;
-		Executer.Execute(CloseDelayed());
-	}
-
-	IEnumerator CloseDelayed()
-	{
-		AnimateClosing();
-		yield return new WaitForSeconds(closingTime);
-		dispatcher.Dispatch(EventGlobal.E_UICanvasRatePopUpHide);
+		CloseAndDispatch(EventGlobal.E_UICanvasRatePopUpHide);
 	}
 
 	public void RemoveView()

@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -18,14 +17,7 @@ public class UICanvasVumarkAlreadyOpenPopUpView : UIBasePopUpView
 
 	public void OnBack()
 	{
-		Executer.Execute(CloseDelayed());
-	}
-
-	IEnumerator CloseDelayed()
-	{
-		AnimateClosing();
-		yield return new WaitForSeconds(closingTime);
-		dispatcher.Dispatch(EventGlobal.E_UICanvasVumarkAlreadyOpenPopUpHide);
+		CloseAndDispatch(EventGlobal.E_UICanvasVumarkAlreadyOpenPopUpHide);
 	}
 
 	public void RemoveView()

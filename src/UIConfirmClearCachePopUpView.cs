@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -26,14 +25,7 @@ public class UIConfirmClearCachePopUpView : UIBasePopUpView
 
 	public void OnBack()
 	{
-		Executer.Execute(CloseDelayed());
-	}
-
-	IEnumerator CloseDelayed()
-	{
-		AnimateClosing();
-		yield return new WaitForSeconds(closingTime);
-		dispatcher.Dispatch(EventGlobal.E_UIConfirmClearCachePopUpHide);
+		CloseAndDispatch(EventGlobal.E_UIConfirmClearCachePopUpHide);
 	}
 
 	public void RemoveView()

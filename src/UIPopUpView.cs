@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -45,14 +44,7 @@ public class UIPopUpView : UIBasePopUpView
 		{
 			_model.callback(new PopUpReturnModel(status, _model.text, true));
 		}
-		Executer.Execute(CloseDelayed());
-	}
-
-	IEnumerator CloseDelayed()
-	{
-		AnimateClosing();
-		yield return new WaitForSeconds(closingTime);
-		dispatcher.Dispatch(EventGlobal.E_UIPopUpHide);
+		CloseAndDispatch(EventGlobal.E_UIPopUpHide);
 	}
 
 	public void RemoveView()

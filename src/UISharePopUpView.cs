@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -28,14 +27,7 @@ public class UISharePopUpView : UIBasePopUpView
 
 	public void OnBack()
 	{
-		Executer.Execute(CloseDelayed());
-	}
-
-	IEnumerator CloseDelayed()
-	{
-		AnimateClosing();
-		yield return new WaitForSeconds(closingTime);
-		dispatcher.Dispatch(EventGlobal.E_UICanvasSharePopUpHide);
+		CloseAndDispatch(EventGlobal.E_UICanvasSharePopUpHide);
 	}
 
 	public void RemoveView()

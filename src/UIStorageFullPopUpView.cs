@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -17,14 +16,7 @@ public class UIStorageFullPopUpView : UIBasePopUpView
 
 	public void OnBack()
 	{
-		Executer.Execute(CloseDelayed());
-	}
-
-	IEnumerator CloseDelayed()
-	{
-		AnimateClosing();
-		yield return new WaitForSeconds(closingTime);
-		dispatcher.Dispatch(EventGlobal.E_UIStorageFullPopUpHide);
+		CloseAndDispatch(EventGlobal.E_UIStorageFullPopUpHide);
 	}
 
 	public void RemoveView()

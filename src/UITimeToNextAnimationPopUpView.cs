@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -23,14 +22,7 @@ public class UITimeToNextAnimationPopUpView : UIBasePopUpView
 
 	public void OnBack()
 	{
-		Executer.Execute(CloseDelayed());
-	}
-
-	IEnumerator CloseDelayed()
-	{
-		AnimateClosing();
-		yield return new WaitForSeconds(closingTime);
-		dispatcher.Dispatch(EventGlobal.E_UITimeToNextAnimationPopUpHide);
+		CloseAndDispatch(EventGlobal.E_UITimeToNextAnimationPopUpHide);
 	}
 
 	public void RemoveView()

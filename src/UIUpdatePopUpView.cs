@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -19,14 +18,7 @@ public class UIUpdatePopUpView : UIBasePopUpView
 
 	public void OnBack()
 	{
-		Executer.Execute(CloseDelayed());
-	}
-
-	IEnumerator CloseDelayed()
-	{
-		AnimateClosing();
-		yield return new WaitForSeconds(closingTime);
-		dispatcher.Dispatch(EventGlobal.E_UICanvasUpdatePopUpHide);
+		CloseAndDispatch(EventGlobal.E_UICanvasUpdatePopUpHide);
 	}
 
 	public void RemoveView()

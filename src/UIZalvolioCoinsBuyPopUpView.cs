@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -41,15 +40,8 @@ public class UIZalvolioCoinsBuyPopUpView : UIBasePopUpView
 		if (answer != null)
 		{
 			answer();
-			Executer.Execute(CloseDelayed());
+			CloseAndDispatch(EventGlobal.E_ZalvolioCoinsBuyPopUpHide);
 		}
-	}
-
-	private IEnumerator CloseDelayed()
-	{
-		AnimateClosing();
-		yield return new WaitForSeconds(closingTime);
-		dispatcher.Dispatch(EventGlobal.E_ZalvolioCoinsBuyPopUpHide);
 	}
 
 	public void RemoveView()
