@@ -56,7 +56,7 @@ public class CartoonTests : GameTest
 	}
 
 	[Fact]
-	public void BackLeavesTheCartoonForTheStartMenuAndTheRatePopUp()
+	public void BackLeavesTheCartoonForTheStartMenuAndTheRatePopUpAndTheCameraComesBackWithOneScreenshotView()
 	{
 		Place(1);
 		Do("click UICanvasHUD/backButton", "wait 2");
@@ -65,6 +65,8 @@ public class CartoonTests : GameTest
 		Assert.Contains("UICanvasRatePopUp", seen);
 		Assert.DoesNotContain("UICanvasHUD", seen);
 		Assert.DoesNotContain("Cartoon1", seen);
+		Do("click UICanvasStartMenu/scanButton", "wait 2");
+		Assert.Single(Object.FindObjectsOfType<ScreenShotView>());
 	}
 
 	[Fact]
