@@ -1,6 +1,9 @@
+using UnityEngine;
+
 /// <summary>
-/// Marks what an inventory slot can hold (Ingredient, SweetTreeSeed).
+/// What an inventory slot can hold (Ingredient, SweetTreeSeed): its icon prefab.
 /// </summary>
 public interface IInventorySlot
 {
+	GameObject Prefab { get; }
 }

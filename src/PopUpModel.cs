@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// What UIPopUpView shows: type, title, text and the callback for the pressed button.
+/// What UIPopUpView shows: title, text and the callback for the pressed button.
 /// </summary>
 public class PopUpModel
 {
@@ -10,14 +10,12 @@ public class PopUpModel
         PopUpOk
     }
 
-    public PopUpType type;
     public string title;
     public string text;
     public Action<PopUpReturnModel> callback;
 
     public PopUpModel(PopUpType type, string title, string text, Action<PopUpReturnModel> callback, object data)
     {
-        this.type = type;
         this.title = title;
         this.text = text;
         this.callback = callback;

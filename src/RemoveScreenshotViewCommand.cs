@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// Removes the screenshot view that AddScreenshotViewCommand added.
+/// </summary>
 public class RemoveScreenshotViewCommand : BaseCommand
 {
 	public override void Execute()

@@ -15,10 +15,7 @@ public class StrangeIOCTrackableEventHandler : MonoBehaviour, ITrackableEventHan
     private void Start()
     {
         trackable = GetComponent<TrackableBehaviour>();
-        if (trackable != null)
-        {
-            trackable.RegisterTrackableEventHandler(this);
-        }
+        trackable.RegisterTrackableEventHandler(this);
     }
 
     public void OnTrackableStateChanged(TrackableBehaviour.Status previousStatus, TrackableBehaviour.Status newStatus)

@@ -33,14 +33,22 @@ public class UIBasePopUpView : BaseView
 	/// </summary>
 	protected void CloseAndDispatch(EventGlobal hideEvent)
 	{
-		Executer.Execute(CloseDelayed(hideEvent));
+		CloseThen(() => dispatcher.Dispatch(hideEvent));
 	}
 
-	IEnumerator CloseDelayed(EventGlobal hideEvent)
+	/// <summary>
+	/// Animates the closing, then calls closed.
+	/// </summary>
+	protected void CloseThen(UnityAction closed)
+	{
+		Executer.Execute(CloseDelayed(closed));
+	}
+
+	IEnumerator CloseDelayed(UnityAction closed)
 	{
 		AnimateClosing();
 		yield return new WaitForSeconds(closingTime);
-		dispatcher.Dispatch(hideEvent);
+		closed();
 	}
 
 	protected void AddListenerToToggle(Toggle toggle, UnityAction<bool> action)

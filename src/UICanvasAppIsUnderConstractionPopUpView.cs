@@ -1,25 +1,7 @@
-using UnityEngine;
-using UnityEngine.UI;
-
 /// <summary>
 /// Tells that the app is under construction (the served config says so); close hides it.
 /// </summary>
-public class UICanvasAppIsUnderConstractionPopUpView : UIBasePopUpView
+public class UICanvasAppIsUnderConstractionPopUpView : UIClosePopUpView
 {
-	public Button closeButton;
-
-	public void LoadView()
-	{
-		AnimateOpening();
-		AddListenerToButton(closeButton, OnBack);
-	}
-
-	public void OnBack()
-	{
-		CloseAndDispatch(EventGlobal.E_UICanvasAppIsUnderConstractionPopUpHide);
-	}
-
-	public void RemoveView()
-	{
-	}
+	protected override EventGlobal HideEvent { get { return EventGlobal.E_UICanvasAppIsUnderConstractionPopUpHide; } }
 }

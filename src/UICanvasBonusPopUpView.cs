@@ -1,6 +1,4 @@
-using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
@@ -43,23 +41,19 @@ public class UICanvasBonusPopUpView : UIBasePopUpView
 		AddListenerToButton(closeButton, OnBack);
 	}
 
-	public void OnBack()
-	{
-		Executer.Execute(CloseDelayed());
-	}
-
 	/// <summary>
 	/// The show binding turns VuMark scanning off; after a VuMark's bonus, closing turns it on again.
 	/// </summary>
-	IEnumerator CloseDelayed()
+	public void OnBack()
 	{
-		AnimateClosing();
-		yield return new WaitForSeconds(closingTime);
-		if (_bonusModel.isVumarkBonus)
+		CloseThen(() =>
 		{
-			dispatcher.Dispatch(EventGlobal.E_VumarkEnable);
-		}
-		dispatcher.Dispatch(EventGlobal.E_UIBonusPopUpHide);
+			if (_bonusModel.isVumarkBonus)
+			{
+				dispatcher.Dispatch(EventGlobal.E_VumarkEnable);
+			}
+			dispatcher.Dispatch(EventGlobal.E_UIBonusPopUpHide);
+		});
 	}
 
 	public void RemoveView()

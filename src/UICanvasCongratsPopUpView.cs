@@ -1,25 +1,7 @@
-using UnityEngine;
-using UnityEngine.UI;
-
 /// <summary>
 /// Congratulations pop-up; close hides it (the event name really ends in Command).
 /// </summary>
-public class UICanvasCongratsPopUpView : UIBasePopUpView
+public class UICanvasCongratsPopUpView : UIClosePopUpView
 {
-	public Button closeButton;
-
-	public void LoadView()
-	{
-		AnimateOpening();
-		AddListenerToButton(closeButton, OnBack);
-	}
-
-	public void OnBack()
-	{
-		CloseAndDispatch(EventGlobal.E_UICanvasCongratsPopUpHideCommand);
-	}
-
-	public void RemoveView()
-	{
-	}
+	protected override EventGlobal HideEvent { get { return EventGlobal.E_UICanvasCongratsPopUpHideCommand; } }
 }

@@ -1,25 +1,7 @@
-using UnityEngine;
-using UnityEngine.UI;
-
 /// <summary>
 /// Tells that the game server could not be reached; close hides it.
 /// </summary>
-public class UICanvasConnectionLostPopUpView : UIBasePopUpView
+public class UICanvasConnectionLostPopUpView : UIClosePopUpView
 {
-	public Button closeButton;
-
-	public void LoadView()
-	{
-		AnimateOpening();
-		AddListenerToButton(closeButton, OnBack);
-	}
-
-	public void OnBack()
-	{
-		CloseAndDispatch(EventGlobal.E_UICanvasConnectionLostPopUpHide);
-	}
-
-	public void RemoveView()
-	{
-	}
+	protected override EventGlobal HideEvent { get { return EventGlobal.E_UICanvasConnectionLostPopUpHide; } }
 }

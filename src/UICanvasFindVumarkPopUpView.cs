@@ -1,25 +1,7 @@
-using UnityEngine;
-using UnityEngine.UI;
-
 /// <summary>
 /// Opened from a locked map tile: asks to find that cartoon's VuMark; close hides it.
 /// </summary>
-public class UICanvasFindVumarkPopUpView : UIBasePopUpView
+public class UICanvasFindVumarkPopUpView : UIClosePopUpView
 {
-	public Button closeButton;
-
-	public void LoadView()
-	{
-		AnimateOpening();
-		AddListenerToButton(closeButton, OnBack);
-	}
-
-	public void OnBack()
-	{
-		CloseAndDispatch(EventGlobal.E_UICanvasFindVumarkPopUpHide);
-	}
-
-	public void RemoveView()
-	{
-	}
+	protected override EventGlobal HideEvent { get { return EventGlobal.E_UICanvasFindVumarkPopUpHide; } }
 }

@@ -1,26 +1,9 @@
-using UnityEngine;
-using UnityEngine.UI;
-
 /// <summary>
 /// Tells that a game VuMark has already given its bonus; close hides it.
 /// </summary>
-public class UICanvasVumarkAlreadyOpenPopUpView : UIBasePopUpView
+public class UICanvasVumarkAlreadyOpenPopUpView : UIClosePopUpView
 {
-	public Button closeButton;
 	public int vumark;
 
-	public void LoadView()
-	{
-		AnimateOpening();
-		AddListenerToButton(closeButton, OnBack);
-	}
-
-	public void OnBack()
-	{
-		CloseAndDispatch(EventGlobal.E_UICanvasVumarkAlreadyOpenPopUpHide);
-	}
-
-	public void RemoveView()
-	{
-	}
+	protected override EventGlobal HideEvent { get { return EventGlobal.E_UICanvasVumarkAlreadyOpenPopUpHide; } }
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Curtain over screen swaps: it fades in once registered and out on StartHide. Each callback
-/// runs once; one given after its fade has ended runs at once.
+/// runs once; a show callback given after the fade-in has ended runs at once.
 /// </summary>
 public class UIChangeScreenView : BaseView
 {

@@ -1,5 +1,4 @@
 using strange.extensions.dispatcher.eventdispatcher.api;
-using UnityEngine;
 
 /// <summary>
 /// The cooking screen's ingredients; a slot puts its ingredient into the cooking slots.
@@ -15,10 +14,5 @@ public class UIIngredientsInventoryView : UIInventoryView<Ingredient>
 	{
 		var model = eventData.data as IngredientsInventoryModel;
 		UpdateView(model.VisibleItems, model.IsStart(), model.IsEnd());
-	}
-
-	protected override GameObject GetPrefab(Ingredient item)
-	{
-		return item.Prefab;
 	}
 }

@@ -20,7 +20,6 @@ public abstract class UIInventoryView<T> : BaseView where T : IInventorySlot
 	protected abstract EventGlobal PreviousEvent { get; }
 	protected abstract EventGlobal NextEvent { get; }
 	protected abstract void UpdateViewEvent(IEvent eventData);
-	protected abstract GameObject GetPrefab(T item);
 
 	public void LoadView()
 	{
@@ -53,7 +52,7 @@ public abstract class UIInventoryView<T> : BaseView where T : IInventorySlot
 			counts[i].text = filled ? items[i].Count.ToString() : string.Empty;
 			if (filled)
 			{
-				icons.Add(Instantiate(GetPrefab(items[i].Item), slots[i].transform));
+				icons.Add(Instantiate(items[i].Item.Prefab, slots[i].transform));
 			}
 		}
 		previousButton.interactable = !isStart;

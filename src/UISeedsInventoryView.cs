@@ -1,5 +1,4 @@
 using strange.extensions.dispatcher.eventdispatcher.api;
-using UnityEngine;
 
 /// <summary>
 /// The tree field's seeds; a slot plants its seed in the selected cell.
@@ -15,10 +14,5 @@ public class UISeedsInventoryView : UIInventoryView<SweetTreeSeed>
 	{
 		var model = eventData.data as SeedsInventoryModel;
 		UpdateView(model.VisibleItems, model.IsStart(), model.IsEnd());
-	}
-
-	protected override GameObject GetPrefab(SweetTreeSeed item)
-	{
-		return item.Prefab;
 	}
 }

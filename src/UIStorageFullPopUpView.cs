@@ -1,25 +1,7 @@
-using UnityEngine;
-using UnityEngine.UI;
-
 /// <summary>
 /// Shown when a downloaded cartoon could not be written; close hides it.
 /// </summary>
-public class UIStorageFullPopUpView : UIBasePopUpView
+public class UIStorageFullPopUpView : UIClosePopUpView
 {
-	public Button closeButton;
-
-	public void LoadView()
-	{
-		AnimateOpening();
-		AddListenerToButton(closeButton, OnBack);
-	}
-
-	public void OnBack()
-	{
-		CloseAndDispatch(EventGlobal.E_UIStorageFullPopUpHide);
-	}
-
-	public void RemoveView()
-	{
-	}
+	protected override EventGlobal HideEvent { get { return EventGlobal.E_UIStorageFullPopUpHide; } }
 }

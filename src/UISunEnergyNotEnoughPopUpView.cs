@@ -1,25 +1,7 @@
-using UnityEngine;
-using UnityEngine.UI;
-
 /// <summary>
 /// Shown when the chest costs more sun energy than there is; close hides it.
 /// </summary>
-public class UISunEnergyNotEnoughPopUpView : UIBasePopUpView
+public class UISunEnergyNotEnoughPopUpView : UIClosePopUpView
 {
-	public Button closeButton;
-
-	public void LoadView()
-	{
-		AnimateOpening();
-		AddListenerToButton(closeButton, OnBack);
-	}
-
-	public void OnBack()
-	{
-		CloseAndDispatch(EventGlobal.E_UISunEnergyNotEnoughPopUpHide);
-	}
-
-	public void RemoveView()
-	{
-	}
+	protected override EventGlobal HideEvent { get { return EventGlobal.E_UISunEnergyNotEnoughPopUpHide; } }
 }

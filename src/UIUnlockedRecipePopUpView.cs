@@ -1,4 +1,3 @@
-using System.Collections;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -46,24 +45,20 @@ public class UIUnlockedRecipePopUpView : UIBasePopUpView
 		onExit = exit;
 	}
 
-	public void OnBack()
-	{
-		Executer.Execute(CloseDelayed());
-	}
-
 	/// <summary>
 	/// The exit callback runs once, after the closing animation.
 	/// </summary>
-	private IEnumerator CloseDelayed()
+	public void OnBack()
 	{
-		AnimateClosing();
-		yield return new WaitForSeconds(closingTime);
-		UnityAction exit = onExit;
-		onExit = null;
-		if (exit != null)
+		CloseThen(() =>
 		{
-			exit();
-		}
+			UnityAction exit = onExit;
+			onExit = null;
+			if (exit != null)
+			{
+				exit();
+			}
+		});
 	}
 
 	public void RemoveView()

@@ -1,5 +1,3 @@
-using System.Collections;
-using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
@@ -26,14 +24,7 @@ public class UIWarningPopUpView : UIBasePopUpView
 
 	public void onAppBackButton()
 	{
-		Executer.Execute(CloseDelayed());
-	}
-
-	IEnumerator CloseDelayed()
-	{
-		AnimateClosing();
-		yield return new WaitForSeconds(closingTime);
-		Destroy(gameObject);
+		CloseThen(() => Destroy(gameObject));
 	}
 
 	public void RemoveView()

@@ -9,7 +9,7 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
     public enum Ease { Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, OutBack, InOutBack, OutBounce }
-    public enum RotateMode { Fast, FastBeyond360 }
+    public enum RotateMode { FastBeyond360 }
 
     public abstract class Tween
     {
@@ -24,7 +24,7 @@ namespace DG.Tweening
         internal void Update(float dt)
         {
             if (done) return;
-            if (target is UnityEngine.Object o && o == null) { Kill(false); return; }
+            if (target is UnityEngine.Object o && o == null) { Kill(); return; }
             time += dt;
             if (time < delay) return;
             if (!started) { started = true; Startup(); }
@@ -41,16 +41,9 @@ namespace DG.Tweening
             onKill?.Invoke();
         }
 
-        internal void Kill(bool complete)
+        internal void Kill()
         {
             if (done) return;
-            if (complete)
-            {
-                if (!started) { started = true; Startup(); }
-                Set(1);
-                End();
-                return;
-            }
             done = true;
             DOTween.active.Remove(this);
             onKill?.Invoke();
@@ -105,8 +98,7 @@ namespace DG.Tweening
 
     public static class TweenSettingsExtensions
     {
-        public static T SetEase<T>(this T t, Ease ease) where T : Tween => t;
-        public static T SetEase<T>(this T t, Ease ease, float overshoot, float period) where T : Tween => t;
+        public static T SetEase<T>(this T t, Ease ease, float overshoot = 0, float period = 0) where T : Tween => t;
         public static T SetDelay<T>(this T t, float delay) where T : Tween { t.delay = delay; return t; }
         public static T SetRelative<T>(this T t, bool isRelative) where T : Tween { t.relative = isRelative; return t; }
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
@@ -114,7 +106,7 @@ namespace DG.Tweening
         public static T Play<T>(this T t) where T : Tween => t;
         public static void PlayBackwards(this Tween t) => t.backwards = true;
         public static bool IsPlaying(this Tween t) => !t.done;
-        public static void Kill(this Tween t, bool complete = false) => t.Kill(complete);
+        public static void Kill(this Tween t) => t.Kill();
 
         public static Sequence Append(this Sequence s, Tween t) => s.Add(s.duration, t);
         public static Sequence Insert(this Sequence s, float atPosition, Tween t) => s.Add(atPosition, t);

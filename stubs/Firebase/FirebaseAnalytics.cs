@@ -1,5 +1,4 @@
-// Stand-in for Firebase (Firebase, Firebase.Analytics): LogEvent logs the event and keeps its name in Events.
-using System.Collections.Generic;
+// Stand-in for Firebase (Firebase, Firebase.Analytics): LogEvent logs the event.
 using UnityEngine;
 
 namespace Firebase
@@ -11,12 +10,6 @@ namespace Firebase.Analytics
 {
     public static class FirebaseAnalytics
     {
-        public static readonly List<string> Events = new();
-
-        public static void LogEvent(string name)
-        {
-            Events.Add(name);
-            Debug.Log("FirebaseAnalytics.LogEvent " + name);
-        }
+        public static void LogEvent(string name) => Debug.Log("FirebaseAnalytics.LogEvent " + name);
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Capture-and-Save gallery plug-in (CaptureAndSave, RefreshGalleryWrapper): logs and keeps what it is given.
+// Stand-in for the Capture-and-Save gallery plug-in (CaptureAndSave, RefreshGalleryWrapper): logs what it is given; saved textures are kept.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -16,11 +16,5 @@ public class CaptureAndSave : MonoBehaviour
 
 public class RefreshGalleryWrapper : MonoBehaviour
 {
-    public static readonly List<string> Refreshed = new();
-
-    public void RefreshGallery(string path)
-    {
-        Refreshed.Add(path);
-        Debug.Log("RefreshGalleryWrapper.RefreshGallery " + path);
-    }
+    public void RefreshGallery(string path) => Debug.Log("RefreshGalleryWrapper.RefreshGallery " + path);
 }

@@ -1,4 +1,4 @@
-// Stand-in for the share-sheet plug-ins NativeShare (Android) and Diffusion (iOS): each share is logged and kept in Shared.
+// Stand-in for the share-sheet plug-ins NativeShare (Android) and Diffusion (iOS): each share is logged; NativeShare keeps it in Shared.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -15,11 +15,5 @@ public class NativeShare : MonoBehaviour
 
 public class Diffusion : MonoBehaviour
 {
-    public static readonly List<string[]> Shared = new();
-
-    public void Share(string message, string url)
-    {
-        Shared.Add(new[] { message, url });
-        Debug.Log("Diffusion.Share " + url);
-    }
+    public void Share(string message, string url) => Debug.Log("Diffusion.Share " + url);
 }

@@ -3,35 +3,16 @@ using System;
 using System.Collections.Generic;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using strange.extensions.injector.api;
-
-namespace strange.extensions.command.api
-{
-	public interface ICommandBinding
-	{
-		ICommandBinding To<T>();
-		ICommandBinding InSequence();
-		ICommandBinding Pooled();
-		ICommandBinding Once();
-	}
-
-	public interface ICommandBinder
-	{
-		ICommandBinding Bind(object evt);
-	}
-}
+using strange.extensions.injector.impl;
 
 namespace strange.extensions.command.impl
 {
-	using strange.extensions.command.api;
-
 	public class Command
 	{
 		internal Sequence sequence;
 		internal bool done;
 
 		public bool retain { get; private set; }
-		public bool cancelled { get; private set; }
 
 		public virtual void Execute() { }
 		public void Retain() => retain = true;
@@ -42,10 +23,9 @@ namespace strange.extensions.command.impl
 			sequence?.Done(this);
 		}
 
-		// In a sequence, stops the commands after this one; elsewhere only marks the command.
+		// In a sequence, stops the commands after this one.
 		public void Fail()
 		{
-			cancelled = true;
 			if (sequence != null) sequence.failed = true;
 		}
 	}
@@ -56,17 +36,17 @@ namespace strange.extensions.command.impl
 		[Inject(ContextKeys.CONTEXT_DISPATCHER)] public IEventDispatcher dispatcher { get; set; }
 	}
 
-	public class CommandBinding(object key) : ICommandBinding
+	public class CommandBinding(object key)
 	{
 		internal readonly object key = key;
 		internal readonly List<Type> commands = new();
 		internal bool sequence, once;
 
-		public ICommandBinding To<T>() { commands.Add(typeof(T)); return this; }
-		public ICommandBinding InSequence() { sequence = true; return this; }
+		public CommandBinding To<T>() { commands.Add(typeof(T)); return this; }
+		public CommandBinding InSequence() { sequence = true; return this; }
 		// Every command is made fresh and fully injected per dispatch, as strange's event-command binder does.
-		public ICommandBinding Pooled() => this;
-		public ICommandBinding Once() { once = true; return this; }
+		public CommandBinding Pooled() => this;
+		public CommandBinding Once() { once = true; return this; }
 	}
 
 	// One run of a sequence binding: the next command starts when the current one ends un-retained or releases.
@@ -97,11 +77,11 @@ namespace strange.extensions.command.impl
 		}
 	}
 
-	public class CommandBinder(IInjectionBinder injectionBinder) : ICommandBinder
+	public class CommandBinder(InjectionBinder injectionBinder)
 	{
 		readonly Dictionary<object, CommandBinding> bindings = new();
 
-		public ICommandBinding Bind(object evt) => bindings[evt] = new CommandBinding(evt);
+		public CommandBinding Bind(object evt) => bindings[evt] = new CommandBinding(evt);
 
 		internal void Unbind(CommandBinding b)
 		{

@@ -1,10 +1,7 @@
-// Stands in for StrangeIoC: the context (startup order, first context), the MVCS context with its binders, the context view.
-using System;
-using strange.extensions.command.api;
+// Stands in for StrangeIoC: the context (first context, MANUAL_MAPPING start), the MVCS context with its binders, the context view.
 using strange.extensions.command.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.impl;
-using strange.extensions.injector.api;
 using strange.extensions.injector.impl;
 using strange.extensions.mediation.api;
 using strange.extensions.mediation.impl;
@@ -12,102 +9,69 @@ using UnityEngine;
 
 namespace strange.extensions.context.api
 {
-	[Flags]
-	public enum ContextStartupFlags { AUTOMATIC = 0, MANUAL_MAPPING = 1, MANUAL_LAUNCH = 2 }
+	public enum ContextStartupFlags { MANUAL_MAPPING }
 
 	public enum ContextEvent { START }
 
-	public enum ContextKeys { CONTEXT, CONTEXT_VIEW, CONTEXT_DISPATCHER }
-
-	public interface IContext
-	{
-		IContext Start();
-		void AddView(object view);
-		void RemoveView(object view);
-		void OnRemove();
-	}
+	public enum ContextKeys { CONTEXT_DISPATCHER }
 }
 
 namespace strange.extensions.context.impl
 {
 	using strange.extensions.context.api;
 
-	public class Context : IContext
+	public class Context
 	{
-		public static IContext firstContext;
-		readonly ContextStartupFlags flags;
+		public static MVCSContext firstContext;
+	}
 
-		public object contextView { get; set; }
+	// Binds the core parts at once; its owner calls Start() to map the bindings and launch (MANUAL_MAPPING).
+	public class MVCSContext : Context
+	{
+		readonly MonoBehaviour view;
+		public InjectionBinder injectionBinder { get; set; }
+		public CommandBinder commandBinder { get; set; }
+		public IEventDispatcher dispatcher { get; set; }
+		public MediationBinder mediationBinder { get; set; }
 
-		// Binds the core parts; without MANUAL_MAPPING the context starts at once, else its owner calls Start().
-		public Context(object view, ContextStartupFlags flags)
+		public MVCSContext(MonoBehaviour view, ContextStartupFlags flags)
 		{
 			firstContext ??= this;
-			contextView = view;
-			this.flags = flags;
+			this.view = view;
 			addCoreComponents();
-			if (!flags.HasFlag(ContextStartupFlags.MANUAL_MAPPING)) Start();
 		}
 
-		protected virtual void addCoreComponents() { }
-		protected virtual void mapBindings() { }
-		protected virtual void postBindings() { }
+		protected virtual void addCoreComponents()
+		{
+			injectionBinder = new InjectionBinder();
+			commandBinder = new CommandBinder(injectionBinder);
+			dispatcher = new EventDispatcher(commandBinder);
+			mediationBinder = new MediationBinder(injectionBinder);
+			injectionBinder.Bind<IMediationBinder>().ToValue(mediationBinder);
+			injectionBinder.Bind<IEventDispatcher>().ToValue(dispatcher).ToName(ContextKeys.CONTEXT_DISPATCHER);
+		}
 
-		public virtual IContext Start()
+		protected virtual void mapBindings() { }
+
+		public void Start()
 		{
 			mapBindings();
-			postBindings();
-			if (!flags.HasFlag(ContextStartupFlags.MANUAL_LAUNCH)) Launch();
-			return this;
+			mediationBinder.Trigger(MediationEvent.AWAKE, (IView)view);
+			dispatcher.Dispatch(ContextEvent.START);
 		}
 
-		public virtual void Launch() { }
-		public virtual void AddView(object view) { }
-		public virtual void RemoveView(object view) { }
+		public void AddView(IView view) => mediationBinder.Trigger(MediationEvent.AWAKE, view);
+		public void RemoveView(IView view) => mediationBinder.Trigger(MediationEvent.DESTROYED, view);
 
-		public virtual void OnRemove()
+		public void OnRemove()
 		{
 			if (firstContext == this) firstContext = null;
 		}
 	}
 
-	public class MVCSContext(MonoBehaviour view, ContextStartupFlags flags) : Context(view, flags)
-	{
-		public IInjectionBinder injectionBinder { get; set; }
-		public ICommandBinder commandBinder { get; set; }
-		public IEventDispatcher dispatcher { get; set; }
-		public IMediationBinder mediationBinder { get; set; }
-
-		protected override void addCoreComponents()
-		{
-			var injection = new InjectionBinder();
-			var commands = new CommandBinder(injection);
-			injectionBinder = injection;
-			commandBinder = commands;
-			dispatcher = new EventDispatcher(commands);
-			mediationBinder = new MediationBinder(injection);
-			injection.Bind<IInjectionBinder>().ToValue(injection);
-			injection.Bind<ICommandBinder>().ToValue(commands);
-			injection.Bind<IMediationBinder>().ToValue(mediationBinder);
-			injection.Bind<IEventDispatcher>().ToValue(dispatcher);
-			injection.Bind<IEventDispatcher>().ToValue(dispatcher).ToName(ContextKeys.CONTEXT_DISPATCHER);
-			injection.Bind<IContext>().ToValue(this).ToName(ContextKeys.CONTEXT);
-			injection.Bind<GameObject>().ToValue(((MonoBehaviour)contextView).gameObject).ToName(ContextKeys.CONTEXT_VIEW);
-		}
-
-		protected override void postBindings()
-		{
-			if (contextView is IView view) mediationBinder.Trigger(MediationEvent.AWAKE, view);
-		}
-
-		public override void Launch() => dispatcher.Dispatch(ContextEvent.START);
-		public override void AddView(object view) => mediationBinder.Trigger(MediationEvent.AWAKE, (IView)view);
-		public override void RemoveView(object view) => mediationBinder.Trigger(MediationEvent.DESTROYED, (IView)view);
-	}
-
 	public class ContextView : View
 	{
-		public IContext context { get; set; }
+		public MVCSContext context { get; set; }
 
 		protected override void OnDestroy()
 		{

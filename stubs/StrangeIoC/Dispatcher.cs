@@ -7,8 +7,7 @@ namespace strange.extensions.dispatcher.api
 {
 	public interface IDispatcher
 	{
-		void Dispatch(object eventType);
-		void Dispatch(object eventType, object data);
+		void Dispatch(object eventType, object data = null);
 	}
 }
 
@@ -21,9 +20,7 @@ namespace strange.extensions.dispatcher.eventdispatcher.api
 
 	public interface IEvent
 	{
-		object type { get; set; }
-		object target { get; set; }
-		object data { get; set; }
+		object data { get; }
 	}
 
 	public interface IEventDispatcher : IDispatcher
@@ -41,22 +38,18 @@ namespace strange.extensions.dispatcher.eventdispatcher.impl
 {
 	using strange.extensions.dispatcher.eventdispatcher.api;
 
-	public class TmEvent(object type, object target, object data) : IEvent
+	public class TmEvent(object data) : IEvent
 	{
-		public object type { get; set; } = type;
-		public object target { get; set; } = target;
-		public object data { get; set; } = data;
+		public object data { get; } = data;
 	}
 
 	public class EventDispatcher(CommandBinder commandBinder) : IEventDispatcher
 	{
 		readonly Dictionary<object, List<Delegate>> listeners = new();
 
-		public void Dispatch(object eventType) => Dispatch(eventType, null);
-
 		public void Dispatch(object eventType, object data)
 		{
-			var evt = data as IEvent ?? new TmEvent(eventType, this, data);
+			var evt = data as IEvent ?? new TmEvent(data);
 			commandBinder.ReactTo(eventType, evt);
 			if (!listeners.TryGetValue(eventType, out var list)) return;
 			// A listener added during the dispatch waits for the next one; one removed before its turn is skipped.

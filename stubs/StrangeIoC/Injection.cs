@@ -3,37 +3,9 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 
-namespace strange.extensions.injector.api
-{
-	public interface IInjector
-	{
-		object Inject(object target);
-	}
-
-	public interface IInjectionBinding
-	{
-		IInjectionBinding To<T>();
-		IInjectionBinding ToSingleton();
-		IInjectionBinding ToValue(object value);
-		IInjectionBinding ToName(object name);
-	}
-
-	public interface IInjectionBinder
-	{
-		IInjector injector { get; }
-		IInjectionBinding Bind<T>();
-		IInjectionBinding Bind(Type type);
-		void Unbind(Type type, object name = null);
-		T GetInstance<T>();
-		object GetInstance(Type type, object name = null);
-	}
-}
-
 namespace strange.extensions.injector.impl
 {
-	using strange.extensions.injector.api;
-
-	public class InjectionBinding(InjectionBinder binder, Type key) : IInjectionBinding
+	public class InjectionBinding(InjectionBinder binder, Type key)
 	{
 		internal readonly Type key = key;
 		internal object name;
@@ -41,10 +13,10 @@ namespace strange.extensions.injector.impl
 		object value;
 		bool singleton;
 
-		public IInjectionBinding To<T>() { type = typeof(T); return this; }
-		public IInjectionBinding ToSingleton() { singleton = true; return this; }
-		public IInjectionBinding ToValue(object value) { this.value = value; return this; }
-		public IInjectionBinding ToName(object name) { this.name = name; return this; }
+		public InjectionBinding To<T>() { type = typeof(T); return this; }
+		public InjectionBinding ToSingleton() { singleton = true; return this; }
+		public InjectionBinding ToValue(object value) { this.value = value; return this; }
+		public InjectionBinding ToName(object name) { this.name = name; return this; }
 
 		internal object Get()
 		{
@@ -55,16 +27,15 @@ namespace strange.extensions.injector.impl
 		}
 	}
 
-	public class InjectionBinder : IInjectionBinder, IInjector
+	public class InjectionBinder
 	{
 		// The last binding of a type and name wins.
 		readonly List<InjectionBinding> bindings = new();
 		const BindingFlags Members = BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;
 
-		public IInjector injector => this;
-		public IInjectionBinding Bind<T>() => Bind(typeof(T));
-		public IInjectionBinding Bind(Type type) { var b = new InjectionBinding(this, type); bindings.Add(b); return b; }
-		public void Unbind(Type type, object name = null) => bindings.RemoveAll(b => b.key == type && Equals(b.name, name));
+		public InjectionBinding Bind<T>() => Bind(typeof(T));
+		public InjectionBinding Bind(Type type) { var b = new InjectionBinding(this, type); bindings.Add(b); return b; }
+		public void Unbind(Type type) => bindings.RemoveAll(b => b.key == type && b.name == null);
 		public T GetInstance<T>() => (T)GetInstance(typeof(T));
 
 		public object GetInstance(Type type, object name = null)

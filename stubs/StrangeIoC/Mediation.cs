@@ -1,9 +1,7 @@
 // Stands in for StrangeIoC: mediation (views bound to mediators, views registering with their context, mediator removal).
 using System;
 using System.Collections.Generic;
-using strange.extensions.context.api;
 using strange.extensions.context.impl;
-using strange.extensions.injector.api;
 using strange.extensions.injector.impl;
 using UnityEngine;
 
@@ -14,18 +12,10 @@ namespace strange.extensions.mediation.api
 	public interface IView
 	{
 		bool registeredWithContext { get; set; }
-		bool autoRegisterWithContext { get; }
-		bool requiresContext { get; set; }
-	}
-
-	public interface IMediationBinding
-	{
-		IMediationBinding ToMediator<T>();
 	}
 
 	public interface IMediationBinder
 	{
-		IMediationBinding BindView<T>();
 		void Trigger(MediationEvent evt, IView view);
 	}
 }
@@ -44,26 +34,21 @@ namespace strange.extensions.mediation.impl
 	public class View : MonoBehaviour, IView
 	{
 		public bool registeredWithContext { get; set; }
-		public virtual bool autoRegisterWithContext { get; set; } = true;
-		public bool requiresContext { get; set; } = true;
 
 		// Awake registers only with a context on this object or a parent; Start also falls back to the first context.
 		protected virtual void Awake()
 		{
-			if (autoRegisterWithContext && !registeredWithContext) FindContext(false)?.AddView(this);
+			if (!registeredWithContext) FindContext(false)?.AddView(this);
 		}
 
 		protected virtual void Start()
 		{
-			if (!autoRegisterWithContext || registeredWithContext) return;
-			var context = FindContext(true);
-			if (context != null) context.AddView(this);
-			else if (requiresContext) Debug.LogWarning($"{name}: {GetType().Name} found no context");
+			if (!registeredWithContext) FindContext(true)?.AddView(this);
 		}
 
 		protected virtual void OnDestroy() => FindContext(true)?.RemoveView(this);
 
-		IContext FindContext(bool orFirst)
+		MVCSContext FindContext(bool orFirst)
 		{
 			for (var t = transform; t != null; t = t.parent)
 			{
@@ -74,18 +59,18 @@ namespace strange.extensions.mediation.impl
 		}
 	}
 
-	public class MediationBinding : IMediationBinding
+	public class MediationBinding
 	{
 		internal readonly List<Type> mediators = new();
-		public IMediationBinding ToMediator<T>() { mediators.Add(typeof(T)); return this; }
+		public MediationBinding ToMediator<T>() { mediators.Add(typeof(T)); return this; }
 	}
 
-	public class MediationBinder(IInjectionBinder injectionBinder) : IMediationBinder
+	public class MediationBinder(InjectionBinder injectionBinder) : IMediationBinder
 	{
 		readonly Dictionary<Type, MediationBinding> bindings = new();
 		readonly Dictionary<IView, List<Mediator>> mediators = new(ReferenceEqualityComparer.Instance);
 
-		public IMediationBinding BindView<T>() => bindings[typeof(T)] = new MediationBinding();
+		public MediationBinding BindView<T>() => bindings[typeof(T)] = new MediationBinding();
 
 		public void Trigger(MediationEvent evt, IView view)
 		{
@@ -105,7 +90,7 @@ namespace strange.extensions.mediation.impl
 			var go = ((Component)view).gameObject;
 			foreach (var child in go.GetComponentsInChildren<IView>())
 				if (child != view) Trigger(MediationEvent.AWAKE, child);
-			injectionBinder.injector.Inject(view);
+			injectionBinder.Inject(view);
 			if (!bindings.TryGetValue(view.GetType(), out var binding)) return;
 			var made = mediators[view] = new List<Mediator>();
 			foreach (var type in binding.mediators)
@@ -114,7 +99,7 @@ namespace strange.extensions.mediation.impl
 				made.Add(m);
 				m.PreRegister();
 				injectionBinder.Bind(view.GetType()).ToValue(view);
-				try { injectionBinder.injector.Inject(m); }
+				try { injectionBinder.Inject(m); }
 				finally { injectionBinder.Unbind(view.GetType()); }
 				m.OnRegister();
 			}

@@ -15,7 +15,6 @@ namespace UnityEngine
         [NonSerialized] int index = -1;
         [NonSerialized] float elapsed;
         [NonSerialized] string pending;
-        [NonSerialized] readonly Dictionary<string, object> parameters = new();
 
         sealed class State
         {
@@ -71,13 +70,13 @@ namespace UnityEngine
 
         internal void Rewind() => index = -1;
 
-        public void SetTrigger(string name) => parameters[pending = name] = true;
-        public void SetBool(string name, bool value) { parameters[name] = value; if (value) pending = name; }
-        public void SetFloat(string name, float value) => parameters[name] = value;
-        public void SetInteger(string name, int value) => parameters[name] = value;
+        public void SetTrigger(string name) => pending = name;
+        public void SetBool(string name, bool value) { if (value) pending = name; }
+        public void SetFloat(string name, float value) { }
+        public void SetInteger(string name, int value) { }
 
         public AnimatorClipInfo[] GetCurrentAnimatorClipInfo(int layerIndex) =>
-            States.Skip(Math.Max(index, 0)).Take(1).Select(s => new AnimatorClipInfo(new AnimationClip { _name = s.name, length = s.length })).ToArray();
+            States.Skip(Math.Max(index, 0)).Take(1).Select(s => new AnimatorClipInfo(new AnimationClip { _name = s.name })).ToArray();
     }
 
     public class StateMachineBehaviour : Object
@@ -97,10 +96,7 @@ namespace UnityEngine
         public AnimationClip clip { get; } = clip;
     }
 
-    public class AnimationClip : Object
-    {
-        public float length { get; internal set; }
-    }
+    public class AnimationClip : Object { }
 
     public class Animation : Behaviour { }
 }

@@ -6,8 +6,8 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform { OSXEditor = 0, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
-    public enum UserAuthorization { WebCam = 1 }
+    public enum RuntimePlatform { OSXEditor, WindowsEditor, IPhonePlayer, Android }
+    public enum UserAuthorization { WebCam }
     public static class SleepTimeout { public const int NeverSleep = -1; }
 
     public static class Screen
@@ -48,7 +48,7 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
     public struct Scene { }
 
     public static class SceneManager

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: audio. Nothing is heard; sources keep their clip, volume and play state.
+// Stand-in for the Unity engine: audio. Nothing is heard; sources keep what is set on them.
 namespace UnityEngine
 {
 	// A blank placeholder clip (Resources gives these): it lasts no time.
@@ -11,16 +11,14 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		bool paused;
 		public AudioClip clip { get; set; }
 		public bool loop { get; set; }
-		public float volume { get; set; } = 1;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; paused = false; }
-		public void PlayDelayed(float delay) => Play();
+		public float volume { get; set; }
+		public void Play() { }
+		public void PlayDelayed(float delay) { }
 		public void PlayOneShot(AudioClip clip) { }
-		public void Stop() { isPlaying = false; paused = false; }
-		public void Pause() { paused = isPlaying; isPlaying = false; }
-		public void UnPause() { if (paused) Play(); }
+		public void Stop() { }
+		public void Pause() { }
+		public void UnPause() { }
 	}
 }

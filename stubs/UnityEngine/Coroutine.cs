@@ -48,7 +48,6 @@ namespace UnityEngine
         internal bool Ready => wait is WaitForEndOfFrame || Time.frameCount > frame && wait switch
         {
             WaitForSeconds => Time.time + 1e-4f >= until,
-            Coroutine c => c.done,
             AsyncOperation a => a.isDone,
             _ => true,
         };

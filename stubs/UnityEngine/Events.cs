@@ -18,14 +18,12 @@ namespace UnityEngine.Events
 	public class UnityEvent : UnityEventBase
 	{
 		public void AddListener(UnityAction call) => calls.Add(call);
-		public void RemoveListener(UnityAction call) => calls.RemoveAll(call.Equals);
 		public void Invoke() { foreach (UnityAction c in calls.ToArray()) c(); }
 	}
 
 	public class UnityEvent<T0> : UnityEventBase
 	{
 		public void AddListener(UnityAction<T0> call) => calls.Add(call);
-		public void RemoveListener(UnityAction<T0> call) => calls.RemoveAll(call.Equals);
 		public void Invoke(T0 arg0) { foreach (UnityAction<T0> c in calls.ToArray()) c(arg0); }
 	}
 }

@@ -7,7 +7,7 @@ using System.Linq;
 namespace UnityEngine
 {
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public enum KeyCode { Escape = 27 }
+    public enum KeyCode { Escape }
 
     public struct Touch
     {

@@ -14,7 +14,7 @@ namespace UnityEngine
 		public static Vector2 left => new(-1, 0);
 		public static Vector2 right => new(1, 0);
 		public void Scale(Vector2 s) { x *= s.x; y *= s.y; }
-		public static float Distance(Vector2 a, Vector2 b) => MathF.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y));
+		public static float Distance(Vector2 a, Vector2 b) => ((Vector3)(a - b)).magnitude;
 		public static Vector2 operator +(Vector2 a, Vector2 b) => new(a.x + b.x, a.y + b.y);
 		public static Vector2 operator -(Vector2 a, Vector2 b) => new(a.x - b.x, a.y - b.y);
 		public static Vector2 operator -(Vector2 a) => new(-a.x, -a.y);
@@ -88,7 +88,7 @@ namespace UnityEngine
 			return n == 0 ? identity : new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
 		}
 
-		static Quaternion Mul(Quaternion a, Quaternion b) => new(
+		internal static Quaternion Mul(Quaternion a, Quaternion b) => new(
 			a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
 			a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,
 			a.w * b.z + a.x * b.y - a.y * b.x + a.z * b.w,
@@ -131,19 +131,11 @@ namespace UnityEngine
 
 	public struct Rect
 	{
-		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public float x { get; set; }
-		public float y { get; set; }
-		public float width { get; set; }
-		public float height { get; set; }
+		public Rect(float x, float y, float width, float height) => this.height = height;
+		public float height { get; }
 	}
 
-	public struct Ray
-	{
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
-		public Vector3 origin { get; set; }
-		public Vector3 direction { get; set; }
-	}
+	public struct Ray { }
 
 	public class Collider : Component { }
 

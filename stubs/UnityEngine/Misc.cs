@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-	public enum FullScreenMovieControlMode { Minimal = 1, Hidden = 3 }
+	public enum FullScreenMovieControlMode { Minimal, Hidden }
 
 	public static class Handheld
 	{

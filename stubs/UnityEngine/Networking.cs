@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: WWW, UnityWebRequest and AssetBundle. Requests are real HTTP, sent in the background;
 // with the setting WEB_STANDIN every request goes to {WEB_STANDIN}/{host}{path}?{query}. Each frame step first waits
 // (up to 15 s) for the requests in flight, so an answer is there by the next frame. A bundle is a prefab file in the plain
-// form; its one asset is that prefab, named by a first line `# name`, else after the file (or URL) name.
+// form; its one asset is that prefab, named by its first line `# name`.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,7 +9,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
-using StandIn;
 
 namespace UnityEngine
 {
@@ -76,22 +75,22 @@ namespace UnityEngine
         public string error { get; private set; }
         public byte[] bytes { get; private set; } = Array.Empty<byte>();
         public string text => Encoding.UTF8.GetString(bytes);
-        public AssetBundle assetBundle => isDone && error == null ? AssetBundle.Parse(text, new Uri(url).AbsolutePath) : null;
+        public AssetBundle assetBundle => isDone && error == null ? AssetBundle.Parse(text) : null;
     }
 
     public class AssetBundle : Object
     {
         GameObject prefab;
 
-        internal static AssetBundle Parse(string text, string source)
+        internal static AssetBundle Parse(string text)
         {
             var lines = text.Split('\n').Select(l => l.Trim()).ToArray();
-            var name = lines.FirstOrDefault()?.StartsWith("# ") == true ? lines[0][2..].Trim() : Path.GetFileNameWithoutExtension(source);
+            var name = lines[0][2..];
             return new AssetBundle { _name = name, prefab = Resources.Prefab(lines, name) };
         }
 
         public static AssetBundleCreateRequest LoadFromFileAsync(string path) =>
-            new(File.Exists(path) ? Parse(File.ReadAllText(path), path) : null);
+            new(File.Exists(path) ? Parse(File.ReadAllText(path)) : null);
 
         public AssetBundleRequest LoadAllAssetsAsync<T>() => new(prefab is T ? prefab : null);
 
@@ -138,7 +137,6 @@ namespace UnityEngine.Networking
             catch (Exception) { isNetworkError = true; }
         }
 
-        public bool isDone => task?.IsCompleted == true;
         public bool isNetworkError { get; private set; }
         public bool isHttpError => response != null && !response.IsSuccessStatusCode;
 

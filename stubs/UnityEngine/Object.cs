@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: UnityEngine.Object (names, identity with destroyed objects == null, Instantiate, Destroy,
-// FindObject(s)OfType). Instantiate copies fields by Unity's serialization rule (see Component.cs).
+// FindObject(s)OfType). Instantiate copies the serialized fields (SerializedFields): references into the copied tree are
+// remapped, UnityEvents made fresh, arrays and lists copied; other classes are not.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,8 +34,7 @@ namespace UnityEngine
         {
             if (!o) return;
             if (o is GameObject g) g.Kill();
-            else if (o is Component c and not Transform) c.Kill();
-            else if (o is not Component) o.destroyed = true;
+            else o.destroyed = true;
         }
 
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
@@ -48,24 +48,13 @@ namespace UnityEngine
             return typed;
         }
 
-        public static Object Instantiate(Object original) => Clone(original, null, false, default, default);
-        public static Object Instantiate(Object original, Transform parent) => Clone(original, parent, false, default, default);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, null, true, position, rotation);
-        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, false, default, default);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, false, default, default);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, null, true, position, rotation);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object =>
+        public static T Instantiate<T>(T original, Transform parent = null) where T : Object => (T)Clone(original, parent, false, default, default);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent = null) where T : Object =>
             (T)Clone(original, parent, true, position, rotation);
 
         static Object Clone(Object o, Transform parent, bool place, Vector3 position, Quaternion rotation)
         {
             if (!o) throw new ArgumentException("The Object you want to instantiate is null.");
-            if (o is not (GameObject or Component))
-            {
-                var a = (Object)o.MemberwiseClone();
-                a._name = o._name + "(Clone)";
-                return a;
-            }
             var src = o is Component oc ? oc.gameObject : (GameObject)o;
             var map = new Dictionary<Object, Object>();
             GameObject copy;
@@ -73,7 +62,7 @@ namespace UnityEngine
             try { copy = CopyTree(src, map); }
             finally { Player.offstage--; }
             foreach (var (s, d) in map)
-                if (s is Component and not Transform) CopyFields(s, d, s.GetType(), map);
+                if (s is Component and not Transform) CopyFields(s, d, map);
             copy._name = src._name + "(Clone)";
             if (parent != null) copy.transform.SetParent(parent, false);
             if (place) { copy.transform.position = position; copy.transform.rotation = rotation; }
@@ -98,17 +87,20 @@ namespace UnityEngine
             return g;
         }
 
-        const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-
-        static void CopyFields(object s, object d, Type t, Dictionary<Object, Object> map)
+        // The fields Unity serializes, from t up to the engine's base classes: not readonly or [NonSerialized]; public or
+        // [SerializeField] ones, or (with engine) any field of a UnityEngine* class.
+        internal static IEnumerable<FieldInfo> SerializedFields(Type t, bool engine)
         {
-            for (; t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(object); t = t.BaseType)
-            {
-                bool engine = t.Namespace?.StartsWith("UnityEngine") == true;
-                foreach (var f in t.GetFields(Fields))
-                    if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)) && (engine || f.IsPublic || f.IsDefined(typeof(SerializeField))) && Serialized(f.FieldType))
-                        f.SetValue(d, CopyValue(f.GetValue(s), f.FieldType, map));
-            }
+            for (; t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object) && t != typeof(object); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField)) || engine && t.Namespace?.StartsWith("UnityEngine") == true))
+                        yield return f;
+        }
+
+        static void CopyFields(object s, object d, Dictionary<Object, Object> map)
+        {
+            foreach (var f in SerializedFields(s.GetType(), true))
+                if (Serialized(f.FieldType)) f.SetValue(d, CopyValue(f.GetValue(s), f.FieldType, map));
         }
 
         static bool IsEvent(Type t)
@@ -119,30 +111,14 @@ namespace UnityEngine
 
         static bool Serialized(Type t) =>
             typeof(Object).IsAssignableFrom(t) || t.IsValueType || t == typeof(string) || IsEvent(t)
-            || (t.IsArray ? Serialized(t.GetElementType())
-                : t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? Serialized(t.GetGenericArguments()[0])
-                : t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && !t.IsAbstract && t.Namespace?.StartsWith("System") != true && !typeof(Delegate).IsAssignableFrom(t));
+            || Resources.Element(t) is { } e && Serialized(e);
 
         static object CopyValue(object v, Type t, Dictionary<Object, Object> map)
         {
             if (v == null || t.IsValueType || v is string) return v;
             if (v is Object o) return map.TryGetValue(o, out var m) ? m : o;
             if (IsEvent(t)) return Activator.CreateInstance(v.GetType());
-            if (v is Array a)
-            {
-                var r = Array.CreateInstance(t.GetElementType(), a.Length);
-                for (int i = 0; i < a.Length; i++) r.SetValue(CopyValue(a.GetValue(i), t.GetElementType(), map), i);
-                return r;
-            }
-            if (v is IList l)
-            {
-                var r = (IList)Activator.CreateInstance(t);
-                foreach (var e in l) r.Add(CopyValue(e, t.GetGenericArguments()[0], map));
-                return r;
-            }
-            var c = Activator.CreateInstance(v.GetType(), true);
-            CopyFields(v, c, v.GetType(), map);
-            return c;
+            return Resources.List(t, ((IList)v).Cast<object>().Select(e => CopyValue(e, Resources.Element(t), map)));
         }
     }
 }

@@ -49,12 +49,6 @@ namespace UnityEngine
             if (Data.Remove(key)) Save();
         }
 
-        public static void DeleteAll()
-        {
-            Data.Clear();
-            Save();
-        }
-
         public static void Save() => System.IO.File.WriteAllText(File, JsonSerializer.Serialize(Data));
     }
 }

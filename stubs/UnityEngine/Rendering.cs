@@ -7,7 +7,7 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera }
-	public enum TextureFormat { RGB24 = 3 }
+	public enum TextureFormat { RGB24 }
 
 	public class Camera : Behaviour
 	{
@@ -23,7 +23,7 @@ namespace UnityEngine
 		public RenderTexture targetTexture { get; set; }
 		public void Render() { }
 		public Vector3 ScreenToViewportPoint(Vector3 p) => new(p.x / Screen.width, p.y / Screen.height, p.z);
-		public Ray ScreenPointToRay(Vector3 p) => new(transform.position, transform.forward);
+		public Ray ScreenPointToRay(Vector3 p) => default;
 	}
 
 	public class Canvas : Behaviour
@@ -41,7 +41,7 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled { get; set; } = true;
+		public bool enabled { get; set; }
 	}
 
 	public class MeshRenderer : Renderer { }
@@ -67,8 +67,8 @@ namespace UnityEngine
 		public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) { this.width = width; this.height = height; }
 		public void ReadPixels(Rect source, int destX, int destY) { }
 		public void Apply() { }
-		// A valid 1x1 black PNG: the pixels are never read back.
-		public byte[] EncodeToPNG() => Convert.FromHexString("89504E470D0A1A0A0000000D4948445200000001000000010802000000907753DE0000000C49444154789C63606060000000040001F61738550000000049454E44AE426082");
+		// Nothing reads the written file back.
+		public byte[] EncodeToPNG() => Array.Empty<byte>();
 	}
 
 	public class RenderTexture : Texture
@@ -104,38 +104,26 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text, GUIStyle style) => false;
 	}
 
-	public enum ParticleSystemShapeType { Sphere, Hemisphere, Cone, Box }
+	public enum ParticleSystemShapeType { }
 
 	public class ParticleSystem : Component
 	{
 		public bool isPlaying { get; private set; }
 		public float time { get; set; }
-		public void Play() => isPlaying = true;
-		public void Play(bool withChildren) => isPlaying = true;
+		public void Play(bool withChildren = true) => isPlaying = true;
 		public void Stop() => isPlaying = false;
 		public void Pause(bool withChildren) => isPlaying = false;
+		public EmissionModule emission => default;
+		public ShapeModule shape => default;
 
-		MinMaxCurve rate;
-		ParticleSystemShapeType shapeType;
-		Vector3 shapeScale = Vector3.one;
-		public EmissionModule emission => new(this);
-		public ShapeModule shape => new(this);
+		public struct EmissionModule { public MinMaxCurve rateOverTime { set { } } }
 
-		public struct EmissionModule(ParticleSystem p)
+		public struct ShapeModule
 		{
-			public MinMaxCurve rateOverTime { get => p.rate; set => p.rate = value; }
+			public ParticleSystemShapeType shapeType { set { } }
+			public Vector3 scale { set { } }
 		}
 
-		public struct ShapeModule(ParticleSystem p)
-		{
-			public ParticleSystemShapeType shapeType { get => p.shapeType; set => p.shapeType = value; }
-			public Vector3 scale { get => p.shapeScale; set => p.shapeScale = value; }
-		}
-
-		public struct MinMaxCurve(float constant)
-		{
-			public float constant = constant;
-			public static implicit operator MinMaxCurve(float constant) => new(constant);
-		}
+		public struct MinMaxCurve { public static implicit operator MinMaxCurve(float constant) => default; }
 	}
 }

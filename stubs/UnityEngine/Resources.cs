@@ -59,16 +59,9 @@ namespace UnityEngine
         internal static Type FindType(string name)
         {
             if (!types.TryGetValue(name, out var t))
-                types[name] = t = AppDomain.CurrentDomain.GetAssemblies().SelectMany(Types)
-                    .Where(x => x.Name == name && (typeof(Component).IsAssignableFrom(x) || typeof(StateMachineBehaviour).IsAssignableFrom(x)))
-                    .OrderBy(x => x.Namespace == null ? 0 : x.Namespace.StartsWith("UnityEngine") ? 1 : 2).FirstOrDefault();
+                types[name] = t = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes())
+                    .FirstOrDefault(x => x.Name == name && (typeof(Component).IsAssignableFrom(x) || typeof(StateMachineBehaviour).IsAssignableFrom(x)));
             return t;
-        }
-
-        static Type[] Types(Assembly a)
-        {
-            try { return a.GetTypes(); }
-            catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); }
         }
 
         // A blank asset (or state machine behaviour) with its own serialized engine-object fields filled.
@@ -143,9 +136,10 @@ namespace UnityEngine
 
         static FieldInfo RefField(Type t) => t is { IsValueType: true } ? t.GetFields().FirstOrDefault(f => typeof(Object).IsAssignableFrom(f.FieldType)) : null;
 
-        static Type Element(Type t) => t.IsArray ? t.GetElementType() : t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null;
+        internal static Type Element(Type t) => t.IsArray ? t.GetElementType() : t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null;
 
-        static object List(Type t, IEnumerable<object> items)
+        // A list or array of type t holding the items.
+        internal static object List(Type t, IEnumerable<object> items)
         {
             var l = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Element(t)));
             foreach (var i in items) l.Add(i);
@@ -177,28 +171,26 @@ namespace UnityEngine
         static Object Carry(GameObject g, Type t) =>
             t == typeof(GameObject) ? g
             : !typeof(Component).IsAssignableFrom(t) ? Create(t)
-            : g.GetComponent(t) ?? (t.IsAbstract ? null : g.AddComponent(t));
+            : g.GetComponent(t) ?? g.AddComponent(t);
 
         // Fills null public or [SerializeField] fields of engine-object types with blank placeholders (children named after the field).
         static void Fill(object owner, GameObject at, HashSet<Type> path)
         {
-            for (var t = owner.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
-                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || !(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
-                    var ft = f.FieldType;
-                    if (Element(ft) != null && f.GetValue(owner) == null) f.SetValue(owner, List(ft, Enumerable.Empty<object>()));
-                    if (!typeof(Object).IsAssignableFrom(ft) || f.GetValue(owner) is Object { destroyed: false } || ft.IsAbstract || path.Contains(ft)) continue;
-                    if (!typeof(Component).IsAssignableFrom(ft) && ft != typeof(GameObject)) { f.SetValue(owner, Create(ft)); continue; }
-                    var child = at != null ? Child(at, f.Name) : new GameObject(f.Name);
-                    Object existed = ft == typeof(GameObject) ? child : child.GetComponent(ft);
-                    var value = existed ?? child.AddComponent(ft);
-                    f.SetValue(owner, value);
-                    if (existed != null) continue;
-                    path.Add(ft);
-                    Fill(value, child, path);
-                    path.Remove(ft);
-                }
+            foreach (var f in Object.SerializedFields(owner.GetType(), false))
+            {
+                var ft = f.FieldType;
+                if (Element(ft) != null && f.GetValue(owner) == null) f.SetValue(owner, List(ft, Enumerable.Empty<object>()));
+                if (!typeof(Object).IsAssignableFrom(ft) || f.GetValue(owner) is Object { destroyed: false } || ft.IsAbstract || path.Contains(ft)) continue;
+                if (!typeof(Component).IsAssignableFrom(ft) && ft != typeof(GameObject)) { f.SetValue(owner, Create(ft)); continue; }
+                var child = at != null ? Child(at, f.Name) : new GameObject(f.Name);
+                Object existed = ft == typeof(GameObject) ? child : child.GetComponent(ft);
+                var value = existed ?? child.AddComponent(ft);
+                f.SetValue(owner, value);
+                if (existed != null) continue;
+                path.Add(ft);
+                Fill(value, child, path);
+                path.Remove(ft);
+            }
         }
     }
 }

@@ -55,8 +55,8 @@ namespace UnityEngine
 
         public Quaternion rotation
         {
-            get => _parent != null ? Mul(_parent.rotation, localRotation) : localRotation;
-            set => localRotation = _parent != null ? Mul(Inverse(_parent.rotation), value) : value;
+            get => _parent != null ? Quaternion.Mul(_parent.rotation, localRotation) : localRotation;
+            set => localRotation = _parent != null ? Quaternion.Mul(Inverse(_parent.rotation), value) : value;
         }
 
         internal Vector3 lossyScale => _parent != null ? Scale(_parent.lossyScale, localScale) : localScale;
@@ -64,7 +64,7 @@ namespace UnityEngine
         public Vector3 localEulerAngles { set => localRotation = Quaternion.Euler(value.x, value.y, value.z); }
         public Vector3 forward => Rotate(rotation, Vector3.forward);
         public Vector3 TransformPoint(Vector3 v) => position + Rotate(rotation, Scale(lossyScale, v));
-        public void Rotate(float x, float y, float z) => localRotation = Mul(localRotation, Quaternion.Euler(x, y, z));
+        public void Rotate(float x, float y, float z) => localRotation = Quaternion.Mul(localRotation, Quaternion.Euler(x, y, z));
         public void LookAt(Transform target) => rotation = Quaternion.LookRotation(target.position - position);
 
         internal virtual void CopyFrom(Transform t)
@@ -78,12 +78,6 @@ namespace UnityEngine
         static float Div(float a, float b) => b == 0 ? a : a / b;
         static Vector3 Div(Vector3 a, Vector3 b) => new(Div(a.x, b.x), Div(a.y, b.y), Div(a.z, b.z));
         static Quaternion Inverse(Quaternion q) => new(-q.x, -q.y, -q.z, q.w);
-
-        static Quaternion Mul(Quaternion a, Quaternion b) => new(
-            a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
-            a.w * b.y + a.y * b.w + a.z * b.x - a.x * b.z,
-            a.w * b.z + a.z * b.w + a.x * b.y - a.y * b.x,
-            a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
 
         static Vector3 Rotate(Quaternion q, Vector3 v)
         {

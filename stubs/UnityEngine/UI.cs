@@ -13,7 +13,7 @@ namespace UnityEngine.UI
 	{
 		public Color color { get; set; } = Color.white;
 		public Material material { get; set; }
-		public bool raycastTarget { get; set; } = true;
+		public bool raycastTarget { get; set; }
 	}
 
 	public class MaskableGraphic : Graphic { }
@@ -21,7 +21,7 @@ namespace UnityEngine.UI
 	public class Text : MaskableGraphic
 	{
 		public string text { get; set; } = "";
-		public int fontSize { get; set; } = 14;
+		public int fontSize { get; set; }
 	}
 
 	public class Image : MaskableGraphic
@@ -59,14 +59,13 @@ namespace UnityEngine.UI
 
 	public class Slider : Selectable
 	{
-		float v;
-		public float value { get => v; set => v = Mathf.Clamp01(value); }
+		public float value { get; set; }
 	}
 
 	public class ScrollRect : UIBehaviour
 	{
 		public Vector2 normalizedPosition { get; set; }
-		public float verticalNormalizedPosition { get => normalizedPosition.y; set => normalizedPosition = new(normalizedPosition.x, value); }
+		public float verticalNormalizedPosition { get; set; }
 		public virtual void OnBeginDrag(PointerEventData eventData) { }
 		public virtual void OnDrag(PointerEventData eventData) { }
 		public virtual void OnEndDrag(PointerEventData eventData) { }

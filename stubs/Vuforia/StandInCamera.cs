@@ -14,7 +14,6 @@ namespace Vuforia
         {
             public readonly CameraDevice camera = new();
             public readonly VuforiaRenderer renderer = new();
-            public readonly VuforiaARController ar = new();
             public readonly DeviceTrackerARController device = new();
             public readonly TrackerManager trackers = new();
             public readonly List<TrackableBehaviour> markers = new();

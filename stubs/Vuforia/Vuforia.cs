@@ -13,7 +13,7 @@ namespace Vuforia
         public enum CameraDirection { CAMERA_DEFAULT, CAMERA_BACK, CAMERA_FRONT }
         public enum FocusMode { FOCUS_MODE_NORMAL, FOCUS_MODE_TRIGGERAUTO, FOCUS_MODE_CONTINUOUSAUTO, FOCUS_MODE_INFINITY, FOCUS_MODE_MACRO }
         public struct VideoModeData { public int width, height; public float frameRate; }
-        public struct CameraField { public enum DataType { TypeString } public DataType Type; public string Key; }
+        public struct CameraField { public string Type, Key; }
 
         public static CameraDevice Instance => StandInCamera.S.camera;
         internal bool started = true;
@@ -36,7 +36,7 @@ namespace Vuforia
         public struct VideoBGCfgData { public Vector2 position, size; public VideoBackgroundReflection reflection; }
 
         public static VuforiaRenderer Instance => StandInCamera.S.renderer;
-        VideoBGCfgData config = new() { size = new Vector2(1280, 720), reflection = VideoBackgroundReflection.OFF };
+        VideoBGCfgData config = new() { size = new Vector2(1280, 720) };
         public VideoBGCfgData GetVideoBackgroundConfig() => config;
         public void SetVideoBackgroundConfig(VideoBGCfgData c) => config = c;
     }
@@ -44,9 +44,8 @@ namespace Vuforia
     public class VuforiaARController
     {
         public enum WorldCenterMode { FIRST_TARGET, DEVICE }
-        public static VuforiaARController Instance => StandInCamera.S.ar;
-        internal WorldCenterMode mode = WorldCenterMode.DEVICE;
-        public void SetWorldCenterMode(WorldCenterMode m) => mode = m;
+        public static VuforiaARController Instance => new();
+        public void SetWorldCenterMode(WorldCenterMode m) { }
     }
 
     public class DeviceTrackerARController
@@ -92,9 +91,8 @@ namespace Vuforia
     }
 
     public class SmartTerrain : Tracker { }
-    public class DeviceTracker : Tracker { }
 
-    public class PositionalDeviceTracker : DeviceTracker
+    public class PositionalDeviceTracker : Tracker
     {
         public override bool Start()
         {
@@ -165,15 +163,12 @@ namespace Vuforia
     }
 
     public class ImageTargetBehaviour : TrackableBehaviour { }
-    public class VuMarkBehaviour : TrackableBehaviour { }
     public class AnchorBehaviour : TrackableBehaviour { }
 
     // Its automatic hit test goes, every frame the camera sees a floor with the device tracker running, to the
-    // method its inspector names (OnAutomaticHitTest) on the components of the object tree it is in.
+    // method its inspector names (HandleAutomaticHitTest) on the components of the object tree it is in.
     public class PlaneFinderBehaviour : MonoBehaviour
     {
-        public string OnAutomaticHitTest = "HandleAutomaticHitTest";
-
         void Update()
         {
             if (!StandInCamera.S.floor || !TrackerManager.Instance.GetTracker<PositionalDeviceTracker>().IsActive) return;
@@ -181,7 +176,7 @@ namespace Vuforia
             var root = transform;
             while (root.parent != null) root = root.parent;
             foreach (var c in root.gameObject.GetComponentsInChildren<MonoBehaviour>())
-                c.GetType().GetMethod(OnAutomaticHitTest, new[] { typeof(HitTestResult) })?.Invoke(c, args);
+                c.GetType().GetMethod("HandleAutomaticHitTest", new[] { typeof(HitTestResult) })?.Invoke(c, args);
         }
     }
 
