@@ -61,6 +61,7 @@ namespace StandIn
             string path = Uri.UnescapeDataString(q.Url.AbsolutePath), body = new StreamReader(q.InputStream).ReadToEnd();
             lock (requests) requests.Add(new Request(q.HttpMethod, path, q.Url.Query.TrimStart('?'), body));
             var r = c.Response;
+            r.KeepAlive = false;
             r.Headers["Date"] = DateTime.UtcNow.ToString("r");
             string file = Content + (path.EndsWith("/") ? path + "index.html" : path);
             if (q.HttpMethod == "GET")
