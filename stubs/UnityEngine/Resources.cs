@@ -2,7 +2,8 @@
 // Loader details: a reference value names a child path of the object carrying the component; a null serialized field of an
 // asset type (Sprite, AudioClip, Material...) gets a blank instance; null serialized lists and arrays become empty; an
 // unknown TypeName is logged and its line skipped; values are URL-escaped (a space is %20); a vector or colour value is its
-// comma-separated floats; a list of structs names, for each element, the child carrying its engine-object field.
+// comma-separated floats; a list of structs names, for each element, the child carrying its engine-object field. A line
+// `child/path:TypeName ...` puts the component on that child, `GameObject active=false` sets the active flag, `.` is the object itself.
 using System;
 using System.Collections;
 using System.Collections.Generic;
