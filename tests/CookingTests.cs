@@ -28,8 +28,6 @@ public class CookingTests : GameTest
 		Do(then);
 	}
 
-	static bool Shows(string path) => GameObject.Find(path) != null;
-
 	static bool Interactable(string path) => GameObject.Find(path).GetComponent<Button>().interactable;
 
 	[Fact]

@@ -47,6 +47,16 @@ public abstract class GameTest : IDisposable
 
 	protected static string Seen() => Program.Seen();
 
+	protected static bool Shows(string path) => UnityEngine.GameObject.Find(path) != null;
+
+	// The game started to its start menu, then the games button: the mini-games hub.
+	protected static void OpenHub(params string[] then)
+	{
+		Program.Start();
+		Do("wait 6", "click UICanvasStartMenu/gamesButton", "wait 3");
+		Do(then);
+	}
+
 	public void Dispose()
 	{
 		Player.Reset();

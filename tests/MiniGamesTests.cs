@@ -20,13 +20,6 @@ public class MiniGamesTests : GameTest
 
 	static void Ago(string key, double seconds) => PlayerPrefs.SetString(key, DateTime.Now.AddSeconds(-seconds).ToString());
 
-	static void OpenHub(params string[] then)
-	{
-		Program.Start();
-		Do("wait 6", "click UICanvasStartMenu/gamesButton", "wait 3");
-		Do(then);
-	}
-
 	static T Model<T>() => ((MainContextRoot)Context.firstContext).injectionBinder.GetInstance<T>();
 
 	// The model counts regeneration from its own kept time; this moves that time back.

@@ -31,8 +31,6 @@ public class SettingsTests : GameTest
 		Assert.Contains("UICanvasSettings", Seen());
 	}
 
-	static bool Shows(string path) => GameObject.Find(path) != null;
-
 	[Fact]
 	public void HoldingTheNamedPictureOpensSettingsOverTheMenu()
 	{

@@ -14,13 +14,6 @@ public class StoriesAdviceCoinsTests : GameTest
 			PlayerPrefs.SetInt(key, 0);
 	}
 
-	static void OpenHub(params string[] then)
-	{
-		Program.Start();
-		Do("wait 6", "click UICanvasStartMenu/gamesButton", "wait 3");
-		Do(then);
-	}
-
 	// Long waits in half-second frames (the advice comes every 7 minutes).
 	static void Pass(float seconds)
 	{
