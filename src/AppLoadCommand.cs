@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Startup entry: keeps the screen awake, then starts the normal flow.
+/// Startup entry: keeps the screen awake, asks for the server time, then starts the normal flow.
 /// </summary>
 public class AppLoadCommand : BaseCommand 
 {
@@ -12,6 +12,7 @@ public class AppLoadCommand : BaseCommand
 	{
 		// The screen never dims while the camera is scanning for markers.
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+		dispatcher.Dispatch(EventGlobal.E_ServerTime);
 		dispatcher.Dispatch(EventGlobal.E_NormalStart);
 	}
 }

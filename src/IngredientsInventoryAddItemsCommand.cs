@@ -26,6 +26,7 @@ public class IngredientsInventoryAddItemsCommand : BaseCommand
             PlayerPrefs.SetInt("cookAttention", 0);
  		}
 
+		inventory.LoadData();
 		inventory.Add(ingredients);
 		dispatcher.Dispatch(EventGlobal.E_IngredientsInventoryUpdateView, inventory);
 	}

@@ -28,6 +28,12 @@ public class ItemSearch : MonoBehaviour
 		"Ball"
 	};
 
+	// A replay turns the content off and on again: the search starts from the first state.
+	void OnEnable()
+	{
+		_indexState = 0;
+	}
+
 	void Start()
 	{
 		if (!hintController)

@@ -19,6 +19,7 @@ public class SeedsInventoryAddItemsCommand : BaseCommand
 		}
 		
 		// Runs even when the list was null, after logging.
+		inventory.LoadData();
 		inventory.Add(seeds);
 		dispatcher.Dispatch(EventGlobal.E_SeedsInventoryUpdateView, inventory);
 	}

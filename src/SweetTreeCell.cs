@@ -112,8 +112,11 @@ public class SweetTreeCell
         // A saved plant in a still-locked cell is not restored.
         if (seed != null && status == SweetTreeCellStatus.Free)
         {
-            status = SweetTreeCellStatus.Sprout;
             tree = seed.GetTreeCopy();
+            // No crops left is a dead tree; a harvested one is a tree again, timed from its last
+            // harvest; a new one starts as a sprout.
+            status = FruitfulsLeft <= 0 ? SweetTreeCellStatus.Dead
+                : FruitfulsLeft < tree.FruitfulsCount ? SweetTreeCellStatus.Tree : SweetTreeCellStatus.Sprout;
         }
         this.Update();
     }

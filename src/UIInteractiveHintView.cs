@@ -1,5 +1,6 @@
 /// <summary>
-/// Passive hint shown while a cartoon waits for a tap; IneractiveHintActivator adds and removes it.
+/// Passive hint shown while a cartoon waits for a tap; IneractiveHintActivator adds and removes it; its
+/// mediator removes it when the content is cleared.
 /// </summary>
 public class UIInteractiveHintView : BaseView
 {

@@ -43,7 +43,7 @@ public class ZalvolioAdviceService
         }
 
         TotalZalvolioCaches = PlayerPrefs.GetInt("TotalZalvolioCaches", 0);
-        date = DateTime.Parse(PlayerPrefs.GetString("ZalvolioAdviceService_date", DateTime.Today.ToString()));
+        date = DateTime.Parse(PlayerPrefs.GetString("ZalvolioAdviceService_date", DateTime.MinValue.ToString()));
         
         // On a new day, or a missing date, the appearance count resets to 0 and today's date is
         // saved.

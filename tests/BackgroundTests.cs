@@ -64,15 +64,13 @@ public class BackgroundTests : GameTest
 	}
 
 	[Fact]
-	public void ServerTimeComesFromTheProbesDateHeaderAndStaysWhenOffline()
+	public void TheStartTakesTheServerTimeFromTheProbesDateHeaderWhichStaysWhenOffline()
 	{
+		int sent = GameServer.Requests.Count;
 		StartAtMenu();
 		var appData = ((MainContextRoot)Context.firstContext).injectionBinder.GetInstance<AppDataModel>();
-		appData.originTime = new DateTime(2000, 1, 1);
-		int sent = GameServer.Requests.Count;
-		MainContextView.DispatchStrangeEvent(EventGlobal.E_ServerTime);
-		Do("wait 1");
 		Assert.Contains(GameServer.Requests.Skip(sent), r => r.Path == "/www.google.com/");
+		Assert.Equal(0, appData.originTime.Ticks % TimeSpan.TicksPerSecond);
 		Assert.InRange((DateTime.UtcNow - appData.originTime).TotalSeconds, -1, 60);
 		appData.originTime = new DateTime(2000, 1, 1);
 		GameServer.Stop();

@@ -109,6 +109,19 @@ public class CartoonTests : GameTest
 	}
 
 	[Fact]
+	public void AReplayStartsTheSearchOverAndClosingTheCartoonTakesItsHint()
+	{
+		PlayerPrefs.SetInt("OpenAnimation_0", 1);
+		Place(2);
+		Do("wait 1", "click ARContent/Cartoon2/Basket", "click UICanvasHUD/replayButton", "wait 2", "click ARContent/Cartoon2/Basket");
+		Assert.Equal("Next", Clip("ARContent/Cartoon2"));
+		Do("click UICanvasHUD/replayButton", "wait 2");
+		Assert.Contains("UICanvasInteractiveHint", Seen());
+		Do("click UICanvasHUD/closeButton");
+		Assert.DoesNotContain("UICanvasInteractiveHint", Seen());
+	}
+
+	[Fact]
 	public void TheCartoonsCharactersAnswerTapsAndItsEndShowsTheEndOfSeriesThenScanning()
 	{
 		PlayerPrefs.SetInt("OpenAnimation_0", 1);

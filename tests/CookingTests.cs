@@ -122,12 +122,13 @@ public class CookingTests : GameTest
 		Own("ingredients1", "ingredients6");
 		OpenCooking("click " + Cook + "recipeBookButton", "wait 2");
 		string seen = Seen();
-		Assert.Contains("gridMix\n    UIRecipe\n      sweetNameText: Strawberry milkshake\n      energyText: 10", seen);
+		Assert.Contains("gridMix\n    UIRecipe\n      recipeGO\n        useRecipeButton [button]\n      sweetNameText: Strawberry milkshake\n      energyText: 10", seen);
 		Assert.Equal(3, seen.Split("lockerGO").Length - 1);
 		Assert.Equal(1, seen.Split("recipeGO").Length - 1);
+		Assert.Equal(1, seen.Split("useRecipeButton").Length - 1);
 		Assert.Equal(2, GameObject.Find("UIRecipeBook/gridMix").transform.childCount);
 		Assert.Equal(1, GameObject.Find("UIRecipeBook/gridGlaze").transform.childCount);
-		Do("click UIRecipeBook/gridMix/UIRecipe/useRecipeButton", "wait 2");
+		Do("click UIRecipeBook/gridMix/UIRecipe/recipeGO/useRecipeButton", "wait 2");
 		Assert.False(Shows("UIRecipeBook"));
 		Assert.True(Shows(Cook + "firstIngredientParent/ingredients1"));
 		Assert.True(Shows(Cook + "secondIngredientParent/ingredients6"));

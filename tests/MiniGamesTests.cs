@@ -36,6 +36,7 @@ public class MiniGamesTests : GameTest
 		Assert.Contains("UIZalvolioCoins\n      coinsText: 0", seen);
 		Assert.Contains("UICanvasTreesTutorial", seen);
 		Assert.Contains("itemsText: Apple seed x1\nNut seed x1", seen);
+		Assert.DoesNotContain("popUpUnlockButton", seen);
 		Assert.Equal(1, PlayerPrefs.GetInt("seedsweetTreeSeeds2"));
 		Do("click UICanvasBonusPopUp/closeButton", "click " + Hub + "CookingButton", "wait 2");
 		Assert.Contains("UICanvasCookingScreen", Seen());
@@ -99,6 +100,41 @@ public class MiniGamesTests : GameTest
 		Do("click " + Trees + "cellButtons0");
 		Assert.DoesNotContain("dead(Clone)", Seen());
 		Assert.Equal("", PlayerPrefs.GetString("plantedTree0"));
+	}
+
+	[Fact]
+	public void SavedTreesComeBackHarvestedOrDeadAndTheDeadOneClears()
+	{
+		Done();
+		for (int id = 0; id < 2; id++)
+		{
+			PlayerPrefs.SetString("plantedTree" + id, "sweetTreeSeeds1");
+			PlayerPrefs.SetInt("FruitfulsLeft" + id, 1 - id);
+			Ago("plantedDateTime" + id, 5);
+		}
+		OpenHub();
+		string seen = Seen();
+		Assert.Contains("tree(Clone)", seen);
+		Assert.Contains("dead(Clone)", seen);
+		Assert.DoesNotContain("sprout(Clone)", seen);
+		Do("click " + Trees + "cellButtons1");
+		Assert.DoesNotContain("dead(Clone)", Seen());
+		Assert.Equal("", PlayerPrefs.GetString("plantedTree1"));
+	}
+
+	[Fact]
+	public void SeedArrowsPageThroughMoreKindsThanTheFiveSlots()
+	{
+		const string Seeds = Trees + "inventoryContainer/UISeedsInventory/";
+		Done();
+		for (int i = 1; i <= 6; i++)
+			PlayerPrefs.SetInt("seedsweetTreeSeeds" + i, i);
+		OpenHub("click " + Seeds + "nextButton");
+		string seen = Seen();
+		Assert.Contains("counts0: 2", seen);
+		Assert.Contains("counts4: 6", seen);
+		Assert.False(GameObject.Find(Seeds + "nextButton").GetComponent<Button>().interactable);
+		Assert.True(GameObject.Find(Seeds + "previousButton").GetComponent<Button>().interactable);
 	}
 
 	[Fact]

@@ -59,12 +59,21 @@ public class ScanTests : GameTest
 	}
 
 	[Fact]
-	public void AGameVumarkGivesItsBonusOnce()
+	public void AGameVumarkGivesItsBonusOnceAddedToTheSavedItems()
 	{
+		for (int i = 1; i <= 6; i++)
+		{
+			PlayerPrefs.SetInt("seedsweetTreeSeeds" + i, 50);
+			PlayerPrefs.SetInt("ingredientingredients" + i, 50);
+		}
 		StartToHud();
 		Do("vumark 25", "wait 2");
 		Assert.Equal("10", TextOf("UICanvasBonusPopUp/coinsText"));
-		Assert.Contains(" x", TextOf("UICanvasBonusPopUp/itemsText"));
+		int listed = Regex.Matches(TextOf("UICanvasBonusPopUp/itemsText"), @" x(\d+)").Sum(m => int.Parse(m.Groups[1].Value));
+		var injector = ((MainContextRoot)strange.extensions.context.impl.Context.firstContext).injectionBinder;
+		int saved = injector.GetInstance<IngredientsInventoryModel>().Slots.Sum(s => PlayerPrefs.GetInt("ingredient" + s.Item.FullID))
+			+ injector.GetInstance<SeedsInventoryModel>().Slots.Sum(s => PlayerPrefs.GetInt("seed" + s.Item.ID));
+		Assert.Equal(12 * 50 + listed, saved);
 		Assert.Equal(10, PlayerPrefs.GetInt("TCoinsAmount"));
 		Assert.Equal(25, PlayerPrefs.GetInt("OpenGameVumark_20"));
 		Do("click UICanvasBonusPopUp/closeButton", "wait 1", "vumark lost", "vumark 25", "wait 2");

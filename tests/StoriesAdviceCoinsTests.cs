@@ -85,10 +85,12 @@ public class StoriesAdviceCoinsTests : GameTest
 		Assert.Equal(new[] { 10, 12, 15, 20, 25, 10 }, rewards);
 	}
 
-	static void AdviceSaved(int daysAgo, int catches)
+	// No daysAgo: no saved date, as on a fresh install.
+	static void AdviceSaved(int? daysAgo, int catches)
 	{
 		Prefs();
-		PlayerPrefs.SetString("ZalvolioAdviceService_date", DateTime.Today.AddDays(-daysAgo).ToString());
+		if (daysAgo != null)
+			PlayerPrefs.SetString("ZalvolioAdviceService_date", DateTime.Today.AddDays(-daysAgo.Value).ToString());
 		PlayerPrefs.SetInt("ZalvolioAdviceService_appearancesCount", catches);
 		Program.Start();
 	}
@@ -111,9 +113,9 @@ public class StoriesAdviceCoinsTests : GameTest
 	}
 
 	[Fact]
-	public void CaughtAdvicePaysFiveCoinsAndANewDayCountsTheCatchesAgain()
+	public void CaughtAdvicePaysFiveCoinsAndAMissingDateCountsTheCatchesAgain()
 	{
-		AdviceSaved(1, 5);
+		AdviceSaved(null, 5);
 		Pass(422);
 		Do("click UIZalvolioAdvice/adviceButton", "wait 3");
 		Assert.Null(GameObject.Find("UIZalvolioAdvice"));
