@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine: WWW, UnityWebRequest and AssetBundle. Requests are real HTTP, sent in the background;
 // with the setting WEB_STANDIN every request goes to {WEB_STANDIN}/{host}{path}?{query}. Each frame step first waits
-// (up to 15 s) for the requests in flight, so an answer is there by the next frame. A bundle is a prefab file in the plain
-// form; its one asset is that prefab, named by its first line `# name`.
+// (up to 15 s) for the requests in flight, so an answer is there on the next frame, never in the frame of its request.
+// A bundle is a prefab file in the plain form; its one asset is that prefab, named by its first line `# name`.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -49,6 +49,7 @@ namespace UnityEngine
     {
         readonly string url;
         readonly Task task;
+        readonly int frame = Time.frameCount;
 
         public WWW(string url) : this(url, null) { }
 
@@ -69,7 +70,7 @@ namespace UnityEngine
             catch (Exception e) { error = e.Message; }
         }
 
-        public bool isDone => task.IsCompleted;
+        public bool isDone => task.IsCompleted && Time.frameCount > frame;
         public float progress => isDone ? 1 : 0;
         public override bool keepWaiting => !isDone;
         public string error { get; private set; }
@@ -128,7 +129,7 @@ namespace UnityEngine.Networking
         public AsyncOperation Send()
         {
             task ??= Http.Track(Run());
-            return new Pending(task);
+            return new Pending(task, Time.frameCount);
         }
 
         async Task Run()
@@ -144,9 +145,9 @@ namespace UnityEngine.Networking
             response == null ? null
             : response.Headers.Concat(response.Content.Headers).FirstOrDefault(h => string.Equals(h.Key, name, StringComparison.OrdinalIgnoreCase)).Value?.FirstOrDefault();
 
-        sealed class Pending(Task task) : AsyncOperation
+        sealed class Pending(Task task, int frame) : AsyncOperation
         {
-            public override bool isDone => task.IsCompleted;
+            public override bool isDone => task.IsCompleted && Time.frameCount > frame;
         }
     }
 }
