@@ -18,8 +18,8 @@ public class SeedsInventoryAddItemsCommand : BaseCommand
 			Debug.LogError("SeedsInventoryAddItemsCommand data is null");	
 		}
 		
-		// Runs even when the list was null, after logging.
 		inventory.LoadData();
+		// Runs even when the list was null, after logging.
 		inventory.Add(seeds);
 		dispatcher.Dispatch(EventGlobal.E_SeedsInventoryUpdateView, inventory);
 	}
