@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.Events;
 using Zenject;
@@ -20,8 +21,8 @@ public class ChestModel
     public ChestModel()
     {
         // A missing key parses as MinValue, which counts as over a day ago and resets the count.
-        // The value is written and parsed in the current culture.
-        openingDateTime = DateTime.Parse(PlayerPrefs.GetString("openingDateTime", DateTime.MinValue.ToString()));
+        // The value is written and parsed in the invariant culture, whatever the device culture.
+        openingDateTime = DateTime.Parse(PlayerPrefs.GetString("openingDateTime", DateTime.MinValue.ToString(CultureInfo.InvariantCulture)), CultureInfo.InvariantCulture);
         // Days > 0 needs a full 24 hours since the first opening, not a new calendar day.
         if ((DateTime.Now.Subtract(openingDateTime).Days > 0))
         {
@@ -137,7 +138,7 @@ public class ChestModel
         if (ChestOpeningCount == 0)
         {
             openingDateTime = DateTime.Now;
-            PlayerPrefs.SetString("openingDateTime", openingDateTime.ToString());
+            PlayerPrefs.SetString("openingDateTime", openingDateTime.ToString(CultureInfo.InvariantCulture));
         }
 
 

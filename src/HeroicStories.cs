@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using SimpleJSON;
 using UnityEngine;
@@ -100,9 +101,9 @@ public class HeroicStories
             story.Done = PlayerPrefs.HasKey("story" + story.Name);
         }
 
-        // Written with ToString and read with Parse, both in the current culture. An absent key
+        // Written with ToString and read with Parse, both in the invariant culture. An absent key
         // means the card unlocks right away.
-        cardUnlockDateTime = System.DateTime.Parse(PlayerPrefs.GetString("cardUnlockDateTime", System.DateTime.Now.ToString()));
+        cardUnlockDateTime = System.DateTime.Parse(PlayerPrefs.GetString("cardUnlockDateTime", System.DateTime.Now.ToString(CultureInfo.InvariantCulture)), CultureInfo.InvariantCulture);
     }
 
     public List<Story> GetByType(StoryType type)
@@ -205,7 +206,7 @@ public class HeroicStories
     private void SaveUnlockDateTime(System.DateTime dateTime)
     {
         cardUnlockDateTime = dateTime;
-        PlayerPrefs.SetString("cardUnlockDateTime", dateTime.ToString());
+        PlayerPrefs.SetString("cardUnlockDateTime", dateTime.ToString(CultureInfo.InvariantCulture));
     }
 
     public int StoryRevard
@@ -213,9 +214,9 @@ public class HeroicStories
         get
         {
             // Counts done stories before this one, so the reward does not move after answering.
-            // Getting the third Power story right gives 3 - 1 = 2, reward 15. Needs SelectedStory
-            // to be non-null, and past four it gives 0.
-            int doneCountBefore = GetDoneStoriesCountByType(selectedStoryType) + (SelectedStory.Done ? -1 : 0);
+            // Getting the third Power story right gives 3 - 1 = 2, reward 15. No selected story
+            // counts as not done, and past four it gives 0.
+            int doneCountBefore = GetDoneStoriesCountByType(selectedStoryType) + (SelectedStory != null && SelectedStory.Done ? -1 : 0);
             switch (doneCountBefore)
             {
                 case 0:

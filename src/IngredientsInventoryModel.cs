@@ -33,6 +33,7 @@ public class IngredientsInventoryModel:BaseInventoryModel<Ingredient>
                 this.Slots.Add(new InventorySlotModel<Ingredient>(item, num));
             }
         }
+        position = Mathf.Clamp(Slots.Count - 5, 0, position);
     }
     public override List<InventorySlotModel<Ingredient>> VisibleItems
     {
@@ -75,6 +76,8 @@ public class IngredientsInventoryModel:BaseInventoryModel<Ingredient>
         {
             Slots.Remove(item);
         }
+        // A dropped slot moves position back to the last full window (0 with 5 or fewer).
+        position = Mathf.Clamp(Slots.Count - 5, 0, position);
     }
 
     /// <summary>

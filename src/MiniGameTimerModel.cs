@@ -34,6 +34,7 @@ public class MiniGameTimerModel
     public bool IsPaused { get; private set; }
 
     private float lastActionTime;
+    private IEnumerator timeSaving;
 
     public MiniGameTimerModel()
     {
@@ -43,7 +44,8 @@ public class MiniGameTimerModel
     }
 
     /// <summary>
-    /// Does nothing while already running. Each real start launches TimeSaving through Executor.
+    /// Does nothing while already running. Each real start launches TimeSaving through Executor,
+    /// and Stop stops it.
     /// </summary>
     public void Start()
     {
@@ -56,7 +58,7 @@ public class MiniGameTimerModel
 
         lastActionTime = UnityEngine.Time.time;
 
-        Executor.Execute(this.TimeSaving());
+        Executor.Execute(timeSaving = this.TimeSaving());
     }
 
     public void Stop()
@@ -67,6 +69,7 @@ public class MiniGameTimerModel
         }
 
         this.IsPaused = true;
+        Executor.StopExecution(timeSaving);
 
         // Folds the running span into elapsedTime before Time stops counting it.
         elapsedTime += UnityEngine.Time.time - lastActionTime;

@@ -102,10 +102,11 @@ public class RecipeBookModel
     {
         if (recipe != null)
         {
-            // The callback fires only on the first unlock, and before the flag is set.
-            if (onUpdate != null && !recipe.Unlocked)
-                onUpdate();
+            // The callback fires only on the first unlock, and after the flag is set.
+            bool locked = !recipe.Unlocked;
             recipe.Unlock();
+            if (onUpdate != null && locked)
+                onUpdate();
         }
     }
 }

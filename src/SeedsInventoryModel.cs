@@ -28,6 +28,7 @@ public class SeedsInventoryModel : BaseInventoryModel<SweetTreeSeed>
                 Slots.Add(new InventorySlotModel<SweetTreeSeed>(seed, count));
             }
         }
+        position = Mathf.Clamp(Slots.Count - 5, 0, position);
     }
 
     public override List<InventorySlotModel<SweetTreeSeed>> VisibleItems
@@ -69,6 +70,8 @@ public class SeedsInventoryModel : BaseInventoryModel<SweetTreeSeed>
 
         if (seedSlot.Count <= 0)
             Slots.Remove(seedSlot);
+        // A dropped slot moves position back to the last full window (0 with five or fewer).
+        position = Mathf.Clamp(Slots.Count - 5, 0, position);
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// One garden cell. Its state is rebuilt from stored plant time and fruit count whenever it is
@@ -102,9 +103,9 @@ public class SweetTreeCell
         // The first three cells are always open; later ones need a saved unlock flag.
         status = (id >= 3 && PlayerPrefs.GetInt("cellUnlocked" + id, 0) == 0) ? SweetTreeCellStatus.Locked : SweetTreeCellStatus.Free;
         FruitfulsLeft = PlayerPrefs.GetInt("FruitfulsLeft" + id, 0);
-        // Stored with the current culture's DateTime format, so it is parsed back the same way;
-        // with no saved value it starts from MinValue.
-        plantedDateTime = DateTime.Parse(PlayerPrefs.GetString("plantedDateTime" + id, DateTime.MinValue.ToString()));
+        // Stored in the invariant culture's DateTime format, so it is parsed back the same way
+        // whatever the device culture; with no saved value it starts from MinValue.
+        plantedDateTime = DateTime.Parse(PlayerPrefs.GetString("plantedDateTime" + id, DateTime.MinValue.ToString(CultureInfo.InvariantCulture)), CultureInfo.InvariantCulture);
 
         string plantedTreeID = PlayerPrefs.GetString("plantedTree" + id, string.Empty);
         if (string.IsNullOrEmpty(plantedTreeID)) return;
@@ -194,7 +195,7 @@ public class SweetTreeCell
         FruitfulsLeft = tree.FruitfulsCount;
         PlayerPrefs.SetInt("FruitfulsLeft" + Id, FruitfulsLeft);
         plantedDateTime = DateTime.Now;
-        PlayerPrefs.SetString("plantedDateTime" + Id, plantedDateTime.ToString());
+        PlayerPrefs.SetString("plantedDateTime" + Id, plantedDateTime.ToString(CultureInfo.InvariantCulture));
         PlayerPrefs.SetString("plantedTree" + Id, seed.ID);
         return true;
     }
@@ -217,7 +218,7 @@ public class SweetTreeCell
         {
             // Restarts the clock so the next crop is timed from the harvest.
             plantedDateTime = DateTime.Now;
-            PlayerPrefs.SetString("plantedDateTime" + Id, plantedDateTime.ToString());
+            PlayerPrefs.SetString("plantedDateTime" + Id, plantedDateTime.ToString(CultureInfo.InvariantCulture));
             return tree.Harvest(ingredients);
         }
         return new List<Ingredient>();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using SimpleJSON;
 using UnityEngine;
 using UnityEngine.Events;
@@ -43,13 +44,13 @@ public class ZalvolioAdviceService
         }
 
         TotalZalvolioCaches = PlayerPrefs.GetInt("TotalZalvolioCaches", 0);
-        date = DateTime.Parse(PlayerPrefs.GetString("ZalvolioAdviceService_date", DateTime.MinValue.ToString()));
+        date = DateTime.Parse(PlayerPrefs.GetString("ZalvolioAdviceService_date", DateTime.MinValue.ToString(CultureInfo.InvariantCulture)), CultureInfo.InvariantCulture);
         
         // On a new day, or a missing date, the appearance count resets to 0 and today's date is
         // saved.
         if(DateTime.Today.Subtract(date).TotalDays >= 1)
         {
-            PlayerPrefs.SetString("ZalvolioAdviceService_date", DateTime.Today.ToString());
+            PlayerPrefs.SetString("ZalvolioAdviceService_date", DateTime.Today.ToString(CultureInfo.InvariantCulture));
 
             AppearancesCount = 0;
             PlayerPrefs.SetInt("ZalvolioAdviceService_appearancesCount", AppearancesCount);
@@ -93,7 +94,7 @@ public class ZalvolioAdviceService
         if (DateTime.Today.Subtract(date).TotalDays >= 1)
         {
             date = DateTime.Today;
-            PlayerPrefs.SetString("ZalvolioAdviceService_date", DateTime.Today.ToString());
+            PlayerPrefs.SetString("ZalvolioAdviceService_date", DateTime.Today.ToString(CultureInfo.InvariantCulture));
 
             AppearancesCount = 0;
             PlayerPrefs.SetInt("ZalvolioAdviceService_appearancesCount", AppearancesCount);

@@ -157,6 +157,17 @@ public class CookingTests : GameTest
 	}
 
 	[Fact]
+	public void KindsCookedAwayFromAPagedInventoryBringTheFirstOnesBackIntoView()
+	{
+		const string Ingredients = Cook + "inventoryViewParent/UIIngredientsInventory/";
+		Own("ingredients1", "ingredients2", "ingredients3", "ingredients4", "ingredients5", "ingredients6", "ingredients6tastes1");
+		OpenCooking("click " + Ingredients + "nextButton", "click " + Ingredients + "nextButton", Inv + "0", Inv + "1", "click " + Cook + "cookButton", "wait 5");
+		Assert.Equal(0, PlayerPrefs.GetInt("ingredientingredients3"));
+		Assert.Contains("counts4: 1", Seen());
+		Assert.False(Interactable(Ingredients + "previousButton"));
+	}
+
+	[Fact]
 	public void NoMatchingRecipeGivesThePlainSweetWithoutUnlocking()
 	{
 		Own("ingredients2", "ingredients4");

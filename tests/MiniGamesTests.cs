@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using strange.extensions.context.impl;
@@ -123,7 +124,7 @@ public class MiniGamesTests : GameTest
 	}
 
 	[Fact]
-	public void SeedArrowsPageThroughMoreKindsThanTheFiveSlots()
+	public void SeedArrowsPageThroughMoreKindsThanTheFiveSlotsAndAKindUsedUpBringsTheFirstBack()
 	{
 		const string Seeds = Trees + "inventoryContainer/UISeedsInventory/";
 		Done();
@@ -135,6 +136,11 @@ public class MiniGamesTests : GameTest
 		Assert.Contains("counts4: 6", seen);
 		Assert.False(GameObject.Find(Seeds + "nextButton").GetComponent<Button>().interactable);
 		Assert.True(GameObject.Find(Seeds + "previousButton").GetComponent<Button>().interactable);
+		Do("click " + Trees + "cellButtons0", Slot0, "click " + Trees + "cellButtons1", Slot0);
+		seen = Seen();
+		Assert.Contains("counts0: 1", seen);
+		Assert.Contains("counts4: 6", seen);
+		Assert.False(GameObject.Find(Seeds + "previousButton").GetComponent<Button>().interactable);
 	}
 
 	[Fact]
@@ -265,6 +271,28 @@ public class MiniGamesTests : GameTest
 		Assert.Equal(2, model.ChestLevelInt);
 		Assert.Equal(0, model.UpgradePrice);
 		Assert.False(model.IsAbleToUpgrade);
+	}
+
+	[Fact]
+	public void ChestAndPlantTimesSavedUnderOneDeviceCultureAreReadUnderAnother()
+	{
+		var culture = CultureInfo.CurrentCulture;
+		try
+		{
+			CultureInfo.CurrentCulture = new CultureInfo("en-US");
+			Done();
+			PlayerPrefs.SetInt("SunEnergy", 60);
+			PlayerPrefs.SetInt("seedsweetTreeSeeds1", 1);
+			OpenHub("click " + Chest + "openButton", "click UICanvasBonusPopUp/closeButton", "wait 1", "click " + Trees + "cellButtons0", Slot0);
+			Assert.Equal("sweetTreeSeeds1", PlayerPrefs.GetString("plantedTree0"));
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			Assert.InRange(new ChestModel().TimeToResetChestPrice, DateTime.Now.AddHours(23.9), DateTime.Now.AddDays(1));
+			Assert.InRange(new SweetTreeCell(0, Model<SweetTreePrototypeManager>()).TimeToNextState, 0f, 10f);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]
