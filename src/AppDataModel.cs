@@ -133,7 +133,12 @@ public class AppDataModel
     public void RemoveVumark(int vumark)
     {
         int lastOpenIndex = GetLastOpenAnimationIndex();
+        int index = GetNumberByVumark(vumark);
+        if (index < 0) return;
         Debug.Log("LAST INDEX: " + lastOpenIndex);
+        // Later markers move down one key, so the keys stay contiguous from 0.
+        for (int i = index; i < lastOpenIndex; i++)
+            PlayerPrefs.SetInt(OPEN_ANIMATION_KEY + i, PlayerPrefs.GetInt(OPEN_ANIMATION_KEY + (i + 1)));
         PlayerPrefs.DeleteKey(OPEN_ANIMATION_KEY + lastOpenIndex);
         PlayerPrefs.SetInt(NEW_OPEN_ANIMATION_KEY, lastOpenIndex - 1);
     }

@@ -51,5 +51,6 @@ public class GetUnixTimeCommand : BaseCommand
                 new DateTime(1970, 1, 1, 0, 0, 0) ).TotalSeconds);
             _result(t);
         }
+        myHttpWebRequest.Dispose();
     }
 }

@@ -24,7 +24,8 @@ public class LoadAppDataCommand : BaseCommand
 		if(!File.Exists(GetAppDataPath())) return;
 		string json=string.Empty;
 		json=File.ReadAllText(GetAppDataPath());
-		ParseConfig(json);
+		try { ParseConfig(json); }
+		catch (System.Exception) { }
 	}
 
 	public void DownloadAppData()

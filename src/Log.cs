@@ -9,7 +9,7 @@ using System.Collections.Generic;
 /// </summary>
 public class Log
 {
-	public static string textFromFile = "";
+	public static string textFromFile = null;
 	public static string textFromLogConsole = "";
 	public static int consoleLogMessageCount = 10;
 	public static bool isTrimEnable = true;
@@ -106,6 +106,7 @@ public class Log
 	public static void SaveLog(string text, string filename = "LOG.txt")
 	{
 		string path = pathForDocumentsFile(filename);
+		Directory.CreateDirectory(Path.GetDirectoryName(path));
 
 		// Other file names are read back and rewritten on every call. LOG.txt contents are kept in
 		// textFromFile instead.
@@ -119,12 +120,11 @@ public class Log
 		}
 		else
 		{
-			// textFromFile starts empty, not null, so the existing-file read runs only after it
-			// has been set to null.
+			// textFromFile starts null, so the first call reads the existing file and appends to it.
 			if (textFromFile == null)
 			{
 				if (File.Exists(path))
-					textFromFile = readStringFromFile (path);
+					textFromFile = readStringFromFile (path) + "\n" + text;
 				else
 					textFromFile = text;
 			}

@@ -29,7 +29,8 @@ public class NetworkingDataCacheModel
     }
     ~NetworkingDataCacheModel()
     {
-        instance = null;
+        if (instance == this)
+            instance = null;
     }
     /// <summary>
     /// Null input is logged and skipped. player_id and created_at stay -1 when missing or not

@@ -229,14 +229,15 @@ public class SFXManager
 				obj.transform.parent = position;
 			}
 
-			if (cameraObject != null)
+			if (cameraObject != null && position == null)
 			{
 				obj.transform.position = cameraObject.transform.position;
 				obj.transform.parent = cameraObject.transform;
 			}
-			else
+			else if (cameraObject == null)
 			{
 				Log.Error("SFXManager CameraObject = null");
+				UnityEngine.Object.Destroy(obj);
 				return;
 			}
 
@@ -259,9 +260,9 @@ public class SFXManager
 
 	public void PlayBGMFile(string musicName)
 	{
-		// The same name as the last call returns at once, so repeated requests do not restart the
-		// track.
-		if (lastMusic == musicName) return;
+		// The same name as the last call returns at once while the camera keeps its music source,
+		// so repeated requests do not restart the track.
+		if (lastMusic == musicName && getCamera() != null && getCamera().GetComponent<AudioSource>() != null) return;
 
 		lastMusic = musicName;
 

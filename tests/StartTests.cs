@@ -125,4 +125,13 @@ public class StartTests : GameTest
 		Assert.DoesNotContain("UICanvasAndroidExitPopUp", seen);
 		Assert.Contains("UICanvasStartMenu\n", seen);
 	}
+
+	[Fact]
+	public void ACorruptCachedConfigIsReplacedByTheDownload()
+	{
+		File.WriteAllText(Path.Combine(saves, "AppData.json"), "{\"effects\":[{\"id\":101,");
+		Program.Start();
+		Do("wait 6");
+		Assert.Contains("Cartoon 1", File.ReadAllText(Path.Combine(saves, "AppData.json")));
+	}
 }

@@ -138,6 +138,8 @@ namespace UnityEngine.Networking
             catch (Exception) { isNetworkError = true; }
         }
 
+        public void Dispose() { }
+
         public bool isNetworkError { get; private set; }
         public bool isHttpError => response != null && !response.IsSuccessStatusCode;
 
