@@ -240,8 +240,8 @@ public class AnimanionImageRectUICommand : BaseCommand
 		data.rectTransform.DOKill();
 		data.rectTransform.Rotate (0, 0, 1000);
 
-		// Starts below the anchor, the same as ShowRollingDownToCenter.
-		data.rectTransform.anchoredPosition = Vector2.down * Screen.height;
+		// Starts above the anchor, the mirror of ShowRollingDownToCenter.
+		data.rectTransform.anchoredPosition = Vector2.up * Screen.height;
 		data.rectTransform.DOAnchorPos(Vector2.zero, data.duration).SetDelay(data.delay).SetEase(data.ease).Play();
 		data.rectTransform.DORotate(new Vector3(0, 0, 0), data.duration,RotateMode.FastBeyond360).SetDelay(data.delay).SetEase(data.ease)
 			.OnComplete(() =>
@@ -551,10 +551,9 @@ public class AnimanionImageRectUICommand : BaseCommand
     {
         if (data.animator != null)
         {
-            // PostEnable meets both checks: it is first set false and then true, so it ends
-            // enabled. EnableAndRedisableAfter ends disabled, DisableAndReenableAfter ends
-            // enabled.
-            if (data.animState == AnimanionImageRectUIModel.AnimatorState.PostEnable || data.animState == AnimanionImageRectUIModel.AnimatorState.EnableAndRedisableAfter)
+            // PostDisable and EnableAndRedisableAfter end disabled, PostEnable and
+            // DisableAndReenableAfter end enabled.
+            if (data.animState == AnimanionImageRectUIModel.AnimatorState.PostDisable || data.animState == AnimanionImageRectUIModel.AnimatorState.EnableAndRedisableAfter)
             {
                 data.animator.enabled = false;
             }

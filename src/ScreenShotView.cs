@@ -94,17 +94,23 @@ public class ScreenShotView : BaseView
         RenderTexture.active = null;
         GameObject.Destroy(rt);
 
+        // The previous photo's texture is released as this one replaces it.
+        if (_lastPhotoTexture != null)
+        {
+            Destroy(_lastPhotoTexture);
+        }
         _lastPhotoTexture = screenShot;
 
         string filename = ScreenShotName();
         byte[] bytes = screenShot.EncodeToPNG();
-        _lastPhotoPath = ANDROID_GALLARY_PATH + filename;
+        _lastPhotoPath = (Directory.Exists(ANDROID_GALLARY_PATH) ? ANDROID_GALLARY_PATH : Application.persistentDataPath) + filename;
 
         // Writes straight into the gallery folder when it exists; otherwise the plugin saves the
-        // image instead.
+        // image to the gallery, and the copy shared is written in the app's folder.
         if (!Directory.Exists(ANDROID_GALLARY_PATH))
         {
             _capture.SaveTextureToGallery(screenShot);
+            File.WriteAllBytes(_lastPhotoPath, bytes);
         }
         else
         {

@@ -69,10 +69,11 @@ public class UIHUDView : BaseView
         {
             if (_arCamera == null)
             {
-                // GameObject.Find throws here if no object named ARCamera exists, because
-                // GetComponentInChildren is then called on null. A found object with no child
-                // Camera leaves the cache null, and the search runs again on the next access.
-                _arCamera = GameObject.Find("ARCamera").GetComponentInChildren<Camera>();
+                // With no object named ARCamera, or a found one with no child Camera, the cache
+                // stays null, callers fall back or return, and the search runs again on the next
+                // access.
+                GameObject arCameraObject = GameObject.Find("ARCamera");
+                _arCamera = arCameraObject != null ? arCameraObject.GetComponentInChildren<Camera>() : null;
             }
             return _arCamera;
         }
@@ -261,12 +262,11 @@ public class UIHUDView : BaseView
     {
         if (_isVideoCapturing)
         {
-            // Scaling deltaTime by timeScale makes the clock run at timeScale squared, so it slows
-            // or stops with the game, not with real time.
-            timer += Time.deltaTime * Time.timeScale;
-            // Elapsed time shown as hours:minutes:seconds:hundredths. The minutes field is total
-            // minutes, not minutes within the hour, so at 3725.5 s it reads 01:62:05:50.
-            videoText.text = string.Format("{0:00}:{1:00}:{2:00}:{3:00}", Mathf.Floor(timer / 3600), Mathf.Floor(timer / 60), Mathf.Floor(timer % 60), (int)(timer * 100) % 100);
+            // Unscaled, so the clock follows real time whatever the game's time scale.
+            timer += Time.unscaledDeltaTime;
+            // Elapsed time shown as hours:minutes:seconds:hundredths, minutes within the hour, so
+            // at 3725.5 s it reads 01:02:05:50.
+            videoText.text = string.Format("{0:00}:{1:00}:{2:00}:{3:00}", Mathf.Floor(timer / 3600), Mathf.Floor(timer / 60 % 60), Mathf.Floor(timer % 60), (int)(timer * 100) % 100);
         }
 
         // The order forms chains: pause follows photo and flash follows pause, so flash trails
@@ -296,9 +296,10 @@ public class UIHUDView : BaseView
         // Continuous autofocus is reapplied only while the hint panel shows, or when there is no
         // hint panel at all.
         if (_hintpanelactive) {
-            if (Input.GetMouseButtonUp (0)) {
+            if (Input.GetMouseButtonUp (0) && continuousautoTimer <= Time.time) {
                 // Zeroing the timer makes the check below pass on the same frame, so a tap
-                // reapplies focus mode at once.
+                // reapplies focus mode at once, unless a focus request (or the load) has pushed
+                // the next reset ahead.
                 continuousautoTimer = 0f;
             }
             // Without taps, the focus mode is reapplied every continuousautoWaitTimer seconds, 2 s

@@ -158,6 +158,7 @@ public class CartoonTests : GameTest
 		Do("click UICanvasSharePopUp/shareButton");
 		Assert.Equal(shared + 1, NativeShare.Shared.Count);
 		Assert.Equal(ScreenshotModel.PhotoPath, NativeShare.Shared.Last()[1]);
+		Assert.True(System.IO.File.Exists(ScreenshotModel.PhotoPath));
 		Assert.Null(Find("ShareObject"));
 		Do("click UICanvasSharePopUp/closeButton", "wait 1");
 		Assert.DoesNotContain("UICanvasSharePopUp", Seen());

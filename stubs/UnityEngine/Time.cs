@@ -6,6 +6,7 @@ namespace UnityEngine
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
         public static float unscaledTime { get; internal set; }
+        public static float unscaledDeltaTime => deltaTime;
         public static float timeScale => 1;
         internal static int frameCount;
     }
