@@ -40,9 +40,8 @@ public class UICanvasEndOfSeriesShowCommand : BaseCommand
                     Canvas preloader = instance.GetComponent<Canvas>();
                     if (preloader != null && cam != null)
                     {
-                        // In ScreenSpaceOverlay mode the canvas draws above all cameras.
-                        // worldCamera takes effect only in ScreenSpaceCamera mode.
-                        preloader.renderMode = RenderMode.ScreenSpaceOverlay;
+                        // Camera space ties the canvas to the camera, as on the other screens.
+                        preloader.renderMode = RenderMode.ScreenSpaceCamera;
                         preloader.worldCamera = cam;
                     }
                 }

@@ -60,6 +60,7 @@ public class UICanvasVumarkAlreadyOpenPopUpShowCommand : BaseCommand
         }
         else if (canvas != null)
         {
+            menu.GetComponent<UICanvasVumarkAlreadyOpenPopUpView>().vumark = vumark;
             canvas.enabled = true;
         }
         else

@@ -56,6 +56,10 @@ public class UICanvasVumarkHintShowCommand : BaseCommand
                     {
                         Log.Error("UICanvasVumarkHint == NULL");
                     }
+                    else
+                    {
+                        mediationBinder.Trigger(MediationEvent.AWAKE, view);
+                    }
                 }
             }
         }

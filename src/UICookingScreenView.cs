@@ -212,8 +212,8 @@ public class UICookingScreenView : UIMiniGameBaseView
     }
 
     /// <summary>
-    /// Only dispatcher listeners are removed here. Listeners added to buttons with
-    /// AddListenerToButton are not touched.
+    /// Dispatcher listeners are removed and Zalvolio's render texture destroyed here. Listeners
+    /// added to buttons with AddListenerToButton are not touched.
     /// </summary>
     public void RemoveView()
     {
@@ -221,6 +221,7 @@ public class UICookingScreenView : UIMiniGameBaseView
         dispatcher.RemoveListener(EventGlobal.E_TutorialScreenShow, OnTutorialScreenShow);
         dispatcher.RemoveListener(EventGlobal.E_TutorialScreenHide, OnTutorialScreenHide);
         dispatcher.RemoveListener(EventGlobal.E_AddSunEnergy, ShowFeedEnergy);
+        Destroy(zalvolioImage.texture);
     }
 
     private void OnCookButtonClicked()

@@ -228,6 +228,7 @@ public class UIEmailView : UIBasePopUpView {
             }
             
             SceneManager.LoadScene("TestVumark");
+            return;
         }
         
         

@@ -101,10 +101,10 @@ public class UIGrowingTreesScreenView : UIMiniGameBaseView
         dispatcher.AddListener(EventGlobal.E_TutorialScreenShow, OnTutorialScreenShow);
         dispatcher.AddListener(EventGlobal.E_TutorialScreenHide, OnTutorialScreenHide);
 
-        // treesGrowProgress is not cleared like the other two lists, so calling LoadView a second
-        // time appends 12 more entries to it.
+        // The three lists are cleared, so calling LoadView a second time keeps 12 entries each.
         currentCellTreePrefabReferences.Clear();
         trees.Clear();
+        treesGrowProgress.Clear();
         for (int i = 0; i < 12; i++)
         {
             int id = i;
@@ -143,8 +143,8 @@ public class UIGrowingTreesScreenView : UIMiniGameBaseView
                 RectTransform rect = view.GetComponent<RectTransform>();
                 rect.anchoredPosition = position;
                 System.TimeSpan ts = field[selectedCell].TimeToFruitful;
-                // Only minutes and seconds are shown, so 1 h 5 min 3 s is displayed as "05:03".
-                view.ApplyData(null, string.Format("{0:00}:{1:00}", ts.Minutes, ts.Seconds));
+                // Whole minutes and seconds are shown, so 1 h 5 min 3 s is displayed as "65:03".
+                view.ApplyData(null, string.Format("{0:00}:{1:00}", (int)ts.TotalMinutes, ts.Seconds));
                 view.Animate();
                 showTimer = false;
             }

@@ -88,8 +88,10 @@ public class UIRecipeView : BaseView
             lockerGO.SetActive(false);
             recipeGO.SetActive(true);
 
-            // Ingredient icons are instantiated on every change of recipe and nothing shown here
-            // removes older ones.
+            // Ingredient icons are instantiated on every change of recipe; the older ones are
+            // destroyed first so each container holds only one.
+            foreach (Transform icon in firstIngredientContainer) Destroy(icon.gameObject);
+            foreach (Transform icon in secondIngredientContainer) Destroy(icon.gameObject);
             var iconImage = Instantiate(model.FirstIngredient.Prefab, firstIngredientContainer).GetComponent<Image>();
             // A null material means Unity's default UI material, drawing the icon normally;
             // missing ingredients get the highlight material.

@@ -138,6 +138,7 @@ public class CartoonTests : GameTest
 		Assert.DoesNotContain("UICanvasInteractiveHint", seen);
 		Do("wait 3");
 		Assert.Contains("UICanvasEndOfSeries", Seen());
+		Assert.Equal(RenderMode.ScreenSpaceCamera, Find("UICanvasEndOfSeries").GetComponent<Canvas>().renderMode);
 		Do("wait 3");
 		seen = Seen();
 		Assert.DoesNotContain("UICanvasEndOfSeries", seen);

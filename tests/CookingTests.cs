@@ -43,7 +43,9 @@ public class CookingTests : GameTest
 		Do("click UICanvasCookingTutorial/nextButton");
 		Assert.True(Shows("UICanvasCookingTutorial"));
 		Do("click UICanvasCookingTutorial/nextButton", "click UICanvasBonusPopUp/closeButton", "wait 1");
+		var zalvolio = GameObject.Find(Cook + "zalvolioImage").GetComponent<RawImage>().texture;
 		Do("click UICanvasMiniGamesSwitchMenu/TreesButton", "wait 2", "click UICanvasMiniGamesSwitchMenu/CookingButton", "wait 2");
+		Assert.True(zalvolio == null);
 		seen = Seen();
 		Assert.DoesNotContain("UICanvasCookingTutorial", seen);
 		Assert.DoesNotContain("UICanvasBonusPopUp", seen);

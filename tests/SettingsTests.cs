@@ -38,13 +38,15 @@ public class SettingsTests : GameTest
 		Assert.True(Shows("UICanvasSettings/soundToggleButton"));
 		Assert.False(Shows("UICanvasParentGate"));
 		Assert.True(Shows("UICanvasStartMenu"));
+		Do("click UICanvasStartMenu/otherBooksButton", "wait 1");
+		Assert.True(Shows("UICanvasOtherBooks/closeButton"));
 	}
 
 	[Fact]
 	public void WrongPictureOrShortPressKeepsTheGateAndCloseReturnsToTheMenu()
 	{
 		string named = OpenGate();
-		Do("hold " + Pictures.First(p => p != named) + " 3", "hold " + named + " 1.5");
+		Do("click UICanvasStartMenu/settingsButton", "hold " + Pictures.First(p => p != named) + " 3", "hold " + named + " 1.5");
 		Assert.True(Shows("UICanvasParentGate"));
 		Assert.False(Shows("UICanvasSettings"));
 		Do("click UICanvasParentGate/closeButton", "wait 1");
