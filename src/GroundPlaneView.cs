@@ -51,6 +51,7 @@ public class GroundPlaneView : BaseView
     {
         DeviceTrackerARController.Instance.UnregisterTrackerStartedCallback(OnTrackerStarted);
         DeviceTrackerARController.Instance.UnregisterDevicePoseStatusChangedCallback(OnDevicePoseStatusChanged);
+        dispatcher.RemoveListener(EventGlobal.E_GroundPlaneOn, GroundPlaneAnchor);
 
         if(dispatcher.HasListener(EventGlobal.E_VFClearARContent, ResetAnchor))
         {
@@ -75,7 +76,7 @@ public class GroundPlaneView : BaseView
         lookAtPosition.y = 0;                                                                               // Keep the vector parallel to the floor
 
         Quaternion rotation = Quaternion.LookRotation(lookAtPosition);                                      // Quaternion that rotates avatar toward camera
-        augmentation.transform.rotation = new Quaternion(rotation.x, 0, rotation.z, rotation.w);            // Flatten the rotation parallel to the floor
+        augmentation.transform.rotation = new Quaternion(0, rotation.y, 0, rotation.w);                     // Flatten the rotation parallel to the floor
     }
 
     // Hit Test result delegate for automatic hit testing (PlaneExtractionBehaviour)

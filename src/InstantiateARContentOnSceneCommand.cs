@@ -35,7 +35,7 @@ public class InstantiateARContentOnSceneCommand : BaseCommand
 		{
 			for (int i = 0; i < arContentRoots.Length; i++) 
 			{
-				Object.Destroy (arContentRoots [i].gameObject);
+				Object.DestroyImmediate (arContentRoots [i].gameObject);
 			}
 		}
 

@@ -15,7 +15,6 @@ public class LoadARContentCommand : BaseCommand
     static public string ARContentName = string.Empty;
     static private string ARContentNameOld = string.Empty;
     
-    static ResourceRequest loadAsync;
     /// <summary>
     /// Starts true, so Execute does nothing until something outside this command clears it.
     /// </summary>
@@ -78,7 +77,7 @@ public class LoadARContentCommand : BaseCommand
 
     IEnumerator loadFromResourcesFolder(string ARContentName)
     {
-        loadAsync = Resources.LoadAsync(ARContentName, typeof(GameObject));
+        ResourceRequest loadAsync = Resources.LoadAsync(ARContentName, typeof(GameObject));
 
         while (!loadAsync.isDone)
         {
@@ -100,7 +99,7 @@ public class LoadARContentCommand : BaseCommand
             {
                 for (int i = 0; i < ARMarkerTargetGameObjects.Length; i++)
                 {
-                    Object.Destroy(ARMarkerTargetGameObjects[i].gameObject);
+                    Object.DestroyImmediate(ARMarkerTargetGameObjects[i].gameObject);
                 }
             }
 

@@ -8,6 +8,7 @@ using UnityEngine;
 public class LoadARContentFromServerOrCacheCommand : BaseCommand
 {
 	private int vumark;
+	private bool appDataFailed;
 
 	public LoadARContentFromServerOrCacheCommand(){ }
 
@@ -29,16 +30,19 @@ public class LoadARContentFromServerOrCacheCommand : BaseCommand
 		if(check.error == null)
 		{
 			// With an empty effect list, the config load is requested and every frame waits for it
-			// to fill.
+			// to fill, or to fail (the load then shows the connection-lost popup).
 			if(appDataModel.effects.Count<1)
 			{
+				appDataFailed = false;
+				dispatcher.AddListener(EventGlobal.E_UICanvasConnectionLostPopUpShow, OnAppDataFailed);
 				dispatcher.Dispatch(EventGlobal.E_LoadAppData);
 			}
 
-			while(appDataModel.effects.Count<1)
+			while(appDataModel.effects.Count<1 && !appDataFailed)
 			{
 				yield return null;
 			}
+			dispatcher.RemoveListener(EventGlobal.E_UICanvasConnectionLostPopUpShow, OnAppDataFailed);
 
 		}
 		DownloadBundle(appDataModel.GetEffectIdByVumark(vumark));
@@ -95,7 +99,8 @@ public class LoadARContentFromServerOrCacheCommand : BaseCommand
 
 		bundleLoadRequest = null;
 
-		// An unreadable cached file is deleted, then the bundle is downloaded again.
+		// An unreadable cached file is deleted, then the bundle is downloaded again; the download
+		// shows the content itself.
 		if(vumarkModel.assetBundle == null) 
 		{
 			if(File.Exists(GetAssetPath(assetID)))
@@ -104,6 +109,7 @@ public class LoadARContentFromServerOrCacheCommand : BaseCommand
 			}
 			Debug.Log("Failed to load AssetBundle from file");
 			yield return LoadAssetFromWWW(assetID);
+			yield break;
 		}
 		dispatcher.Dispatch(EventGlobal.E_OnCompleteLoadEffect);
 		Executer.Execute(InstantiateAsset(assetID));
@@ -246,6 +252,11 @@ public class LoadARContentFromServerOrCacheCommand : BaseCommand
 		return path;
 	}
 	#endregion
+
+	void OnAppDataFailed()
+	{
+		appDataFailed = true;
+	}
 
 	void DisableAnimation()
 	{

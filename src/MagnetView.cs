@@ -189,8 +189,8 @@ public class MagnetView : BaseView
                     curState = MagnetTargetState.Rotating;                                                              // Set Curret state to Rotation
                     OnTouchBegin(Input.touches[0].position);                                                            // Started Touching
                 }
-                if (Input.touches[0].phase == TouchPhase.Moved ||                                                       // Check player`s touch
-                    Input.touches[0].phase == TouchPhase.Stationary)
+                if (curState == MagnetTargetState.Rotating && (Input.touches[0].phase == TouchPhase.Moved ||           // Check player`s touch
+                    Input.touches[0].phase == TouchPhase.Stationary))
                 {
                     OnTouch(Input.touches[0].position);                                                                 // Rotating
                 }

@@ -11,6 +11,8 @@ public class ParticleLightMusicController : MonoBehaviour {
     public int workState = 0;
     void Start () {
 
+        // Saved before the first step decrements Count, so every blink phase runs Count blinks.
+        _count = Count;
         // Lamps are taken in hierarchy order, so the chase follows the child order.
         for (int i = 0; i < transform.childCount; i++)
         {
@@ -25,9 +27,6 @@ public class ParticleLightMusicController : MonoBehaviour {
         {
             SecondWorkState();
         }
-        // This runs after the first step. With workState 0 that step has already decremented Count
-        // once, so Count 10 stores 9.
-        _count = Count;
     }
 
     private int number = 0;

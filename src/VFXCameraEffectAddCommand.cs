@@ -24,8 +24,7 @@ public class VFXCameraEffectAddCommand : BaseCommand
 				if (camera != null) {
 					GO.transform.parent = camera.transform;
 					GO.transform.localPosition = new Vector3 (0, 0, 0);
-					// An all-zero quaternion is not a unit rotation.
-					GO.transform.localRotation = new Quaternion (0, 0, 0, 0);
+					GO.transform.localRotation = Quaternion.identity;
 				}
 				// Removed after effectDuration seconds. A value of 0 destroys it at the end of
 				// this frame.

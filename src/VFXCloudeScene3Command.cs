@@ -22,7 +22,7 @@ public class VFXCloudeScene3Command : BaseCommand
 				if (camera != null) {
 					GO.transform.parent = camera.transform;
 					GO.transform.localPosition = new Vector3 (0, 0, 0);
-					GO.transform.localRotation = new Quaternion (0, 0, 0, 0);
+					GO.transform.localRotation = Quaternion.identity;
 				}
 				// The payload must be a boxed float; a boxed int or double throws here.
 				float effectDuration = (float)this.eventData.data;

@@ -24,7 +24,7 @@ public class VFXCloudsAddCommand : BaseCommand
 				if (camera != null) {
 					GO.transform.parent = camera.transform;
 					GO.transform.localPosition = new Vector3 (0, 0, 0);
-					GO.transform.localRotation = new Quaternion (0, 0, 0, 0);
+					GO.transform.localRotation = Quaternion.identity;
 				}
 				// Unboxing needs a float exactly; any other numeric type throws
 				// InvalidCastException.

@@ -26,7 +26,7 @@ public class VFXMagicHeiricaneAddCommand : BaseCommand
 				if (camera != null) {
 					GO.transform.parent = camera.transform;
 					GO.transform.localPosition = new Vector3 (0, 0, 0);
-					GO.transform.localRotation = new Quaternion (0, 0, 0, 0);
+					GO.transform.localRotation = Quaternion.identity;
 				}
 				// The payload must be a boxed float.
 				float effectDuration = (float)this.eventData.data;

@@ -10,7 +10,7 @@ public class VFXScene4SmokeAddCommand : BaseCommand
 
 	public override void Execute ()
 	{
-		Object obj = GameObject.Find ("VFXCommand");
+		Object obj = GameObject.Find ("VFXSmokeScene4");
 		if (!obj) {
 			Object prefab = Resources.Load ("Prefabs/VFX/VFXSmokeScene4", typeof(GameObject));
 			if (!prefab) {
@@ -24,7 +24,7 @@ public class VFXScene4SmokeAddCommand : BaseCommand
 				if (camera != null) {
 					GO.transform.parent = camera.transform;
 					GO.transform.localPosition = new Vector3 (0, 0, 0);
-					GO.transform.localRotation = new Quaternion (0, 0, 0, 0);
+					GO.transform.localRotation = Quaternion.identity;
 				}
 				// Hard unbox, so the payload must be a float.
 				float effectDuration = (float)this.eventData.data;

@@ -15,7 +15,7 @@ public class VuforiaAddARCameraCommand : BaseCommand
 		} else {
 			CameraDevice.Instance.Start ();
 			((GameObject)ARCamera).transform.position = Vector3.zero;
-			((GameObject)ARCamera).transform.rotation = new Quaternion ();
+			((GameObject)ARCamera).transform.rotation = Quaternion.identity;
 		}
 	}
 	

@@ -205,4 +205,30 @@ public class CartoonTests : GameTest
 		Do("click UICanvasHUD/closeButton");
 		Assert.Null(Find("Cartoon1"));
 	}
+
+	[Fact]
+	public void OnTheFloorTheCartoonFacesTheCameraAndTheMagnetIgnoresTheFingerLeftFromAPinch()
+	{
+		Place(1);
+		Do("click UICanvasHUD/pauseButton", "floor");
+		Find("UICanvasHUD/arModeButton").GetComponent<Button>().onClick.Invoke();
+		// Put at the floor hit (1, 1, 1), turned on y only toward the camera at the origin.
+		var cartoon = Find("ARContent/Cartoon1").transform;
+		Assert.Equal(225, cartoon.rotation.eulerAngles.y, 1);
+		MainContextView.DispatchStrangeEvent(EventGlobal.E_AddMagnet);
+		Do("wait 0");
+		MainContextView.DispatchStrangeEvent(EventGlobal.E_MagnetEnable);
+		Do("swipe 108 0");
+		Assert.Equal(350, cartoon.localRotation.eulerAngles.y, 1);
+		void Fingers(params TouchPhase[] phases)
+		{
+			Input.SetTouches(phases.Select((p, i) => new Touch { fingerId = i, phase = p, position = new Vector2(440 + 200 * i, 960) }).ToArray());
+			Player.Step();
+		}
+		Fingers(TouchPhase.Began, TouchPhase.Began);
+		Fingers(TouchPhase.Stationary, TouchPhase.Ended);
+		Fingers(TouchPhase.Moved);
+		Fingers();
+		Assert.Equal(350, cartoon.localRotation.eulerAngles.y, 1);
+	}
 }

@@ -184,4 +184,23 @@ public class ScanTests : GameTest
 		Do("vumark 1", "wait 1");
 		Assert.Contains("UICanvasCartoonAlreadyOpenPopUp", Seen());
 	}
+
+	[Fact]
+	public void OnlineWithAFailingConfigTheLoadGivesUpAndScanningResumes()
+	{
+		string file = GameServer.Content + "/content.example/api/apps/10.json";
+		File.Move(file, file + ".off");
+		try
+		{
+			Opened(1, 30);
+			Program.Start();
+			Do("wait 6", "click UICanvasConnectionLostPopUp/closeButton", "wait 1", "click UICanvasStartMenu/mapButton", "wait 2", "click UICanvasMap/tiles/tile0", "wait 3");
+			Do("click UICanvasConnectionLostPopUp/closeButton", "vumark 1", "wait 1");
+			Assert.Contains("UICanvasCartoonAlreadyOpenPopUp", Seen());
+		}
+		finally
+		{
+			File.Move(file + ".off", file);
+		}
+	}
 }

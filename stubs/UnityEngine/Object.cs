@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: UnityEngine.Object (names, identity with destroyed objects == null, Instantiate, Destroy,
-// FindObject(s)OfType). Instantiate copies the serialized fields (SerializedFields): references into the copied tree are
-// remapped, UnityEvents made fresh, arrays and lists copied; other classes are not.
+// DestroyImmediate, FindObject(s)OfType). Instantiate copies the serialized fields (SerializedFields): references into the
+// copied tree are remapped, UnityEvents made fresh, arrays and lists copied; other classes are not.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -29,6 +29,7 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) => Destroy(obj, 0);
         public static void Destroy(Object obj, float t) { if (obj) Player.doomed.Add((obj, Time.time + t)); }
+        public static void DestroyImmediate(Object obj) => DestroyNow(obj);
 
         internal static void DestroyNow(Object o)
         {
