@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.Events;
 using Zenject;
@@ -100,7 +101,7 @@ public class SunEnergyModel
     public int TotalAmountGainedByZalvolio { get; private set; }
     /// <summary>
     /// Loaded lazily. A missing key means now, so the first run gains and loses nothing. It is
-    /// written with ToString and read with DateTime.Parse.
+    /// written with ToString and read with DateTime.Parse, both in the invariant culture.
     /// </summary>
     private DateTime AmountSaveDateTime
     {
@@ -108,14 +109,14 @@ public class SunEnergyModel
         {
             if (amountSaveDateTime == DateTime.MinValue)
             {
-                amountSaveDateTime = DateTime.Parse(PlayerPrefs.GetString("SunEnergySaveDateTime", DateTime.Now.ToString()));
+                amountSaveDateTime = DateTime.Parse(PlayerPrefs.GetString("SunEnergySaveDateTime", DateTime.Now.ToString(CultureInfo.InvariantCulture)), CultureInfo.InvariantCulture);
             }
             return amountSaveDateTime;
         }
         set
         {
             amountSaveDateTime = value;
-            PlayerPrefs.SetString("SunEnergySaveDateTime", value.ToString());
+            PlayerPrefs.SetString("SunEnergySaveDateTime", value.ToString(CultureInfo.InvariantCulture));
         }
     }
 

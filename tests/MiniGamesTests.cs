@@ -288,6 +288,7 @@ public class MiniGamesTests : GameTest
 			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 			Assert.InRange(new ChestModel().TimeToResetChestPrice, DateTime.Now.AddHours(23.9), DateTime.Now.AddDays(1));
 			Assert.InRange(new SweetTreeCell(0, Model<SweetTreePrototypeManager>()).TimeToNextState, 0f, 10f);
+			Assert.Equal(PlayerPrefs.GetInt("SunEnergy"), new SunEnergyModel().Amount);
 		}
 		finally
 		{
