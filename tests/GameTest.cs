@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Reflection.Emit;
@@ -55,6 +56,23 @@ public abstract class GameTest : IDisposable
 		Program.Start();
 		Do("wait 6", "click UICanvasStartMenu/gamesButton", "wait 3");
 		Do(then);
+	}
+
+	// What save does under one device culture (en-US), read reads back under another (de-DE).
+	protected static void SavedUnderOneCultureReadUnderAnother(Action save, Action read)
+	{
+		var culture = CultureInfo.CurrentCulture;
+		try
+		{
+			CultureInfo.CurrentCulture = new CultureInfo("en-US");
+			save();
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			read();
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	public void Dispose()

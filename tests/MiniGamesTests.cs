@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using strange.extensions.context.impl;
@@ -276,24 +275,19 @@ public class MiniGamesTests : GameTest
 	[Fact]
 	public void ChestAndPlantTimesSavedUnderOneDeviceCultureAreReadUnderAnother()
 	{
-		var culture = CultureInfo.CurrentCulture;
-		try
+		SavedUnderOneCultureReadUnderAnother(() =>
 		{
-			CultureInfo.CurrentCulture = new CultureInfo("en-US");
 			Done();
 			PlayerPrefs.SetInt("SunEnergy", 60);
 			PlayerPrefs.SetInt("seedsweetTreeSeeds1", 1);
 			OpenHub("click " + Chest + "openButton", "click UICanvasBonusPopUp/closeButton", "wait 1", "click " + Trees + "cellButtons0", Slot0);
 			Assert.Equal("sweetTreeSeeds1", PlayerPrefs.GetString("plantedTree0"));
-			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		}, () =>
+		{
 			Assert.InRange(new ChestModel().TimeToResetChestPrice, DateTime.Now.AddHours(23.9), DateTime.Now.AddDays(1));
 			Assert.InRange(new SweetTreeCell(0, Model<SweetTreePrototypeManager>()).TimeToNextState, 0f, 10f);
 			Assert.Equal(PlayerPrefs.GetInt("SunEnergy"), new SunEnergyModel().Amount);
-		}
-		finally
-		{
-			CultureInfo.CurrentCulture = culture;
-		}
+		});
 	}
 
 	[Fact]

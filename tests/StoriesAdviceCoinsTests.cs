@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -72,26 +71,21 @@ public class StoriesAdviceCoinsTests : GameTest
 	[Fact]
 	public void CardAndAdviceDatesSavedUnderOneDeviceCultureAreReadUnderAnother()
 	{
-		var culture = CultureInfo.CurrentCulture;
-		try
+		SavedUnderOneCultureReadUnderAnother(() =>
 		{
-			CultureInfo.CurrentCulture = new CultureInfo("en-US");
 			FourPowerStoriesDone();
 			Prefs("UICanvasStoryTutorial");
 			OpenHub("click UICanvasMiniGamesSwitchMenu/HeroButton", "wait 2", "click " + Stories + "selectTypeMenuGO/selectPowerButton", "wait 1", "click " + Quest + "optionFirstButton");
 			PlayerPrefs.SetInt("ZalvolioAdviceService_appearancesCount", 3);
-			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		}, () =>
+		{
 			var stories = new HeroicStories();
 			stories.LoadData();
 			Assert.InRange(stories.TimeToUnclockStorie, DateTime.Now.AddMinutes(4.5), DateTime.Now.AddMinutes(5));
 			var advice = new ZalvolioAdviceService();
 			advice.LoadData();
 			Assert.Equal(3, advice.AppearancesCount);
-		}
-		finally
-		{
-			CultureInfo.CurrentCulture = culture;
-		}
+		});
 	}
 
 	[Fact]
