@@ -134,7 +134,7 @@ public class GroundPlaneView : BaseView
                     m_PlaneAugmentation.PositionAt(hitTest.Position);                   // Put PlaneAugmentation in position
                     RotateTowardCamera(m_PlaneAugmentation);                            // Rotate toward camera
 
-                    m_PlaneAugmentation.transform.localPosition = m_PlaneAugmentation.transform.position;
+                    m_PlaneAugmentation.transform.localPosition = m_PlaneAugmentation.transform.parent.InverseTransformPoint(hitTest.Position);
                 }
                 break;
             default:

@@ -14,10 +14,11 @@ public class UICreditsView : BaseView
     public RectTransform contentPanel;
 
     /// <summary>
-    /// A single coroutine instance is created in LoadView and reused. An IEnumerator can only be
-    /// enumerated once, so a second OnBack does not restart it.
+    /// A single coroutine instance is created in LoadView and started once, so a second OnBack
+    /// does not drive it on.
     /// </summary>
     private IEnumerator _closeDelayed;
+    private bool _closing;
     public bool moveContentPanel = true;
     public float movementSpeed = 25f;
 
@@ -60,7 +61,8 @@ public class UICreditsView : BaseView
     public void OnBack()
     {
         SFXManager.PlaySFX("exit_button");
-        Executer.Execute(_closeDelayed);
+        if (!_closing) Executer.Execute(_closeDelayed);
+        _closing = true;
         Log.Write("Click to TestWarning ");
     }
 

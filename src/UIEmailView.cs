@@ -60,6 +60,7 @@ public class UIEmailView : UIBasePopUpView {
     /// stop that same instance.
     /// </summary>
     IEnumerator _closeDelayed;
+    bool _closing;
 
     public void onAppBackButton() {
         OnBack();
@@ -154,7 +155,8 @@ public class UIEmailView : UIBasePopUpView {
 
     public void OnBack() {
         SFXManager.PlaySFX("exit_button");
-        Executer.Execute(_closeDelayed);
+        if (!_closing) Executer.Execute(_closeDelayed);
+        _closing = true;
 		Log.Write("Click to TestWarning ");
     }
     

@@ -14,6 +14,7 @@ public class UIHelpPopUpView : UIBasePopUpView
     public Button closeButton;
     public Button okButton;
     private IEnumerator _closeDelayed;
+    private bool _closing;
 
     public void onAppBackButton()
     {
@@ -44,7 +45,8 @@ public class UIHelpPopUpView : UIBasePopUpView
     public void OnBack()
     {
         SFXManager.PlaySFX("exit_button");
-        Executer.Execute(_closeDelayed);
+        if (!_closing) Executer.Execute(_closeDelayed);
+        _closing = true;
         Log.Write($"Click to TestWarning ");
     }
 

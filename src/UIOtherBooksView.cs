@@ -51,6 +51,7 @@ public class UIOtherBooksView : BaseView {
     /// that was started.
     /// </summary>
     private IEnumerator _closeDelayed;
+    private bool _closing;
 
 	public void onAppBackButton()
 	{
@@ -69,11 +70,12 @@ public class UIOtherBooksView : BaseView {
 	}
 
 	/// <summary>
-	/// Reuses the one enumerator; once it has run to completion, starting it again does nothing.
+	/// Starts the one enumerator once; later presses leave that run as it is.
 	/// </summary>
 	public void OnBack()
 	{
-		Executer.Execute(_closeDelayed);
+		if (!_closing) Executer.Execute(_closeDelayed);
+		_closing = true;
 		Log.Write("Click to TestWarning ");
 	}
 

@@ -59,6 +59,7 @@ public class UIParentGateView : BaseView
     /// RemoveView can stop that same instance.
     /// </summary>
     IEnumerator _closeDelayed;
+    bool _closing;
 
     public void onAppBackButton()
     {
@@ -208,7 +209,8 @@ public class UIParentGateView : BaseView
     /// </summary>
     public void OnBack()
     {
-        Executer.Execute(_closeDelayed);
+        if (!_closing) Executer.Execute(_closeDelayed);
+        _closing = true;
         Log.Write("Click to TestWarning ");
     }
 

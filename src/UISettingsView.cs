@@ -99,7 +99,8 @@ public class UISettingsView : UIBasePopUpView
             SFXManager.PlaySFX(SFXManager.BUTTON_SOUND);
             dispatcher.Dispatch(EventGlobal.E_UICanvasEmailShow);
             // Reuses the one close coroutine, so support and back share a single closing run.
-            Executer.Execute(_closeDelayed);
+            if (!_closing) Executer.Execute(_closeDelayed);
+            _closing = true;
         });
         AddListenerToButton(ourSiteButton, () =>
         {
@@ -165,13 +166,15 @@ public class UISettingsView : UIBasePopUpView
     public void OnBack()
     {
         SFXManager.PlaySFX(SFXManager.EXIT_BUTTON);
-        Executer.Execute(_closeDelayed);
+        if (!_closing) Executer.Execute(_closeDelayed);
+        _closing = true;
         Log.Write("Click to TestWarning ");
     }
 
     [Inject]
     public IExecutor Executer { get; private set; }
     IEnumerator _closeDelayed;
+    bool _closing;
 
     private IEnumerator CloseDelayed(float delay)
     {

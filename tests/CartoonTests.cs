@@ -213,9 +213,11 @@ public class CartoonTests : GameTest
 	{
 		Place(1);
 		Do("click UICanvasHUD/pauseButton", "floor");
+		Find("ARCamera/ARContent").transform.localPosition = new Vector3(0, 0, 2);
 		Find("UICanvasHUD/arModeButton").GetComponent<Button>().onClick.Invoke();
-		// Put at the floor hit (1, 1, 1), turned on y only toward the camera at the origin.
+		// Put at the floor hit (1, 1, 1), wherever its parent stands, turned on y only toward the camera at the origin.
 		var cartoon = Find("ARContent/Cartoon1").transform;
+		Assert.Equal(0, Vector3.Distance(new Vector3(1, 1, 1), cartoon.position), 3);
 		Assert.Equal(225, cartoon.rotation.eulerAngles.y, 1);
 		MainContextView.DispatchStrangeEvent(EventGlobal.E_AddMagnet);
 		Do("wait 0");

@@ -50,7 +50,7 @@ namespace UnityEngine
         public Vector3 position
         {
             get => _parent != null ? _parent.TransformPoint(localPosition) : localPosition;
-            set => localPosition = _parent != null ? Div(Rotate(Inverse(_parent.rotation), value - _parent.position), _parent.lossyScale) : value;
+            set => localPosition = _parent != null ? _parent.InverseTransformPoint(value) : value;
         }
 
         public Quaternion rotation
@@ -64,6 +64,7 @@ namespace UnityEngine
         public Vector3 localEulerAngles { set => localRotation = Quaternion.Euler(value.x, value.y, value.z); }
         public Vector3 forward => Rotate(rotation, Vector3.forward);
         public Vector3 TransformPoint(Vector3 v) => position + Rotate(rotation, Scale(lossyScale, v));
+        public Vector3 InverseTransformPoint(Vector3 v) => Div(Rotate(Inverse(rotation), v - position), lossyScale);
         public void Rotate(float x, float y, float z) => localRotation = Quaternion.Mul(localRotation, Quaternion.Euler(x, y, z));
         public void LookAt(Transform target) => rotation = Quaternion.LookRotation(target.position - position);
 
