@@ -9,8 +9,8 @@ public class ARContentAddCommand : BaseCommand
 
 	public override void Execute() 
 	{
-		Object Anim_object = GameObject.Find("ARContent");
-		if(!Anim_object)
+		Object existingContent = GameObject.Find("ARContent");
+		if(!existingContent)
 		{
 
 			Object resourses_prefab = Resources.Load("Prefabs/Vuforia/ARContent", typeof(GameObject));

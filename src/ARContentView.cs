@@ -208,12 +208,12 @@ public class ARContentView : BaseView
     /// </summary>
     void CheckDublicates()
     {
-        ARContentRoot[] imageTarget = FindObjectsOfType<ARContentRoot>();
-        if (imageTarget.Length > 1)
+        ARContentRoot[] contentRoots = FindObjectsOfType<ARContentRoot>();
+        if (contentRoots.Length > 1)
         {
-            for (int i = 1; i < imageTarget.Length; i++)
+            for (int i = 1; i < contentRoots.Length; i++)
             {
-                Destroy(imageTarget[i].gameObject);
+                Destroy(contentRoots[i].gameObject);
             }
         }
     }

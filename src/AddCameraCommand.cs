@@ -9,9 +9,9 @@ public class AddCameraCommand : BaseCommand
 
 	public override void Execute() 
 	{
-		Object Anim_object = GameObject.Find("ARCamera");
+		Object existingCamera = GameObject.Find("ARCamera");
 
-		if(!Anim_object)
+		if(!existingCamera)
 		{
 			Object resourses_prefab = Resources.Load("Prefabs/Vuforia/ARCamera", typeof(GameObject));
 			if(!resourses_prefab)

@@ -94,12 +94,12 @@ public class LoadARContentCommand : BaseCommand
         {
             Vector3 scale = new Vector3(1f, 1f, 1f);
             // Make sure only 1 ARContent is present
-            ARContentRoot[] ARMarkerTargetGameObjects = Object.FindObjectsOfType<ARContentRoot>();
-            if (ARMarkerTargetGameObjects.Length > 1)
+            ARContentRoot[] contentRoots = Object.FindObjectsOfType<ARContentRoot>();
+            if (contentRoots.Length > 1)
             {
-                for (int i = 0; i < ARMarkerTargetGameObjects.Length; i++)
+                for (int i = 0; i < contentRoots.Length; i++)
                 {
-                    Object.DestroyImmediate(ARMarkerTargetGameObjects[i].gameObject);
+                    Object.DestroyImmediate(contentRoots[i].gameObject);
                 }
             }
 

@@ -12,14 +12,14 @@ public class VFXCameraEffectAddCommand : BaseCommand
 		Object obj = GameObject.Find ("VFXCommand");
 		if (!obj) {
 			// Throws if the payload is not a CameraEffectModel, since this is a hard cast.
-			CameraEffectModel mode = (CameraEffectModel)this.eventData.data;
-			Object prefab = Resources.Load ("Prefabs/VFX/" + mode.effectName, typeof(GameObject));
+			CameraEffectModel cameraEffect = (CameraEffectModel)this.eventData.data;
+			Object prefab = Resources.Load ("Prefabs/VFX/" + cameraEffect.effectName, typeof(GameObject));
 			if (!prefab) {
 				Log.Error ("Resources.Load  prefab == NULL");
 			} else {
 				GameObject GO = (GameObject)Object.Instantiate (prefab, Vector3.zero, Quaternion.identity);
 				GO.transform.position = Vector3.one;
-				GO.name = mode.effectName;
+				GO.name = cameraEffect.effectName;
 				GameObject camera = getCamera ();
 				if (camera != null) {
 					GO.transform.parent = camera.transform;
@@ -28,7 +28,7 @@ public class VFXCameraEffectAddCommand : BaseCommand
 				}
 				// Removed after effectDuration seconds. A value of 0 destroys it at the end of
 				// this frame.
-				Object.Destroy (GO, mode.effectDuration);
+				Object.Destroy (GO, cameraEffect.effectDuration);
 			}
 		} else if (canvas != null) {
 			canvas.enabled = true;

@@ -11,10 +11,10 @@ public class VuMarkDisableCommand : BaseCommand
 	public override void Execute ()
 	{
 		Log.Write ("VuMarkDisableCommand");
-		IEnumerable<DataSet> activeDataSets = TrackerManager.Instance.GetTracker<ObjectTracker> ().GetDataSets ();
-		foreach (DataSet ds in activeDataSets) {
-			foreach (Trackable tracker in ds.GetTrackables()) {
-				if (tracker.GetType ().Name.Contains ("VuMark")) {
+		IEnumerable<DataSet> dataSets = TrackerManager.Instance.GetTracker<ObjectTracker> ().GetDataSets ();
+		foreach (DataSet ds in dataSets) {
+			foreach (Trackable trackable in ds.GetTrackables()) {
+				if (trackable.GetType ().Name.Contains ("VuMark")) {
 					// Can run several times for the same data set, once for each matching
 					// trackable in it.
 					TrackerManager.Instance.GetTracker<ObjectTracker> ().DeactivateDataSet (ds);

@@ -25,17 +25,17 @@ public class VuMarkFindCommand : BaseCommand
 		// target.
 		VuforiaARController.Instance.SetWorldCenterMode (VuforiaARController.WorldCenterMode.FIRST_TARGET);
 		// Throws if no ARMarkerTargets object is in the scene.
-		Transform tm = GameObject.Find ("ARMarkerTargets").transform;
-		foreach (Transform t in tm) {
-			t.position = Vector3.zero;
-			t.rotation = Quaternion.identity;
+		Transform targets = GameObject.Find ("ARMarkerTargets").transform;
+		foreach (Transform target in targets) {
+			target.position = Vector3.zero;
+			target.rotation = Quaternion.identity;
 		}
 		GameObject ARContent = GameObject.Find ("ARContent");
 		if (ARContent != null && ARContent.transform.childCount > 0) {
 			// Only the first child of ARContent is reset.
-			GameObject _object =ARContent.transform.GetChild (0).gameObject;
-			_object.transform.position = Vector3.zero;
-			_object.transform.rotation = Quaternion.identity;
+			GameObject content =ARContent.transform.GetChild (0).gameObject;
+			content.transform.position = Vector3.zero;
+			content.transform.rotation = Quaternion.identity;
 		}
 	}
 }
