@@ -89,19 +89,19 @@ public class ARContentView : BaseView
             {
                 // Per-frame lerp factor. For example, 0.016 s * 32 = 0.512 closes about half the
                 // gap each frame. At 1/32 s or longer per frame it snaps.
-                float rat = Time.deltaTime * larp;
-                if (rat > 1) rat = 1;
-                if (rat < 0) rat = 0.01f;
+                float calculatedLarp = Time.deltaTime * larp;
+                if (calculatedLarp > 1) calculatedLarp = 1;
+                if (calculatedLarp < 0) calculatedLarp = 0.01f;
 
 
-                gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, WorldCenter.transform.position, rat);
-                gameObject.transform.rotation = Quaternion.Lerp(gameObject.transform.rotation, WorldCenter.transform.rotation, rat);
+                gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, WorldCenter.transform.position, calculatedLarp);
+                gameObject.transform.rotation = Quaternion.Lerp(gameObject.transform.rotation, WorldCenter.transform.rotation, calculatedLarp);
             }
             else if (_groundPlane)
             {
-                float rat = Time.deltaTime * larp;
-                if (rat > 1) rat = 1;
-                if (rat < 0) rat = 0.01f;
+                float calculatedLarp = Time.deltaTime * larp;
+                if (calculatedLarp > 1) calculatedLarp = 1;
+                if (calculatedLarp < 0) calculatedLarp = 0.01f;
                 if (zoom != null)
                 {
                     if (zoom.state == MainContextInput.stateTouch.STZoomStart)
@@ -144,8 +144,8 @@ public class ARContentView : BaseView
                 }
 
 
-                gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, WorldCenter.transform.position, rat);
-                gameObject.transform.rotation = Quaternion.Lerp(gameObject.transform.rotation, WorldCenter.transform.rotation, rat);
+                gameObject.transform.position = Vector3.Lerp(gameObject.transform.position, WorldCenter.transform.position, calculatedLarp);
+                gameObject.transform.rotation = Quaternion.Lerp(gameObject.transform.rotation, WorldCenter.transform.rotation, calculatedLarp);
             }
             else
             {

@@ -28,12 +28,12 @@ public class ARMarkerTargetsView : BaseView
                 marker.gameObject.name = marker.TrackableName;
                 if (marker.TrackableName != "emulator_ground_plane")
                 {
-                    StrangeIOCTrackableEventHandler trakbleEvent = marker.gameObject.GetComponent<StrangeIOCTrackableEventHandler>();
+                    StrangeIOCTrackableEventHandler trackableEventHandler = marker.gameObject.GetComponent<StrangeIOCTrackableEventHandler>();
 
-                    if (trakbleEvent == null)
+                    if (trackableEventHandler == null)
                     {
-                        trakbleEvent = marker.gameObject.AddComponent<StrangeIOCTrackableEventHandler>();
-                        trakbleEvent.dispatcher = dispatcher;
+                        trackableEventHandler = marker.gameObject.AddComponent<StrangeIOCTrackableEventHandler>();
+                        trackableEventHandler.dispatcher = dispatcher;
                     }
                 }
             }

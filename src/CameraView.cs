@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class CameraView : BaseView
 {
-	AudioListener al;
+	AudioListener audioListener;
 
 	public void LoadView()
 	{
-		al = gameObject.GetComponent<AudioListener>();
+		audioListener = gameObject.GetComponent<AudioListener>();
 
         Log.Write("Init CameraView");
 	}
@@ -14,11 +14,11 @@ public class CameraView : BaseView
     private void Update()
     {
         float volume = SFXManager.Instance.GetMusicVolume();
-        if (al != null)
+        if (audioListener != null)
         {
             // A music volume of 0.2 or less disables the listener, which silences effects too. It
             // is checked every frame.
-            al.enabled = (volume > 0.2f);
+            audioListener.enabled = (volume > 0.2f);
         }
     }
 

@@ -5,7 +5,7 @@ public class Cloud : MonoBehaviour {
 
     public float limitCoord;
     public float speed;
-    private RectTransform rtr;
+    private RectTransform rectTransform;
     private UnityEngine.UI.Image img;
 
     public bool move = true;
@@ -18,45 +18,45 @@ public class Cloud : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        rtr=gameObject.GetComponent<RectTransform>();
+        rectTransform=gameObject.GetComponent<RectTransform>();
         if (positions.ContainsKey(gameObject.name))
         {
-            rtr.localPosition=positions[gameObject.name];
+            rectTransform.localPosition=positions[gameObject.name];
         }
-        positions[gameObject.name] = rtr.localPosition;
-        img = rtr.GetComponent<UnityEngine.UI.Image>();
+        positions[gameObject.name] = rectTransform.localPosition;
+        img = rectTransform.GetComponent<UnityEngine.UI.Image>();
 	}
 	
 	// Update is called once per frame
 	void Update () {
         if (move)
         {
-            if (rtr.localPosition.x > limitCoord)
+            if (rectTransform.localPosition.x > limitCoord)
             {
                 // Wraps to one unit inside the opposite limit, so the other wrap check does not
                 // fire in the same frame, and restarts fully transparent.
-                rtr.localPosition = new Vector2(-limitCoord + 1, rtr.localPosition.y);
+                rectTransform.localPosition = new Vector2(-limitCoord + 1, rectTransform.localPosition.y);
                 img.color = new Color(1, 1, 1, 0);
             }
-            if (rtr.localPosition.x < -limitCoord)
+            if (rectTransform.localPosition.x < -limitCoord)
             {
-                rtr.localPosition = new Vector2(limitCoord - 1, rtr.localPosition.y);
+                rectTransform.localPosition = new Vector2(limitCoord - 1, rectTransform.localPosition.y);
                 img.color = new Color(1, 1, 1, 0);
             }
             if (img.color.a!=1)
             {
                 // Fades in only inside the middle half, between -limitCoord/2 and limitCoord/2. It
                 // gains 1/3 alpha per second, so full opacity takes three seconds.
-                if (rtr.localPosition.x>-limitCoord/2)
+                if (rectTransform.localPosition.x>-limitCoord/2)
                 {
-                    if (rtr.localPosition.x<limitCoord/2)
+                    if (rectTransform.localPosition.x<limitCoord/2)
                     {
                         img.color = new Color(1, 1, 1, img.color.a+Time.deltaTime/3);
                     }
                 }
             }
-            rtr.localPosition = new Vector2(rtr.localPosition.x + speed * Time.deltaTime, rtr.localPosition.y);
-            positions[gameObject.name] = rtr.localPosition;
+            rectTransform.localPosition = new Vector2(rectTransform.localPosition.x + speed * Time.deltaTime, rectTransform.localPosition.y);
+            positions[gameObject.name] = rectTransform.localPosition;
         }
         
 	}

@@ -213,24 +213,24 @@ public class LoadARContentFromServerOrCacheCommand : BaseCommand
 		// {0} is the asset id, {1} the platform name, e.g. asset 12 on iOS gives "bundle_ios".
 		string format="https://content.example:443/api/apps/10/resources/25/resource_records/{0}/bundle_{1}.json?api_token=YOUR_API_TOKEN";
 		// Platforms not listed below use the Android bundle.
-		string spName="android";
+		string platformName="android";
 		if(Application.platform==RuntimePlatform.WindowsEditor)
 		{
-			spName="android";
+			platformName="android";
 		}
 		else if(Application.platform==RuntimePlatform.Android)
 		{
-			spName="android";
+			platformName="android";
 		}
 		else if(Application.platform==RuntimePlatform.IPhonePlayer)
 		{
-			spName="ios";
+			platformName="ios";
 		}
 		else if(Application.platform==RuntimePlatform.OSXEditor)
 		{
-			spName="osx";
+			platformName="osx";
 		}
-		string url=string.Format (format, assetID,spName);
+		string url=string.Format (format, assetID,platformName);
 		return url;
 	}
 

@@ -39,7 +39,7 @@ public class MagnetView : BaseView
     private bool magnitOn;
     private float lastDistance; //for zooming
 
-    private Transform[] trs;
+    private Transform[] holderTransforms;
 
     public MagnetTargetState curState;
 
@@ -123,14 +123,14 @@ public class MagnetView : BaseView
             arContent.transform.position = Vector3.zero;                                                                // ARCONTENT position to default
             // GetComponentsInChildren includes the holder itself at index 0, so the first child is
             // at index 1.
-            trs = magnetHolder.GetComponentsInChildren<Transform>();                                                    // Get all children of magnet holder
-            if (magnetHolder != null && trs != null && trs.Length>1)  
+            holderTransforms = magnetHolder.GetComponentsInChildren<Transform>();                                       // Get all children of magnet holder
+            if (magnetHolder != null && holderTransforms != null && holderTransforms.Length>1)  
             {
                 if (arContent != null)                                                                                  // If Content exist
                 {
                     // Re-reads the held object from the holder each frame, so arContent follows
                     // whatever its first child is now.
-                    arContent = trs[1].gameObject;                                                                      // set it as a destination object
+                    arContent = holderTransforms[1].gameObject;                                                         // set it as a destination object
                 }
                 
                 aRCamera.transform.LookAt(magnetHolder.transform);                                                      // Look from camera to Holder
@@ -150,17 +150,17 @@ public class MagnetView : BaseView
         // Index 1 is the holder's first descendant, since index 0 is the holder itself.
         if (magnetHolder != null && magnetHolder.transform.childCount > 0)                                              // If Magnet Holder exist and it`s content
         {
-            trs = magnetHolder.GetComponentsInChildren<Transform>();                                                    // Get all children of Holder
-            if (trs != null && trs.Length > 1)
+            holderTransforms = magnetHolder.GetComponentsInChildren<Transform>();                                       // Get all children of Holder
+            if (holderTransforms != null && holderTransforms.Length > 1)
             {
-                Destroy(trs[1].gameObject);                                                                             // Destroy first child of holder
+                Destroy(holderTransforms[1].gameObject);                                                                // Destroy first child of holder
             }
         }
         // Must match the initial value so a new object starts at the same distance.
         rayDistance = 2.7f;                                                                                             //Reset Distance
         targetpos = Vector3.zero;                                                                                       // Set target pos to default
         curentRotAngle = 0;                                                                                             // Reset rotation angle
-        trs = null;                                                                                                     // Reset TRANSFORMS Links
+        holderTransforms = null;                                                                                        // Reset TRANSFORMS Links
         lastDistance = 0;                                                                                               // Reset for Input touch
         //Reset for Input touch
         _beginTouchPosition     = Vector2.zero;
