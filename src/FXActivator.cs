@@ -8,8 +8,6 @@ public class FXActivator : StateMachineBehaviour {
 	public AudioClip _audio;
 	private GameObject _SFX;
 
-	private GameObject hhh;
-
 	public override void OnStateEnter (Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
 	{
 		if (_audio != null) {
