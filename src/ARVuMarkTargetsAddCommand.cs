@@ -24,7 +24,7 @@ public class ARVuMarkTargetsAddCommand : BaseCommand
 			}
 			else
 			{
-				GameObject instance = Object.Instantiate(prefab, Vector3.zero, Quaternion.identity) as GameObject;
+				GameObject instance = Object.Instantiate(prefab, Vector3.zero, Quaternion.identity);
 				instance.transform.position = Vector3.one;
 				instance.name = "ARVuMarkTargets";
 			}

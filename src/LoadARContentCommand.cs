@@ -132,7 +132,7 @@ public class LoadARContentCommand : BaseCommand
             {
                 // Instantiated as a child at the root's rotation and with unit scale, named by its
                 // resource path.
-                GameObject instance = Object.Instantiate(prefab, Vector3.zero, ARcontent.transform.rotation, ARcontent.transform) as GameObject;
+                GameObject instance = Object.Instantiate(prefab, Vector3.zero, ARcontent.transform.rotation, ARcontent.transform);
                 instance.transform.localScale = scale;
                 instance.name = ARContentName;
 
