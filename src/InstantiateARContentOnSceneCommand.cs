@@ -26,8 +26,6 @@ public class InstantiateARContentOnSceneCommand : BaseCommand
 			
 	void InstantiatePrefab(GameObject prefab)
 	{
-		Vector3 scaleValue = new Vector3(1f,1f,1f);
-
 		ARContentRoot[] arContentRoots = Object.FindObjectsOfType<ARContentRoot>();
 
 		//Clear old once
@@ -68,7 +66,7 @@ public class InstantiateARContentOnSceneCommand : BaseCommand
 			// The instance is reset to local origin and unit scale, and named like the prefab
 			// without the "(Clone)" suffix.
 			GameObject prefabInstant = Object.Instantiate<GameObject>(prefab, Vector3.zero, contentRoot.transform.rotation, contentRoot.transform);
-			prefabInstant.transform.localScale = scaleValue;
+			prefabInstant.transform.localScale = Vector3.one;
 			prefabInstant.name=prefab.name;
 			prefabInstant.transform.localPosition =Vector3.zero;
 			Resources.UnloadUnusedAssets();

@@ -92,7 +92,6 @@ public class LoadARContentCommand : BaseCommand
         }
         else
         {
-            Vector3 scale = new Vector3(1f, 1f, 1f);
             // Make sure only 1 ARContent is present
             ARContentRoot[] contentRoots = Object.FindObjectsOfType<ARContentRoot>();
             if (contentRoots.Length > 1)
@@ -133,7 +132,7 @@ public class LoadARContentCommand : BaseCommand
                 // Instantiated as a child at the root's rotation and with unit scale, named by its
                 // resource path.
                 GameObject instance = Object.Instantiate(prefab, Vector3.zero, ARcontent.transform.rotation, ARcontent.transform);
-                instance.transform.localScale = scale;
+                instance.transform.localScale = Vector3.one;
                 instance.name = ARContentName;
 
                 dispatcher.Dispatch(EventGlobal.E_EndLoadARcontent);

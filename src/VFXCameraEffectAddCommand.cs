@@ -23,7 +23,7 @@ public class VFXCameraEffectAddCommand : BaseCommand
 				GameObject camera = getCamera ();
 				if (camera != null) {
 					GO.transform.parent = camera.transform;
-					GO.transform.localPosition = new Vector3 (0, 0, 0);
+					GO.transform.localPosition = Vector3.zero;
 					GO.transform.localRotation = Quaternion.identity;
 				}
 				// Removed after effectDuration seconds. A value of 0 destroys it at the end of

@@ -21,7 +21,7 @@ public class VFXCloudeScene3Command : BaseCommand
 				GameObject camera = getCamera ();
 				if (camera != null) {
 					GO.transform.parent = camera.transform;
-					GO.transform.localPosition = new Vector3 (0, 0, 0);
+					GO.transform.localPosition = Vector3.zero;
 					GO.transform.localRotation = Quaternion.identity;
 				}
 				// The payload must be a boxed float; a boxed int or double throws here.

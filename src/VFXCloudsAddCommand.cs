@@ -23,7 +23,7 @@ public class VFXCloudsAddCommand : BaseCommand
 				GameObject camera = getCamera ();
 				if (camera != null) {
 					GO.transform.parent = camera.transform;
-					GO.transform.localPosition = new Vector3 (0, 0, 0);
+					GO.transform.localPosition = Vector3.zero;
 					GO.transform.localRotation = Quaternion.identity;
 				}
 				// Unboxing needs a float exactly; any other numeric type throws
