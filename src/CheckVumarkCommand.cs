@@ -51,9 +51,7 @@ public class CheckVumarkCommand : BaseCommand
 			seeds.Add(new InventorySlotModel<SweetTreeSeed>(rSweetTreeSeed,Random.Range(1,maxItemCount)));
 		}
 
-		BonusModel b=new BonusModel{coins=coinsCount, ingredients =ingredients, seeds = seeds};
-
-		return b;
+		return new BonusModel{coins=coinsCount, ingredients =ingredients, seeds = seeds};
 	}
 
 	IEnumerator DelayedAction(float delay, UnityAction action)
@@ -63,13 +61,12 @@ public class CheckVumarkCommand : BaseCommand
 			action.Invoke();
 	}
 
-	IEnumerator Check(int vumarkNumber)
+	IEnumerator Check(int vumark)
 	{
 		// Connectivity probe, awaited before every branch; only the new-animation branch reads its
 		// error.
 		WWW www = new WWW ("https://www.google.com/");
 		yield return www;
-		int vumark=vumarkNumber;
 		Debug.Log("CheckVumarkCommand " + vumark);
 
 		//Game Vumark

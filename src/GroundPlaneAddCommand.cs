@@ -13,8 +13,7 @@ public class GroundPlaneAddCommand : BaseCommand
 	public override void Execute()
 	{
 		GameObject GroundPlaneGameObject = GameObject.Find("GroundPlane");
-		bool GroundPlaneSupported = false;
-		GroundPlaneSupported = GroundPlaneSupportDevice.IsGroundPlaneSupported ();     
+		bool GroundPlaneSupported = GroundPlaneSupportDevice.IsGroundPlaneSupported ();     
 		// Reaching the else branch means either an existing ground plane or an unsupported device;
 		// both log the same message.
 		if (GroundPlaneGameObject == null && GroundPlaneSupported)

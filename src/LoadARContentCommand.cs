@@ -30,16 +30,12 @@ public class LoadARContentCommand : BaseCommand
     /// </summary>
     public string getARContentName (string TrackableName)
     {
-        string ARContentName = string.Empty;
-
         ARContentTrackableNameBase = new Dictionary<string, string>();
 
         ARContentTrackableNameBase.Add("37", "ZalvolioTest");
 
         // For id "37" this gives "Prefabs/ARContent/ZalvolioTest".
-        ARContentName = "Prefabs/ARContent/" + ARContentTrackableNameBase[TrackableName];
-
-        return ARContentName;
+        return "Prefabs/ARContent/" + ARContentTrackableNameBase[TrackableName];
     }
     public override void Execute()
 	{

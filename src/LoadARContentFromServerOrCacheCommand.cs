@@ -230,8 +230,7 @@ public class LoadARContentFromServerOrCacheCommand : BaseCommand
 		{
 			platformName="osx";
 		}
-		string url=string.Format (format, assetID,platformName);
-		return url;
+		return string.Format (format, assetID,platformName);
 	}
 
 	#region STATIC METODS
@@ -242,14 +241,12 @@ public class LoadARContentFromServerOrCacheCommand : BaseCommand
 	/// </summary>
 	public static string GetAssetPath(int assetID)
 	{
-		string path = GetAssetFolderPath(assetID)+assetFileName;
-		return path;
+		return GetAssetFolderPath(assetID)+assetFileName;
 	}
 
 	public static string GetAssetFolderPath(int assetID)
 	{
-		string path=Application.persistentDataPath +"/assetbundles/"+ assetID +"/";
-		return path;
+		return Application.persistentDataPath +"/assetbundles/"+ assetID +"/";
 	}
 	#endregion
 
