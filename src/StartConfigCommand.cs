@@ -7,11 +7,11 @@ public class StartConfigCommand : BaseCommand
 
 	public override void Execute() 
 	{
-		LoadARContentCommand il2 = new LoadARContentCommand();
-		il2.getARContentName(string.Empty);
+		LoadARContentCommand contentLoader = new LoadARContentCommand();
+		contentLoader.getARContentName(string.Empty);
 		// Copied so the test window gets its own dictionary rather than the loader's.
-		Dictionary<string,string> nms = new Dictionary<string, string>(il2.ARContentTrackableNameBase);
+		Dictionary<string,string> trackableNames = new Dictionary<string, string>(contentLoader.ARContentTrackableNameBase);
 
-		dispatcher.Dispatch(EventGlobal.E_UITestWindowShow,nms);
+		dispatcher.Dispatch(EventGlobal.E_UITestWindowShow,trackableNames);
 	}
 }
