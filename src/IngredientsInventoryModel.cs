@@ -33,7 +33,7 @@ public class IngredientsInventoryModel:BaseInventoryModel<Ingredient>
                 this.Slots.Add(new InventorySlotModel<Ingredient>(item, num));
             }
         }
-        position = Mathf.Clamp(Slots.Count - 5, 0, position);
+        position = Mathf.Clamp(Slots.Count - SLOTS_COUNT, 0, position);
     }
     public override List<InventorySlotModel<Ingredient>> VisibleItems
     {
@@ -41,13 +41,13 @@ public class IngredientsInventoryModel:BaseInventoryModel<Ingredient>
         {
             // Shows up to 5 slots from position. For example, 7 slots at position 4 gives
             // GetRange(4, 3).
-            return Slots.Count == 0 ? Slots : Slots.GetRange(position, position + 5 > Slots.Count ? Slots.Count - position : 5);
+            return Slots.Count == 0 ? Slots : Slots.GetRange(position, position + SLOTS_COUNT > Slots.Count ? Slots.Count - position : SLOTS_COUNT);
         }
     }
 
     public bool IsEnd()
     {
-        return position+5 >= Slots.Count;
+        return position+SLOTS_COUNT >= Slots.Count;
     }
 
     public bool IsStart()
@@ -77,7 +77,7 @@ public class IngredientsInventoryModel:BaseInventoryModel<Ingredient>
             Slots.Remove(item);
         }
         // A dropped slot moves position back to the last full window (0 with 5 or fewer).
-        position = Mathf.Clamp(Slots.Count - 5, 0, position);
+        position = Mathf.Clamp(Slots.Count - SLOTS_COUNT, 0, position);
     }
 
     /// <summary>
@@ -136,7 +136,7 @@ public class IngredientsInventoryModel:BaseInventoryModel<Ingredient>
     /// </summary>
     public override void GoNext()
     {
-        if (position + 5 < Slots.Count)
+        if (position + SLOTS_COUNT < Slots.Count)
             position++;
     }
 

@@ -28,7 +28,7 @@ public class SeedsInventoryModel : BaseInventoryModel<SweetTreeSeed>
                 Slots.Add(new InventorySlotModel<SweetTreeSeed>(seed, count));
             }
         }
-        position = Mathf.Clamp(Slots.Count - 5, 0, position);
+        position = Mathf.Clamp(Slots.Count - SLOTS_COUNT, 0, position);
     }
 
     public override List<InventorySlotModel<SweetTreeSeed>> VisibleItems
@@ -36,13 +36,13 @@ public class SeedsInventoryModel : BaseInventoryModel<SweetTreeSeed>
         get
         {
             // Window of at most five slots from position, e.g. 7 slots at position 4 returns 3.
-            return Slots.GetRange(position, position + 5 > Slots.Count ? Slots.Count - position : 5);
+            return Slots.GetRange(position, position + SLOTS_COUNT > Slots.Count ? Slots.Count - position : SLOTS_COUNT);
         }
     }
 
     public bool IsEnd()
     {
-        return position + 5 >= Slots.Count;
+        return position + SLOTS_COUNT >= Slots.Count;
     }
     public bool IsStart()
     {
@@ -71,7 +71,7 @@ public class SeedsInventoryModel : BaseInventoryModel<SweetTreeSeed>
         if (seedSlot.Count <= 0)
             Slots.Remove(seedSlot);
         // A dropped slot moves position back to the last full window (0 with five or fewer).
-        position = Mathf.Clamp(Slots.Count - 5, 0, position);
+        position = Mathf.Clamp(Slots.Count - SLOTS_COUNT, 0, position);
     }
 
     /// <summary>
@@ -134,7 +134,7 @@ public class SeedsInventoryModel : BaseInventoryModel<SweetTreeSeed>
     {
         // Stops when the last five slots are in view, so the window never runs short while enough
         // slots exist.
-        if (position + 5 < Slots.Count)
+        if (position + SLOTS_COUNT < Slots.Count)
             position++;
     }
 
