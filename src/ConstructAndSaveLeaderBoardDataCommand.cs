@@ -46,7 +46,7 @@ public class ConstructAndSaveLeaderBoardDataCommand : BaseCommand
 
 		model.g1_c = chestModel.ChestLevelInt;
 		// Three cells are counted as unlocked at start, so only bought cells score.
-		model.g1_g = field.UnlockedCells - 3;
+		model.g1_g = field.UnlockedCells - SweetTreeField.START_UNLOCKED_CELLS_COUNT;
 		model.g1_t = sweetTreePrototypes.GrowedTreesCount();
 
 		model.g2_e = sunEnergy.TotalAmountGainedByZalvolio;

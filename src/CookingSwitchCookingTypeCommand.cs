@@ -28,8 +28,8 @@ public class CookingSwitchCookingTypeCommand : BaseCommand
 
 			// Baking costs 50 coins; any other locked type, here Glazing, costs 75.
 			int price = type == CookType.Baking ? 
-				50 : 
-				75;
+				CookModel.BAKE_PRICE : 
+				CookModel.GLAZE_PRICE;
 
 			BuyTransactionModel transactionModel = new BuyTransactionModel(price,
 				()=>{

@@ -12,7 +12,7 @@ public class DebugLockFieldsCommand : BaseCommand
 	public override void Execute()
     {        
         // Only indices 0 through 11 are cleared; keys for any higher index stay saved.
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < SweetTreeField.CELLS_COUNT; i++)
         {
             PlayerPrefs.DeleteKey("cellUnlocked" + i);
             PlayerPrefs.DeleteKey("plantedTree" + i);

@@ -35,7 +35,7 @@ public class StartZalvolioAdviceServiceCommand : BaseCommand
             service.Update();
 
             // No more tips once the service counts 5 appearances.
-            if (Time.time > lastZalvolioAdviceTime + ZALVOLIO_ADVICE_DELAY && service.AppearancesCount < 5)
+            if (Time.time > lastZalvolioAdviceTime + ZALVOLIO_ADVICE_DELAY && service.AppearancesCount < ZalvolioAdviceService.MAX_APPEARANCES_PER_DAY)
             {
 				lastZalvolioAdviceTime = Time.time;
 				dispatcher.Dispatch(EventGlobal.E_UIZalvolioAdviceShow, service.Get());
@@ -49,7 +49,7 @@ public class StartZalvolioAdviceServiceCommand : BaseCommand
 	public void OnAdviceClicked()
 	{
 		service.AdviceClicked();
-		dispatcher.Dispatch(EventGlobal.E_ZalvolioCoinsAdd, 5);
+		dispatcher.Dispatch(EventGlobal.E_ZalvolioCoinsAdd, ZalvolioAdviceService.COINS_FOR_CATCH);
 		eventTracking.LogEvent("Zalvolio_Catched");
 	}
 }

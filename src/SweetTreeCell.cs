@@ -101,7 +101,7 @@ public class SweetTreeCell
     {
         Id = id;
         // The first three cells are always open; later ones need a saved unlock flag.
-        status = (id >= 3 && PlayerPrefs.GetInt("cellUnlocked" + id, 0) == 0) ? SweetTreeCellStatus.Locked : SweetTreeCellStatus.Free;
+        status = (id >= SweetTreeField.START_UNLOCKED_CELLS_COUNT && PlayerPrefs.GetInt("cellUnlocked" + id, 0) == 0) ? SweetTreeCellStatus.Locked : SweetTreeCellStatus.Free;
         FruitfulsLeft = PlayerPrefs.GetInt("FruitfulsLeft" + id, 0);
         // Stored in the invariant culture's DateTime format, so it is parsed back the same way
         // whatever the device culture; with no saved value it starts from MinValue.
