@@ -15,7 +15,7 @@ public class IngredientsInventorySelectItemCommand : BaseCommand
 	public override void Execute()
 	{
 		int slotIndex = (int)eventData.data;
-		Ingredient ing = inventoryModel.Get(slotIndex).Item as Ingredient;
+		Ingredient ing = inventoryModel.Get(slotIndex).Item;
 		
 		if(ing != null)
 		{

@@ -16,7 +16,7 @@ public class PlantSeedCommand : BaseCommand
     public override void Execute()
     {
         int slotIndex = (int)eventData.data;
-        SweetTreeSeed seed = inventory.Get(slotIndex).Item as SweetTreeSeed;
+        SweetTreeSeed seed = inventory.Get(slotIndex).Item;
 
         // The seed leaves the inventory only after planting succeeds.
         if (field.TryPlantSeed(seed))

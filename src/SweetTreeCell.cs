@@ -56,8 +56,8 @@ public class SweetTreeCell
                     return tree.SproutGrowingTime + tree.PlantGrowingTime;
                 case SweetTreeCellStatus.Tree:
                     return (FruitfulsLeft == tree.FruitfulsCount) ?
-                        System.Convert.ToSingle(tree.SproutGrowingTime + tree.PlantGrowingTime + tree.TreeGrowingTime) :
-                        System.Convert.ToSingle(tree.TreeGrowingTime);
+                        tree.SproutGrowingTime + tree.PlantGrowingTime + tree.TreeGrowingTime :
+                        tree.TreeGrowingTime;
                 default:
                     return 0;
             }
@@ -70,8 +70,8 @@ public class SweetTreeCell
             // Rounded up to whole seconds, e.g. 3725 s becomes 1 h 2 min 5 s before the elapsed
             // time is subtracted; the result goes negative once ripe.
             int totalTime = Mathf.CeilToInt((FruitfulsLeft == tree.FruitfulsCount) ?
-                        System.Convert.ToSingle(tree.SproutGrowingTime + tree.PlantGrowingTime + tree.TreeGrowingTime) :
-                        System.Convert.ToSingle(tree.TreeGrowingTime));
+                        tree.SproutGrowingTime + tree.PlantGrowingTime + tree.TreeGrowingTime :
+                        tree.TreeGrowingTime);
             TimeSpan totalTimeSpan = new TimeSpan(totalTime/3600, totalTime/60%60, totalTime % 60);
             return totalTimeSpan.Subtract(DateTime.Now.Subtract(plantedDateTime));
         }
@@ -81,8 +81,8 @@ public class SweetTreeCell
         get 
         {
             float totalTime = (FruitfulsLeft == tree.FruitfulsCount) ?
-    System.Convert.ToSingle(tree.SproutGrowingTime + tree.PlantGrowingTime + tree.TreeGrowingTime) :
-    System.Convert.ToSingle(tree.TreeGrowingTime);
+    tree.SproutGrowingTime + tree.PlantGrowingTime + tree.TreeGrowingTime :
+    tree.TreeGrowingTime;
             float time = (float)DateTime.Now.Subtract(plantedDateTime).TotalSeconds;
             // Can exceed 1 after ripening.
             return time / totalTime;
