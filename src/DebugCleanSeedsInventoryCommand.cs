@@ -12,10 +12,10 @@ public class DebugCleanSeedsInventoryCommand : BaseCommand
 
 	public override void Execute() 
 	{ 
-		foreach(var ingredient in seeds.All())
+		foreach(var seed in seeds.All())
 		{
 			// The "seed"+ID key must match the inventory's save key.
-			PlayerPrefs.DeleteKey("seed"+ingredient.ID);
+			PlayerPrefs.DeleteKey("seed"+seed.ID);
 		}
 		inventory.LoadData();
 		dispatcher.Dispatch(EventGlobal.E_SeedsInventoryUpdateView,inventory);
