@@ -13,15 +13,15 @@ public class DebugAddIngredients : BaseCommand
 
 	public override void Execute() 
 	{ 
-		List<Ingredient> iList=new List<Ingredient>();
-		List<Ingredient> tList=new List<Ingredient>();
-		tList.AddRange(ingredients.All());
+		List<Ingredient> addedIngredients=new List<Ingredient>();
+		List<Ingredient> allIngredients=new List<Ingredient>();
+		allIngredients.AddRange(ingredients.All());
 		for (int i = 0; i < 10; i++) 
 		{
 			// Needs a non-empty catalog; with no entries the index is out of range.
-			iList.Add(tList[Random.Range(0,tList.Count)]);
+			addedIngredients.Add(allIngredients[Random.Range(0,allIngredients.Count)]);
 		}
-		inventory.Add(iList);
+		inventory.Add(addedIngredients);
 		dispatcher.Dispatch(EventGlobal.E_IngredientsInventoryUpdateView,inventory);
 	}
 }

@@ -13,15 +13,15 @@ public class DebugAddSeeds : BaseCommand
 
 	public override void Execute() 
 	{ 
-		List<SweetTreeSeed> iList=new List<SweetTreeSeed>();
-		List<SweetTreeSeed> tList=new List<SweetTreeSeed>();
-		tList.AddRange(seeds.All());
+		List<SweetTreeSeed> addedSeeds=new List<SweetTreeSeed>();
+		List<SweetTreeSeed> allSeeds=new List<SweetTreeSeed>();
+		allSeeds.AddRange(seeds.All());
 		for (int i = 0; i < 10; i++) 
 		{
 			// Needs a non-empty catalog; with no entries the index is out of range.
-			iList.Add(tList[Random.Range(0,tList.Count)]);
+			addedSeeds.Add(allSeeds[Random.Range(0,allSeeds.Count)]);
 		}
-		inventory.Add(iList);
+		inventory.Add(addedSeeds);
 		dispatcher.Dispatch(EventGlobal.E_SeedsInventoryUpdateView,inventory);
 	}
 }
