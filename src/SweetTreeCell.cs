@@ -56,8 +56,8 @@ public class SweetTreeCell
                     return tree.SproutGrowingTime + tree.PlantGrowingTime;
                 case SweetTreeCellStatus.Tree:
                     return (FruitfulsLeft == tree.FruitfulsCount) ?
-                        System.Convert.ToSingle(tree.SproutGrowingTime + tree.PlantGrowingTime + tree.TreeGrowingTime) :
-                        System.Convert.ToSingle(tree.TreeGrowingTime);
+                        tree.SproutGrowingTime + tree.PlantGrowingTime + tree.TreeGrowingTime :
+                        tree.TreeGrowingTime;
                 default:
                     return 0;
             }
@@ -70,8 +70,8 @@ public class SweetTreeCell
             // Rounded up to whole seconds, e.g. 3725 s becomes 1 h 2 min 5 s before the elapsed
             // time is subtracted; the result goes negative once ripe.
             int totalTime = Mathf.CeilToInt((FruitfulsLeft == tree.FruitfulsCount) ?
-                        System.Convert.ToSingle(tree.SproutGrowingTime + tree.PlantGrowingTime + tree.TreeGrowingTime) :
-                        System.Convert.ToSingle(tree.TreeGrowingTime));
+                        tree.SproutGrowingTime + tree.PlantGrowingTime + tree.TreeGrowingTime :
+                        tree.TreeGrowingTime);
             TimeSpan totalTimeSpan = new TimeSpan(totalTime/3600, totalTime/60%60, totalTime % 60);
             return totalTimeSpan.Subtract(DateTime.Now.Subtract(plantedDateTime));
         }
@@ -81,8 +81,8 @@ public class SweetTreeCell
         get 
         {
             float totalTime = (FruitfulsLeft == tree.FruitfulsCount) ?
-    System.Convert.ToSingle(tree.SproutGrowingTime + tree.PlantGrowingTime + tree.TreeGrowingTime) :
-    System.Convert.ToSingle(tree.TreeGrowingTime);
+    tree.SproutGrowingTime + tree.PlantGrowingTime + tree.TreeGrowingTime :
+    tree.TreeGrowingTime;
             float time = (float)DateTime.Now.Subtract(plantedDateTime).TotalSeconds;
             // Can exceed 1 after ripening.
             return time / totalTime;
@@ -101,7 +101,7 @@ public class SweetTreeCell
     {
         Id = id;
         // The first three cells are always open; later ones need a saved unlock flag.
-        status = (id >= 3 && PlayerPrefs.GetInt("cellUnlocked" + id, 0) == 0) ? SweetTreeCellStatus.Locked : SweetTreeCellStatus.Free;
+        status = (id >= SweetTreeField.START_UNLOCKED_CELLS_COUNT && PlayerPrefs.GetInt("cellUnlocked" + id, 0) == 0) ? SweetTreeCellStatus.Locked : SweetTreeCellStatus.Free;
         FruitfulsLeft = PlayerPrefs.GetInt("FruitfulsLeft" + id, 0);
         // Stored in the invariant culture's DateTime format, so it is parsed back the same way
         // whatever the device culture; with no saved value it starts from MinValue.
