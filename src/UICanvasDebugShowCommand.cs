@@ -28,7 +28,7 @@ public class UICanvasDebugShowCommand : BaseCommand
 			}
 			else
 			{
-				GameObject instance = Object.Instantiate(prefab, Vector3.zero, Quaternion.identity) as GameObject;
+				GameObject instance = Object.Instantiate(prefab, Vector3.zero, Quaternion.identity);
 				instance.transform.position = Vector3.one;
 				// The name must stay "UIDebug" because the lookup above finds the existing
 				// instance by that name.

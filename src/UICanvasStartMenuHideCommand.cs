@@ -11,7 +11,7 @@ public class UICanvasStartMenuHideCommand : BaseCommand
 
     public override void Execute()
     {
-        GameObject menu = GameObject.Find("UICanvasStartMenu") as GameObject;
+        GameObject menu = GameObject.Find("UICanvasStartMenu");
         if (!menu)
         {
             Log.Error("GameObject.Find UICanvasStartMenu == NULL");

@@ -22,7 +22,7 @@ public class UICanvasStartMenuShowCommand : BaseCommand
     {
         // The background is requested before the menu so the menu is drawn over it.
         dispatcher.Dispatch(EventGlobal.E_UICanvasBackgroungShow);
-        GameObject menu = GameObject.Find("UICanvasStartMenu") as GameObject;
+        GameObject menu = GameObject.Find("UICanvasStartMenu");
 		if (!menu)
 		{
             Object prefab = Resources.Load("Prefabs/UI/UICanvasStartMenu", typeof(GameObject)) as GameObject;
@@ -37,11 +37,11 @@ public class UICanvasStartMenuShowCommand : BaseCommand
                 go.name = "UICanvasStartMenu";
                 canvas = go.GetComponent<Canvas>();
 
-                GameObject cameraMain = getCamera() as GameObject;
+                GameObject cameraMain = getCamera();
                 if (cameraMain != null)
                 {
-                    Camera cameraComp = cameraMain.GetComponent<Camera>() as Camera;
-                    Canvas mainCanvasComp = go.GetComponent<Canvas>() as Canvas;
+                    Camera cameraComp = cameraMain.GetComponent<Camera>();
+                    Canvas mainCanvasComp = go.GetComponent<Canvas>();
                     if (mainCanvasComp != null && cameraComp != null)
                     {
                         mainCanvasComp.renderMode = RenderMode.ScreenSpaceCamera;
@@ -60,7 +60,7 @@ public class UICanvasStartMenuShowCommand : BaseCommand
 
                 if (mediationBinder != null)
                 {
-                    UIStartMenuView view = go.GetComponent<UIStartMenuView>() as UIStartMenuView;
+                    UIStartMenuView view = go.GetComponent<UIStartMenuView>();
                     if (view)
                     {
                         // Triggers mediator binding by hand because the view was created from

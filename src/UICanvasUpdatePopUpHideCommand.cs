@@ -10,7 +10,7 @@ public class UICanvasUpdatePopUpHideCommand : BaseCommand
 
     public override void Execute()
     {
-        GameObject menu = GameObject.Find("UICanvasUpdatePopUp") as GameObject;
+        GameObject menu = GameObject.Find("UICanvasUpdatePopUp");
         if (!menu)
         {
             Log.Error("GameObject.Find UICanvasUpdatePopUp == NULL");

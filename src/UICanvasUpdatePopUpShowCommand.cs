@@ -14,7 +14,7 @@ public class UICanvasUpdatePopUpShowCommand : BaseCommand
     public UICanvasUpdatePopUpShowCommand() {}
     public override void Execute()
     {
-        GameObject menu = GameObject.Find("UICanvasUpdatePopUp") as GameObject;
+        GameObject menu = GameObject.Find("UICanvasUpdatePopUp");
 		if (!menu)
 		{
             Object prefab = Resources.Load("Prefabs/UI/UICanvasUpdatePopUp", typeof(GameObject)) as GameObject;
@@ -29,11 +29,11 @@ public class UICanvasUpdatePopUpShowCommand : BaseCommand
                 go.name = "UICanvasUpdatePopUp";
                 canvas = go.GetComponent<Canvas>();
 
-				GameObject cameraMain = getCamera() as GameObject;
+				GameObject cameraMain = getCamera();
 				if (cameraMain != null)
 				{
-					Camera cameraComp = cameraMain.GetComponent<Camera>() as Camera;
-					Canvas mainCanvasComp = go.GetComponent<Canvas>() as Canvas;
+					Camera cameraComp = cameraMain.GetComponent<Camera>();
+					Canvas mainCanvasComp = go.GetComponent<Canvas>();
 					if (mainCanvasComp != null && cameraComp != null)
 					{
 						// Overlay mode draws on top of all cameras and ignores worldCamera, so the
@@ -47,7 +47,7 @@ public class UICanvasUpdatePopUpShowCommand : BaseCommand
                 // pop-up.
                 if (mediationBinder != null)
                 {
-                    BaseView view = go.GetComponent<BaseView>() as BaseView;
+                    BaseView view = go.GetComponent<BaseView>();
                     if (!view)
                     {
                         Log.Error("UICanvasUpdatePopUp == NULL");

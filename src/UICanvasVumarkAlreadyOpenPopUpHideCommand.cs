@@ -10,7 +10,7 @@ public class UICanvasVumarkAlreadyOpenPopUpHideCommand : BaseCommand
 
     public override void Execute()
     {
-        GameObject menu = GameObject.Find("UICanvasVumarkAlreadyOpenPopUp") as GameObject;
+        GameObject menu = GameObject.Find("UICanvasVumarkAlreadyOpenPopUp");
         if (menu)
         {
             // Hidden right away because Destroy takes effect later in the frame.

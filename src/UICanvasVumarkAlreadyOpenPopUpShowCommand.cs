@@ -16,7 +16,7 @@ public class UICanvasVumarkAlreadyOpenPopUpShowCommand : BaseCommand
         // The event data must be a boxed int; any other type throws an invalid cast before
         // anything is built.
         vumark = (int) eventData.data;
-        GameObject menu = GameObject.Find("UICanvasVumarkAlreadyOpenPopUp") as GameObject;
+        GameObject menu = GameObject.Find("UICanvasVumarkAlreadyOpenPopUp");
 		if (!menu)
 		{
             Object prefab = Resources.Load("Prefabs/UI/UICanvasVumarkAlreadyOpenPopUp", typeof(GameObject)) as GameObject;
@@ -34,11 +34,11 @@ public class UICanvasVumarkAlreadyOpenPopUpShowCommand : BaseCommand
                 go.GetComponent<UICanvasVumarkAlreadyOpenPopUpView>().vumark = vumark;
                 canvas = go.GetComponent<Canvas>();
 
-				GameObject cameraMain = getCamera() as GameObject;
+				GameObject cameraMain = getCamera();
 				if (cameraMain != null)
 				{
-					Camera cameraComp = cameraMain.GetComponent<Camera>() as Camera;
-					Canvas mainCanvasComp = go.GetComponent<Canvas>() as Canvas;
+					Camera cameraComp = cameraMain.GetComponent<Camera>();
+					Canvas mainCanvasComp = go.GetComponent<Canvas>();
 					if (mainCanvasComp != null && cameraComp != null)
 					{
 						// In overlay mode the camera is not used for rendering, so assigning it
@@ -50,7 +50,7 @@ public class UICanvasVumarkAlreadyOpenPopUpShowCommand : BaseCommand
 
                 if (mediationBinder != null)
                 {
-                    BaseView view = go.GetComponent<BaseView>() as BaseView;
+                    BaseView view = go.GetComponent<BaseView>();
                     if (!view)
                     {
                         Log.Error("UICanvasVumarkAlreadyOpenPopUp == NULL");

@@ -10,7 +10,7 @@ public class UICanvasVumarkHintHideCommand : BaseCommand
 
     public override void Execute()
     {
-        GameObject menu = GameObject.Find("UICanvasVumarkHint") as GameObject;
+        GameObject menu = GameObject.Find("UICanvasVumarkHint");
         if (menu)
         {
             // Disabled first so the hint vanishes this frame, before the deferred destroy.

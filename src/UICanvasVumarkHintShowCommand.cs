@@ -12,7 +12,7 @@ public class UICanvasVumarkHintShowCommand : BaseCommand
     public UICanvasVumarkHintShowCommand() {}
     public override void Execute()
     {
-        GameObject menu = GameObject.Find("UICanvasVumarkHint") as GameObject;
+        GameObject menu = GameObject.Find("UICanvasVumarkHint");
 		if (!menu)
 		{
             Object prefab = Resources.Load("Prefabs/UI/UICanvasVumarkHint", typeof(GameObject)) as GameObject;
@@ -37,11 +37,11 @@ public class UICanvasVumarkHintShowCommand : BaseCommand
                 go.name = "UICanvasVumarkHint";
                 canvas = go.GetComponent<Canvas>();
 
-				GameObject cameraMain = getCamera() as GameObject;
+				GameObject cameraMain = getCamera();
 				if (cameraMain != null)
 				{
-					Camera cameraComp = cameraMain.GetComponent<Camera>() as Camera;
-					Canvas mainCanvasComp = go.GetComponent<Canvas>() as Canvas;
+					Camera cameraComp = cameraMain.GetComponent<Camera>();
+					Canvas mainCanvasComp = go.GetComponent<Canvas>();
 					if (mainCanvasComp != null && cameraComp != null)
 					{
 						mainCanvasComp.renderMode = RenderMode.ScreenSpaceCamera;
@@ -51,7 +51,7 @@ public class UICanvasVumarkHintShowCommand : BaseCommand
 
                 if (mediationBinder != null)
                 {
-                    BaseView view = go.GetComponent<BaseView>() as BaseView;
+                    BaseView view = go.GetComponent<BaseView>();
                     if (!view)
                     {
                         Log.Error("UICanvasVumarkHint == NULL");

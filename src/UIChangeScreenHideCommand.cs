@@ -12,7 +12,7 @@ public class UIChangeScreenHideCommand : BaseCommand
 
     public override void Execute()
     {
-        GO = GameObject.Find("UIChangeScreen") as GameObject;
+        GO = GameObject.Find("UIChangeScreen");
         if (GO == null)
         {
             Log.Error("GameObject.Find UIChangeScreen == NULL");

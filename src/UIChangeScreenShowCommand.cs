@@ -20,7 +20,7 @@ public class UIChangeScreenShowCommand : BaseCommand
         {
             // Only one transition may exist; a second request fails the command so the sequence it
             // belongs to stops.
-            GameObject go = GameObject.Find("UIChangeScreen") as GameObject;
+            GameObject go = GameObject.Find("UIChangeScreen");
             if (go != null)
             {
                 Log.Warning("UIChangeScreenShowCommand: UIChangeScreen already exist");
@@ -35,7 +35,7 @@ public class UIChangeScreenShowCommand : BaseCommand
 
 			if (mediationBinder != null)
 			{
-				UIChangeScreenView view = go.GetComponent<UIChangeScreenView>() as UIChangeScreenView;
+				UIChangeScreenView view = go.GetComponent<UIChangeScreenView>();
 				if (view)
 				{
 					mediationBinder.Trigger(MediationEvent.AWAKE, view);

@@ -30,7 +30,7 @@ public class UIChestShowCommand : BaseCommand
             go.name = "UIChest";
             // Last sibling so the chest draws on top of the parent's other children.
             go.transform.SetAsLastSibling();
-            UIChestView view = go.GetComponent<UIChestView>() as UIChestView;
+            UIChestView view = go.GetComponent<UIChestView>();
             if (view)
             {
                 mediationBinder.Trigger(MediationEvent.AWAKE, view);

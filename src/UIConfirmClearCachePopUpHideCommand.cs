@@ -10,7 +10,7 @@ public class UIConfirmClearCachePopUpHideCommand : BaseCommand
 
     public override void Execute()
     {
-        GameObject menu = GameObject.Find("UIConfirmClearCachePopUp") as GameObject;
+        GameObject menu = GameObject.Find("UIConfirmClearCachePopUp");
         if (!menu)
         {
             Log.Error("GameObject.Find UIConfirmClearCachePopUp == NULL");

@@ -21,11 +21,11 @@ public class UIConfirmClearCachePopUpShowCommand : BaseCommand
 			go.transform.position = Vector3.one;
 			go.name = "UIConfirmClearCachePopUp";
 
-			GameObject cameraMain = getCamera() as GameObject;
+			GameObject cameraMain = getCamera();
 			if (cameraMain != null)
 			{
-				Camera cameraComp = cameraMain.GetComponent<Camera>() as Camera;
-                Canvas mainCanvasComp = go.GetComponent<Canvas>() as Canvas;
+				Camera cameraComp = cameraMain.GetComponent<Camera>();
+                Canvas mainCanvasComp = go.GetComponent<Canvas>();
 				if (mainCanvasComp != null && cameraComp != null)
 				{
 					// Camera space makes the pop-up render through the main camera at its plane
@@ -37,7 +37,7 @@ public class UIConfirmClearCachePopUpShowCommand : BaseCommand
 
 			if (mediationBinder != null)
 			{
-				BaseView view = go.GetComponent<BaseView>() as BaseView;
+				BaseView view = go.GetComponent<BaseView>();
 				if (view)
 				{
 					// Mediator binding is triggered by hand because the view was instantiated from

@@ -29,7 +29,7 @@ public class UIIngredientsInventoryShowCommand : BaseCommand
             go.name = "UIIngredientsInventory";
             // Last sibling so the inventory draws over the parent's other children.
             go.transform.SetAsLastSibling();
-            UIIngredientsInventoryView view = go.GetComponent<UIIngredientsInventoryView>() as UIIngredientsInventoryView;
+            UIIngredientsInventoryView view = go.GetComponent<UIIngredientsInventoryView>();
             if (view)
             {
                 mediationBinder.Trigger(MediationEvent.AWAKE, view);

@@ -26,7 +26,7 @@ public class UIMiniGamesSwitchMenuShowCommand : BaseCommand
         recipeBookModel.LoadRecipes();
         cookModel.LoadCookedSweet();
 
-        GameObject menu = GameObject.Find("UICanvasMiniGamesSwitchMenu") as GameObject;
+        GameObject menu = GameObject.Find("UICanvasMiniGamesSwitchMenu");
 		if (!menu)
 		{
             Object prefab = Resources.Load("Prefabs/UI/UICanvasMiniGamesSwitchMenu", typeof(GameObject)) as GameObject;
@@ -42,11 +42,11 @@ public class UIMiniGamesSwitchMenuShowCommand : BaseCommand
                 go.transform.SetAsLastSibling();
                 canvas = go.GetComponent<Canvas>();
 
-                GameObject cameraMain = getCamera() as GameObject;
+                GameObject cameraMain = getCamera();
                 if (cameraMain != null)
                 {
-                    Camera cameraComp = cameraMain.GetComponent<Camera>() as Camera;
-                    Canvas mainCanvasComp = go.GetComponent<Canvas>() as Canvas;
+                    Camera cameraComp = cameraMain.GetComponent<Camera>();
+                    Canvas mainCanvasComp = go.GetComponent<Canvas>();
                     if (mainCanvasComp != null && cameraComp != null)
                     {
                         mainCanvasComp.renderMode = RenderMode.ScreenSpaceCamera;
@@ -59,7 +59,7 @@ public class UIMiniGamesSwitchMenuShowCommand : BaseCommand
 
                 if (mediationBinder != null)
                 {
-                    UIMiniGamesSwitchMenuView view = go.GetComponent<UIMiniGamesSwitchMenuView>() as UIMiniGamesSwitchMenuView;
+                    UIMiniGamesSwitchMenuView view = go.GetComponent<UIMiniGamesSwitchMenuView>();
                     if (view)
                     {
                         mediationBinder.Trigger(MediationEvent.AWAKE, view);

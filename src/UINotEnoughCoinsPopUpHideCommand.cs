@@ -10,7 +10,7 @@ public class UINotEnoughCoinsPopUpHideCommand : BaseCommand
 
     public override void Execute()
     {
-        GameObject menu = GameObject.Find("UIZalvolioCoinsNotEnoughPopUp") as GameObject;
+        GameObject menu = GameObject.Find("UIZalvolioCoinsNotEnoughPopUp");
         if (!menu)
         {
             Log.Error("GameObject.Find UIZalvolioCoinsNoteEnoughPopUp == NULL");

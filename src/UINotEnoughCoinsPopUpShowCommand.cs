@@ -25,11 +25,11 @@ public class UINotEnoughCoinsPopUpShowCommand : BaseCommand
             // Coins are set before the view's Start runs; a missing view component throws here.
             go.GetComponent<UINotEnoughCoinsPopUpView>().coins = coins;
 
-			GameObject cameraMain = getCamera() as GameObject;
+			GameObject cameraMain = getCamera();
 			if (cameraMain != null)
 			{
-				Camera cameraComp = cameraMain.GetComponent<Camera>() as Camera;
-                Canvas mainCanvasComp = go.GetComponent<Canvas>() as Canvas;
+				Camera cameraComp = cameraMain.GetComponent<Camera>();
+                Canvas mainCanvasComp = go.GetComponent<Canvas>();
 				if (mainCanvasComp != null && cameraComp != null)
 				{
 					mainCanvasComp.renderMode = RenderMode.ScreenSpaceCamera;
@@ -39,7 +39,7 @@ public class UINotEnoughCoinsPopUpShowCommand : BaseCommand
 
 			if (mediationBinder != null)
 			{
-				BaseView view = go.GetComponent<BaseView>() as BaseView;
+				BaseView view = go.GetComponent<BaseView>();
 				if (view)
 				{
 					mediationBinder.Trigger(MediationEvent.AWAKE, view);

@@ -80,7 +80,7 @@ public class UIRecipeBookView : UIBasePopUpView
             {
                 // Each dispatch is expected to add one card under the given grid synchronously,
                 // because the children are collected right after.
-                dispatcher.Dispatch(EventGlobal.E_UIRecipeShow, (object)gridMix);
+                dispatcher.Dispatch(EventGlobal.E_UIRecipeShow, gridMix);
             }
 
             foreach (Transform child in gridMix)
@@ -95,7 +95,7 @@ public class UIRecipeBookView : UIBasePopUpView
             count = model.RecipesCountByType(CookType.Baking);
             for (int i = 0; i < count; ++i)
             {
-                dispatcher.Dispatch(EventGlobal.E_UIRecipeShow, (object)gridBake);
+                dispatcher.Dispatch(EventGlobal.E_UIRecipeShow, gridBake);
             }
 
             foreach (Transform child in gridBake)
@@ -110,7 +110,7 @@ public class UIRecipeBookView : UIBasePopUpView
             count = model.RecipesCountByType(CookType.Glazing);
             for (int i = 0; i < count; ++i)
             {
-                dispatcher.Dispatch(EventGlobal.E_UIRecipeShow, (object)gridGlaze);
+                dispatcher.Dispatch(EventGlobal.E_UIRecipeShow, gridGlaze);
             }
 
             foreach (Transform child in gridGlaze)

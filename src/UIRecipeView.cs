@@ -124,6 +124,6 @@ public class UIRecipeView : BaseView
 
     private void OnUseRecipeClicked()
     {
-        dispatcher.Dispatch(EventGlobal.E_CookingFillRecipe, (object)model);
+        dispatcher.Dispatch(EventGlobal.E_CookingFillRecipe, model);
     }
 }

@@ -29,7 +29,7 @@ public class UISeedsInventoryShowCommand : BaseCommand
             go.name = "UISeedsInventory";
             // Drawn last among the parent's children.
             go.transform.SetAsLastSibling();
-            UISeedsInventoryView view = go.GetComponent<UISeedsInventoryView>() as UISeedsInventoryView;
+            UISeedsInventoryView view = go.GetComponent<UISeedsInventoryView>();
             if (view)
             {
                 mediationBinder.Trigger(MediationEvent.AWAKE, view);
