@@ -535,10 +535,9 @@ public class UICookingScreenView : UIMiniGameBaseView
         bakeUnlockedImage.SetActive(cookModel.BakeUnlocked);
         glazeLockedImage.SetActive(!cookModel.GlazeUnlocked);
         glazeUnlockedImage.SetActive(cookModel.GlazeUnlocked);
-        // The prices for Bake (50) and Glaze (75) are written inline. They are not read from the
-        // model.
-        bakePrice.text = cookModel.BakeUnlocked? string.Empty : 50.ToString();
-        glazePrice.text = cookModel.GlazeUnlocked ? string.Empty : 75.ToString();
+        // The prices for Bake (50) and Glaze (75) are CookModel's constants.
+        bakePrice.text = cookModel.BakeUnlocked? string.Empty : CookModel.BAKE_PRICE.ToString();
+        glazePrice.text = cookModel.GlazeUnlocked ? string.Empty : CookModel.GLAZE_PRICE.ToString();
         bakePrice.gameObject.SetActive(!cookModel.BakeUnlocked);
         glazePrice.gameObject.SetActive(!cookModel.GlazeUnlocked);
 

@@ -43,9 +43,9 @@ public class UIGrowingTreesScreenView : UIMiniGameBaseView
     /// These three lists are indexed by cell id and are filled with 12 nulls in LoadView before any
     /// update reads them.
     /// </summary>
-    private List<string> currentCellTreePrefabReferences = new List<string>(12);
-    private List<GameObject> trees = new List<GameObject>(12);
-    private List<Slider> treesGrowProgress = new List<Slider>(12);
+    private List<string> currentCellTreePrefabReferences = new List<string>(SweetTreeField.CELLS_COUNT);
+    private List<GameObject> trees = new List<GameObject>(SweetTreeField.CELLS_COUNT);
+    private List<Slider> treesGrowProgress = new List<Slider>(SweetTreeField.CELLS_COUNT);
     [SerializeField] private float treeTransitionDuration = 0.3f;
     [SerializeField] private UIHarvestIngredientsView timerTemplate;
 
@@ -81,9 +81,9 @@ public class UIGrowingTreesScreenView : UIMiniGameBaseView
     {
         // The loops below index all three lists from 0 to 11, so a shorter list throws there; this
         // only logs and carries on.
-        if (cellImages.Count != 12 ||
-            cellButtons.Count != 12 ||
-            cellHighlighters.Count != 12)
+        if (cellImages.Count != SweetTreeField.CELLS_COUNT ||
+            cellButtons.Count != SweetTreeField.CELLS_COUNT ||
+            cellHighlighters.Count != SweetTreeField.CELLS_COUNT)
         {
             Debug.LogError("UIGrowingTreesScreenView cells count doesn't match!!!");
         }
@@ -105,7 +105,7 @@ public class UIGrowingTreesScreenView : UIMiniGameBaseView
         currentCellTreePrefabReferences.Clear();
         trees.Clear();
         treesGrowProgress.Clear();
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < SweetTreeField.CELLS_COUNT; i++)
         {
             int id = i;
             currentCellTreePrefabReferences.Add(null);
@@ -149,7 +149,7 @@ public class UIGrowingTreesScreenView : UIMiniGameBaseView
                 showTimer = false;
             }
         }
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < SweetTreeField.CELLS_COUNT; i++)
         {
             var tree = field[i];
             string prefabReference = tree.PrefabReference;
