@@ -521,10 +521,10 @@ public class AnimanionImageRectUICommand : BaseCommand
     {
         // Keeps the current colour, alpha included, as the target, so if alpha is already 0 the
         // image stays invisible.
-        Color fadept = data.image.color;
+        Color targetColor = data.image.color;
         data.image.color = new Color(data.image.color.r, data.image.color.g, data.image.color.b, 0);
         data.image.DOKill();
-        data.image.DOColor(fadept, data.duration).SetDelay(data.delay).SetEase(data.ease).OnComplete(() =>
+        data.image.DOColor(targetColor, data.duration).SetDelay(data.delay).SetEase(data.ease).OnComplete(() =>
         {
             PostProcessAnimator();
         }).Play();

@@ -185,11 +185,11 @@ public class UIEmailView : UIBasePopUpView {
 	/// Requires more than 5 characters, so a 5-character message is rejected.
 	/// </summary>
 	bool CheckMessage(string MessageStr) {
-		bool emailCorrect = false;
+		bool messageCorrect = false;
 		if (MessageStr.Length > 5) {
-			emailCorrect = true;
+			messageCorrect = true;
 		}
-		return emailCorrect;
+		return messageCorrect;
 	}
 
     /// <summary>

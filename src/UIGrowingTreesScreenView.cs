@@ -415,11 +415,11 @@ public class UIGrowingTreesScreenView : UIMiniGameBaseView
         Vector2 pointerMove = righttop- leftbot;
         // The change in visible extent when moving from the old scale to the new one; it is split
         // between the two sides by where the pinch midpoint sits on screen.
-        Vector2 dvizh = pointerMove * (field.localScale.x / scale - 1);
+        Vector2 extentChange = pointerMove * (field.localScale.x / scale - 1);
         
-        righttop += new Vector2(-dvizh.x * (-1 + mouseNormalizedPosition2.x), -dvizh.y * (-1 + mouseNormalizedPosition2.y));
+        righttop += new Vector2(-extentChange.x * (-1 + mouseNormalizedPosition2.x), -extentChange.y * (-1 + mouseNormalizedPosition2.y));
         
-        leftbot += new Vector2(-dvizh.x * mouseNormalizedPosition2.x, -dvizh.y * mouseNormalizedPosition2.y);
+        leftbot += new Vector2(-extentChange.x * mouseNormalizedPosition2.x, -extentChange.y * mouseNormalizedPosition2.y);
         pointerMove = righttop - leftbot;
         // Turns the shifted rectangle back into a normalized scroll position, dividing by the
         // fraction of the field that is not visible.

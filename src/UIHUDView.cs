@@ -92,7 +92,7 @@ public class UIHUDView : BaseView
     public float continuousautoWaitTimer = 2f;
     private bool _isOnPause = false;
     private bool _isVumarkFound = false;
-    private Vuforia.CameraDevice.FocusMode fm;
+    private Vuforia.CameraDevice.FocusMode focusMode;
     private int statusStop = 0;
     private string BTNName = "Stop";
 
@@ -754,9 +754,9 @@ public class UIHUDView : BaseView
 
 		string resultText = "Direction:" + cam.GetCameraDirection ().ToString();
 		Vuforia.CameraDevice.VideoModeData videomode = cam.GetVideoMode();
-		// fm is only what the debug buttons last set. It does not show the periodic
+		// focusMode is only what the debug buttons last set. It does not show the periodic
 		// continuous-auto reset done in Update.
-		resultText += "\n FocusMode:"+fm.ToString()+" VideoMode: width:"+videomode.width.ToString()+" height:"+videomode.height.ToString()+" frameRate:"+videomode.frameRate.ToString();
+		resultText += "\n FocusMode:"+focusMode.ToString()+" VideoMode: width:"+videomode.width.ToString()+" height:"+videomode.height.ToString()+" frameRate:"+videomode.frameRate.ToString();
 
 		foreach (Vuforia.CameraDevice.CameraField key in Vuforia.CameraDevice.Instance.GetCameraFields())
 		{
@@ -779,32 +779,32 @@ public class UIHUDView : BaseView
 
 	public void OnDebugButtons_01()
 	{
-		fm = Vuforia.CameraDevice.FocusMode.FOCUS_MODE_NORMAL;
-		Vuforia.CameraDevice.Instance.SetFocusMode(fm);
+		focusMode = Vuforia.CameraDevice.FocusMode.FOCUS_MODE_NORMAL;
+		Vuforia.CameraDevice.Instance.SetFocusMode(focusMode);
 	}
 
 	public void OnDebugButtons_02()
 	{
-		fm = Vuforia.CameraDevice.FocusMode.FOCUS_MODE_CONTINUOUSAUTO;
-		Vuforia.CameraDevice.Instance.SetFocusMode(fm);
+		focusMode = Vuforia.CameraDevice.FocusMode.FOCUS_MODE_CONTINUOUSAUTO;
+		Vuforia.CameraDevice.Instance.SetFocusMode(focusMode);
 	}
 
 	public void OnDebugButtons_03()
 	{
-		fm = Vuforia.CameraDevice.FocusMode.FOCUS_MODE_INFINITY;
-		Vuforia.CameraDevice.Instance.SetFocusMode(fm);
+		focusMode = Vuforia.CameraDevice.FocusMode.FOCUS_MODE_INFINITY;
+		Vuforia.CameraDevice.Instance.SetFocusMode(focusMode);
 	}
 
 	public void OnDebugButtons_04()
 	{
-		fm = Vuforia.CameraDevice.FocusMode.FOCUS_MODE_MACRO;
-		Vuforia.CameraDevice.Instance.SetFocusMode(fm);
+		focusMode = Vuforia.CameraDevice.FocusMode.FOCUS_MODE_MACRO;
+		Vuforia.CameraDevice.Instance.SetFocusMode(focusMode);
 	}
 
 	public void OnDebugButtons_05()
 	{
-		fm = Vuforia.CameraDevice.FocusMode.FOCUS_MODE_TRIGGERAUTO;
-		Vuforia.CameraDevice.Instance.SetFocusMode(fm);
+		focusMode = Vuforia.CameraDevice.FocusMode.FOCUS_MODE_TRIGGERAUTO;
+		Vuforia.CameraDevice.Instance.SetFocusMode(focusMode);
 	}
 
 	public void OnDebugButtons_06()

@@ -118,8 +118,8 @@ public class UISettingsView : UIBasePopUpView
             SFXManager.PlaySFX(SFXManager.SOUND_ON);
             // Reads the toggle's state directly instead of the callback argument; both are the
             // same after a change.
-            bool value2 = soundToggleButton.isOn;
-            if (value2)
+            bool soundOn = soundToggleButton.isOn;
+            if (soundOn)
             {
                 if (toggleOffObject != null)
                 {
