@@ -5,14 +5,14 @@ public class UICanvasOtherBooksHideCommand : BaseCommand
 
     public override void Execute()
     {
-        GameObject UICanvasSettingsGO = GameObject.Find("UICanvasOtherBooks");
-		if(!UICanvasSettingsGO){
+        GameObject UICanvasOtherBooksGO = GameObject.Find("UICanvasOtherBooks");
+		if(!UICanvasOtherBooksGO){
 			Log.Error("GameObject.Find UICanvasOtherBooks == NULL");
 		} else {
 			// Disabled first because Destroy removes the object only at the end of the frame.
-			UICanvasSettingsGO.GetComponent<Canvas>().enabled = false;
-	        Object.Destroy(UICanvasSettingsGO);
-			UICanvasSettingsGO = null;
+			UICanvasOtherBooksGO.GetComponent<Canvas>().enabled = false;
+	        Object.Destroy(UICanvasOtherBooksGO);
+			UICanvasOtherBooksGO = null;
 		}
 
 		Log.Write("UICanvasOtherBooksHideCommand");

@@ -11,23 +11,23 @@ public class UICanvasOtherBooksShowCommand : BaseCommand
 
     public override void Execute()
     {
-		GameObject UICanvasSettingsGO = GameObject.Find(ConstText.UI.UICanvasOtherBooks);
-		if(!UICanvasSettingsGO){
+		GameObject UICanvasOtherBooksGO = GameObject.Find(ConstText.UI.UICanvasOtherBooks);
+		if(!UICanvasOtherBooksGO){
             Object prefab = Resources.Load("Prefabs/UI/UICanvasOtherBooks", typeof(GameObject));
 
 			if(!prefab){
 				Log.Error("Resources.Load  prefab == NULL");
 			} else {
-	            GameObject prefabCanvasChapterSelection = Object.Instantiate(prefab, Vector3.zero, Quaternion.identity) as GameObject;
-				prefabCanvasChapterSelection.transform.position = Vector3.one;
+	            GameObject prefabUICanvasOtherBooks = Object.Instantiate(prefab, Vector3.zero, Quaternion.identity) as GameObject;
+				prefabUICanvasOtherBooks.transform.position = Vector3.one;
 	            // Named after the constant so the hide command can find it.
-	            prefabCanvasChapterSelection.name = ConstText.UI.UICanvasOtherBooks;
-				canvas = prefabCanvasChapterSelection.GetComponent<Canvas>();
+	            prefabUICanvasOtherBooks.name = ConstText.UI.UICanvasOtherBooks;
+				canvas = prefabUICanvasOtherBooks.GetComponent<Canvas>();
 
 				var cam=getCamera();
 				if(cam!=null){
 					var camcom=cam.GetComponent<Camera>();
-					var canvascom=prefabCanvasChapterSelection.GetComponent<Canvas>();
+					var canvascom=prefabUICanvasOtherBooks.GetComponent<Canvas>();
 					if(canvascom!=null  && camcom!=null){
 						// Camera space ties the canvas to the camera returned by getCamera.
 						canvascom.renderMode=RenderMode.ScreenSpaceCamera;
@@ -37,7 +37,7 @@ public class UICanvasOtherBooksShowCommand : BaseCommand
 
 	            if (mediationBinder != null)
 	            {
-	               var view = prefabCanvasChapterSelection.GetComponent<BaseView>();
+	               var view = prefabUICanvasOtherBooks.GetComponent<BaseView>();
 					if(!view){
 						Log.Error("UICanvasOtherBooks == NULL");
 					}

@@ -5,20 +5,20 @@ public class UICookingFeedTutorialHideCommand : BaseCommand
 {
     public override void Execute()
     {
-        GameObject UIPauseMenuPage = GameObject.Find("UICanvasCookingTutorial2");
-        if (!UIPauseMenuPage)
+        GameObject UICookingFeedTutorial = GameObject.Find("UICanvasCookingTutorial2");
+        if (!UICookingFeedTutorial)
         {
             Log.Error("GameObject.Find UICanvasCookingTutorial2 == NULL");
         }
         else
         {
-            Canvas canvas = UIPauseMenuPage.GetComponent<Canvas>();
+            Canvas canvas = UICookingFeedTutorial.GetComponent<Canvas>();
             // Disabling the canvas hides it this frame, before Destroy completes. A Canvas
             // component is required.
             canvas.enabled = false;
 
-            Object.Destroy(UIPauseMenuPage);
-            UIPauseMenuPage = null;
+            Object.Destroy(UICookingFeedTutorial);
+            UICookingFeedTutorial = null;
         }
         Log.Write("UICookingFeedTutorialHideCommand");
     }

@@ -5,27 +5,27 @@ public class UICookingFeedTutorialShowCommand : BaseCommand
 {
     public override void Execute()
     {
-        Object UIPauseMenuPagePrefab = Resources.Load("Prefabs/UI/UICanvasCookingTutorial2", typeof(GameObject));
+        Object UICookingFeedTutorialPrefab = Resources.Load("Prefabs/UI/UICanvasCookingTutorial2", typeof(GameObject));
 
-        if (!UIPauseMenuPagePrefab)
+        if (!UICookingFeedTutorialPrefab)
         {
             Log.Error("Resources.Load  prefab == NULL");
         }
         else
         {
             // Every call creates a new instance. The hide command removes only one, found by name.
-            GameObject UIPauseMenuPageGO = Object.Instantiate(UIPauseMenuPagePrefab, Vector3.zero, Quaternion.identity) as GameObject;
-            UIPauseMenuPageGO.transform.position = Vector3.one;
+            GameObject UICookingFeedTutorialGO = Object.Instantiate(UICookingFeedTutorialPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+            UICookingFeedTutorialGO.transform.position = Vector3.one;
             // The hide command finds this object by this exact name, and it matches the tutorial
             // key of the same value.
-            UIPauseMenuPageGO.name = "UICanvasCookingTutorial2";
+            UICookingFeedTutorialGO.name = "UICanvasCookingTutorial2";
 
             var cameraObject = getCamera();
 
             if (cameraObject != null)
             {
                 var camera = cameraObject.GetComponent<Camera>();
-                var canvas = UIPauseMenuPageGO.GetComponent<Canvas>();
+                var canvas = UICookingFeedTutorialGO.GetComponent<Canvas>();
                 if (canvas != null && camera != null)
                 {
                     // Camera mode renders it through the found camera. Without a camera, only an
@@ -42,7 +42,7 @@ public class UICookingFeedTutorialShowCommand : BaseCommand
             // Without a mediation binder the view stays unmediated and no error is logged.
             if (mediationBinder != null)
             {
-                UITutorialView view = UIPauseMenuPageGO.GetComponent<UITutorialView>();
+                UITutorialView view = UICookingFeedTutorialGO.GetComponent<UITutorialView>();
                 if (view)
                 {
                     mediationBinder.Trigger(strange.extensions.mediation.api.MediationEvent.AWAKE, view);

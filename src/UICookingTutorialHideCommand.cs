@@ -5,20 +5,20 @@ public class UICookingTutorialHideCommand : BaseCommand
 {
     public override void Execute()
     {
-        GameObject UIPauseMenuPage = GameObject.Find("UICanvasCookingTutorial");
-        if (!UIPauseMenuPage)
+        GameObject UICookingTutorial = GameObject.Find("UICanvasCookingTutorial");
+        if (!UICookingTutorial)
         {
             Log.Error("GameObject.Find UICanvasCookingTutorial == NULL");
         }
         else
         {
-            Canvas canvas = UIPauseMenuPage.GetComponent<Canvas>();
+            Canvas canvas = UICookingTutorial.GetComponent<Canvas>();
             // Disabling the canvas hides it this frame, before Destroy completes. A Canvas
             // component is required.
             canvas.enabled = false;
 
-            Object.Destroy(UIPauseMenuPage);
-            UIPauseMenuPage = null;
+            Object.Destroy(UICookingTutorial);
+            UICookingTutorial = null;
         }
         Log.Write("UICookingTutorialHideCommand");
     }

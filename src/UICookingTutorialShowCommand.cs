@@ -5,27 +5,27 @@ public class UICookingTutorialShowCommand : BaseCommand
 {
     public override void Execute()
     {
-        Object UIPauseMenuPagePrefab = Resources.Load("Prefabs/UI/UICanvasCookingTutorial", typeof(GameObject));
+        Object UICookingTutorialPrefab = Resources.Load("Prefabs/UI/UICanvasCookingTutorial", typeof(GameObject));
 
-        if (!UIPauseMenuPagePrefab)
+        if (!UICookingTutorialPrefab)
         {
             Log.Error("Resources.Load  prefab == NULL");
         }
         else
         {
             // Every call creates a new instance. The hide command removes only one, found by name.
-            GameObject UIPauseMenuPageGO = Object.Instantiate(UIPauseMenuPagePrefab, Vector3.zero, Quaternion.identity) as GameObject;
-            UIPauseMenuPageGO.transform.position = Vector3.one;
+            GameObject UICookingTutorialGO = Object.Instantiate(UICookingTutorialPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+            UICookingTutorialGO.transform.position = Vector3.one;
             // The hide command finds this object by this exact name, and it matches the tutorial
             // key of the same value.
-            UIPauseMenuPageGO.name = "UICanvasCookingTutorial";
+            UICookingTutorialGO.name = "UICanvasCookingTutorial";
 
             var cameraObject = getCamera();
 
             if (cameraObject != null)
             {
                 var camera = cameraObject.GetComponent<Camera>();
-                var canvas = UIPauseMenuPageGO.GetComponent<Canvas>();
+                var canvas = UICookingTutorialGO.GetComponent<Canvas>();
                 if (canvas != null && camera != null)
                 {
                     // Camera mode renders it through the found camera. Without a camera, only an
@@ -41,7 +41,7 @@ public class UICookingTutorialShowCommand : BaseCommand
             // Without a mediation binder the view stays unmediated and no error is logged.
             if (mediationBinder != null)
             {
-                UITutorialView view = UIPauseMenuPageGO.GetComponent<UITutorialView>();
+                UITutorialView view = UICookingTutorialGO.GetComponent<UITutorialView>();
                 if (view)
                 {
                     mediationBinder.Trigger(strange.extensions.mediation.api.MediationEvent.AWAKE, view);
