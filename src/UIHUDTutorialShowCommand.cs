@@ -19,7 +19,6 @@ public class UIHUDTutorialShowCommand : BaseCommand
 
 		if (mediationBinder != null) {
 			UITutorialView view = GO.GetComponent<UITutorialView> ();
-			Recipe rId = eventData.data as Recipe;
 			if (view) {
 				// Fires the mediation AWAKE by hand because the view is created after the binder
 				// has run; without it the view gets no mediator.

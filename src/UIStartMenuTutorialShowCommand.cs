@@ -31,7 +31,6 @@ public class UIStartMenuTutorialShowCommand : BaseCommand
 		}
 		if (mediationBinder != null) {
 			UITutorialView view = GO.GetComponent<UITutorialView> ();
-			Recipe rId = eventData.data as Recipe;
 			if (view) {
 				// Triggered by hand so the mediator binds to a view that was instantiated at
 				// runtime.

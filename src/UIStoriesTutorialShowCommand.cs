@@ -32,7 +32,6 @@ public class UIStoriesTutorialShowCommand : BaseCommand
 		}
 		if (mediationBinder != null) {
 			UITutorialView view = GO.GetComponent<UITutorialView> ();
-			Recipe rId = eventData.data as Recipe;
 			if (view) {
 				// Manual AWAKE lets the mediator attach to this runtime-created view.
 				mediationBinder.Trigger (strange.extensions.mediation.api.MediationEvent.AWAKE, view);

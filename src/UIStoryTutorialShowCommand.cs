@@ -31,7 +31,6 @@ public class UIStoryTutorialShowCommand : BaseCommand
 		}
 		if (mediationBinder != null) {
 			UITutorialView view = GO.GetComponent<UITutorialView> ();
-			Recipe rId = eventData.data as Recipe;
 			if (view) {
 				// Raised by hand because the binder never saw this instance created.
 				mediationBinder.Trigger (strange.extensions.mediation.api.MediationEvent.AWAKE, view);

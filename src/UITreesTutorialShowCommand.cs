@@ -31,7 +31,6 @@ public class UITreesTutorialShowCommand : BaseCommand
 		}
 		if (mediationBinder != null) {
 			UITutorialView view = GO.GetComponent<UITutorialView> ();
-			Recipe rId = eventData.data as Recipe;
 			if (view) {
 				// Fires AWAKE manually so the mediator binds to the spawned view.
 				mediationBinder.Trigger (strange.extensions.mediation.api.MediationEvent.AWAKE, view);

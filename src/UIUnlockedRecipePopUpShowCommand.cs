@@ -32,12 +32,12 @@ public class UIUnlockedRecipePopUpShowCommand : BaseCommand
 		}
 		if (mediationBinder != null) {
 			UIUnlockedRecipePopUpView view = GO.GetComponent<UIUnlockedRecipePopUpView> ();
-			Recipe rId = eventData.data as Recipe;
+			Recipe recipe = eventData.data as Recipe;
 			if (view) {
 				mediationBinder.Trigger (strange.extensions.mediation.api.MediationEvent.AWAKE, view);
 				// The recipe comes from the event payload and may be null if the payload is some
 				// other type.
-				view.ApplyData (rId);
+				view.ApplyData (recipe);
 				// Retain must come before OnExit is registered, so that Hide's Release always
 				// balances a Retain.
 				Retain ();
