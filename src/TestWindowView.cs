@@ -38,14 +38,14 @@ public class TestWindowView : BaseView
         if(GUI.Button(DeviceTools.ScreenRect(0.05f, y, 0.9f, 0.96f/ARContentTrackableNameBase.Count), item.Value.Replace("_", " - "), stile)){
 
           // The raw value names the prefab, while the label shows underscores as " - ".
-          var ARContentRoot = Resources.Load("Prefabs/ARContent/" + item.Value) as GameObject;
+          var contentPrefab = Resources.Load("Prefabs/ARContent/" + item.Value) as GameObject;
           GameObject ARContent = new GameObject();
           ARContent.name = "ARContent";
           ARContent.AddComponent<ARContentRoot> ();
           if(ARContent!= null)
           {
 
-            var AR = (GameObject)Object.Instantiate(ARContentRoot, Vector3.zero, new Quaternion(), ARContent.transform);
+            Object.Instantiate(contentPrefab, Vector3.zero, new Quaternion(), ARContent.transform);
             // Hides the list once the content is placed under the new ARContent root.
             dispatcher.Dispatch(EventGlobal.E_UITestWindowHide);
           }
