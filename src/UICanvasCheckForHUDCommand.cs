@@ -16,8 +16,8 @@ public class UICanvasCheckForHUDCommand : BaseCommand
 
     public override void Execute()
     {
-        Object prefab = GameObject.Find("UICanvasHUD");
-        if (!prefab)
+        Object hud = GameObject.Find("UICanvasHUD");
+        if (!hud)
         {
             // Fail marks the command as failed, which stops a sequenced command group; the log
             // lines still run.

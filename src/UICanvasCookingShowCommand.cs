@@ -40,7 +40,7 @@ public class UICanvasCookingShowCommand : BaseCommand
         recipeBookModel.LoadRecipes();
         cookModel.LoadCookedSweet();
 
-        Object prefab = GameObject.Find("UICanvasCookingScreen");
+        Object cookingScreen = GameObject.Find("UICanvasCookingScreen");
         // A missing payload means direction false.
         if (eventData.data != null)
         {
@@ -53,7 +53,7 @@ public class UICanvasCookingShowCommand : BaseCommand
 
         // GameObject.Find sees only active objects, so an inactive screen counts as absent and a
         // new copy is loaded.
-        if (!prefab)
+        if (!cookingScreen)
         {
             // Keeps the command alive across the coroutine; LoadAsync releases it at its end, even
             // when the load fails.

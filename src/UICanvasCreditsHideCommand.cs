@@ -13,19 +13,19 @@ public class UICanvasCreditsHideCommand : BaseCommand
 
     public override void Execute()
     {
-        Object prefab = GameObject.Find("UICanvasCredits");
-        if (!prefab)
+        Object credits = GameObject.Find("UICanvasCredits");
+        if (!credits)
         {
             Log.Error("GameObject.Find UICanvasCredits== NULL");
             
         }
         else
         {
-            ((GameObject) prefab).GetComponent<Canvas>().enabled = false;
+            ((GameObject) credits).GetComponent<Canvas>().enabled = false;
             // The canvas is disabled first because Destroy takes effect only at the end of the
             // frame.
-            Object.Destroy(prefab);
-            prefab = null;
+            Object.Destroy(credits);
+            credits = null;
         }
         
         Log.Write("UICanvasCreditsHideCommand");

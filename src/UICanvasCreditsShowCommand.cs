@@ -18,10 +18,10 @@ public class UICanvasCreditsShowCommand : BaseCommand
 
     public override void Execute()
     {
-        Object prefab = GameObject.Find("UICanvasCredits");
+        Object credits = GameObject.Find("UICanvasCredits");
         // GameObject.Find sees only active objects; an inactive screen counts as absent, and a
         // second copy is loaded.
-        if (!prefab)
+        if (!credits)
         {
             var instancePrefab = Resources.Load("Prefabs/UI/UICanvasCredits", typeof(GameObject));
 

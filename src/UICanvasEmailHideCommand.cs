@@ -13,19 +13,19 @@ public class UICanvasEmailHideCommand : BaseCommand
 
     public override void Execute()
     {
-        Object prefab = GameObject.Find("UICanvasEmail");
-        if (!prefab)
+        Object email = GameObject.Find("UICanvasEmail");
+        if (!email)
         {
             Log.Error("GameObject.Find UICanvasEmail == NULL");
             
         }
         else
         {
-            ((GameObject) prefab).GetComponent<Canvas>().enabled = false;
+            ((GameObject) email).GetComponent<Canvas>().enabled = false;
             // The canvas is disabled first because Destroy takes effect only at the end of the
             // frame.
-            Object.Destroy(prefab);
-            prefab = null;
+            Object.Destroy(email);
+            email = null;
         }
         
         Log.Write("UICanvasEmailHideCommand");

@@ -18,10 +18,10 @@ public class UICanvasEmailShowCommand : BaseCommand
 
     public override void Execute()
     {
-        Object prefab = GameObject.Find("UICanvasEmail");
+        Object email = GameObject.Find("UICanvasEmail");
         // GameObject.Find sees only active objects; an inactive screen counts as absent, and a
         // second copy is loaded.
-        if (!prefab)
+        if (!email)
         {
             var instancePrefab = Resources.Load("Prefabs/UI/UICanvasEmail", typeof(GameObject));
 

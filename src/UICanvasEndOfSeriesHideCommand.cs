@@ -13,19 +13,19 @@ public class UICanvasEndOfSeriesHideCommand : BaseCommand
 
     public override void Execute()
     {
-        Object prefab = GameObject.Find("UICanvasEndOfSeries");
-        if (!prefab)
+        Object endOfSeries = GameObject.Find("UICanvasEndOfSeries");
+        if (!endOfSeries)
         {
             Log.Error("GameObject.Find UICanvasEndOfSeries == NULL");
             
         }
         else
         {
-            ((GameObject) prefab).GetComponent<Canvas>().enabled = false;
+            ((GameObject) endOfSeries).GetComponent<Canvas>().enabled = false;
             // The canvas is disabled first because Destroy takes effect only at the end of the
             // frame.
-            Object.Destroy(prefab);
-            prefab = null;
+            Object.Destroy(endOfSeries);
+            endOfSeries = null;
         }
         
         Log.Write("UICanvasEndOfSeriesHideCommand");

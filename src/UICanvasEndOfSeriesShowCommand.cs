@@ -15,10 +15,10 @@ public class UICanvasEndOfSeriesShowCommand : BaseCommand
 
     public override void Execute()
     {
-        Object prefab = GameObject.Find("UICanvasEndOfSeries");
+        Object endOfSeries = GameObject.Find("UICanvasEndOfSeries");
         // GameObject.Find sees only active objects; an inactive screen counts as absent, and a
         // second copy is loaded.
-        if (!prefab)
+        if (!endOfSeries)
         {
             var instancePrefab = Resources.Load("Prefabs/UI/UICanvasEndOfSeries", typeof(GameObject));
 

@@ -13,17 +13,17 @@ public class UICanvasFindVumarkPopUpHideCommand : BaseCommand
 
     public override void Execute()
     {
-        Object prefab = GameObject.Find("UICanvasFindVumarkPopUp");
-        if (!prefab)
+        Object findVumarkPopUp = GameObject.Find("UICanvasFindVumarkPopUp");
+        if (!findVumarkPopUp)
         {
         }
         else
         {
-            ((GameObject) prefab).GetComponent<Canvas>().enabled = false;
+            ((GameObject) findVumarkPopUp).GetComponent<Canvas>().enabled = false;
             // The canvas is disabled first because Destroy takes effect only at the end of the
             // frame.
-            Object.Destroy(prefab);
-            prefab = null;
+            Object.Destroy(findVumarkPopUp);
+            findVumarkPopUp = null;
         }
         
         Log.Write("UICanvasFindVumarkPopUpHideCommand");

@@ -15,10 +15,10 @@ public class UICanvasFindVumarkPopUpShowCommand : BaseCommand
 
     public override void Execute()
     {
-        Object prefab = GameObject.Find("UICanvasFindVumarkPopUp");
+        Object findVumarkPopUp = GameObject.Find("UICanvasFindVumarkPopUp");
         // GameObject.Find sees only active objects; an inactive popup counts as absent, and a
         // second copy is loaded.
-        if (!prefab)
+        if (!findVumarkPopUp)
         {
             var instancePrefab = Resources.Load("Prefabs/UI/UICanvasFindVumarkPopUp", typeof(GameObject));
 

@@ -40,7 +40,7 @@ public class UICanvasGrowingTreesShowCommand : BaseCommand
         field.LoadData();
         ingredientsInventory.LoadData();
         
-        Object prefab = GameObject.Find("UICanvasGrowingTreesScreen");
+        Object growingTreesScreen = GameObject.Find("UICanvasGrowingTreesScreen");
         // A missing payload means direction false.
         if (eventData.data != null) {
             direction = (bool) eventData.data;
@@ -50,7 +50,7 @@ public class UICanvasGrowingTreesShowCommand : BaseCommand
         
         // GameObject.Find sees only active objects, so an inactive screen counts as absent and a
         // new copy is loaded.
-        if (!prefab)
+        if (!growingTreesScreen)
         {
             // LoadAsync releases the command at its end, even when the load fails.
             Retain();

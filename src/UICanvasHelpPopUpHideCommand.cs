@@ -13,19 +13,19 @@ public class UICanvasHelpPopUpHideCommand : BaseCommand
 
     public override void Execute()
     {
-        Object prefab = GameObject.Find("UICanvasHelpPopUp");
-        if (!prefab)
+        Object helpPopUp = GameObject.Find("UICanvasHelpPopUp");
+        if (!helpPopUp)
         {
             Log.Error("GameObject.Find UICanvasHelpPopUp == NULL");
             
         }
         else
         {
-            ((GameObject) prefab).GetComponent<Canvas>().enabled = false;
+            ((GameObject) helpPopUp).GetComponent<Canvas>().enabled = false;
             // The canvas is disabled first because Destroy takes effect only at the end of the
             // frame.
-            Object.Destroy(prefab);
-            prefab = null;
+            Object.Destroy(helpPopUp);
+            helpPopUp = null;
         }
         
         Log.Write("UICanvasHelpPopUpHideCommand");

@@ -15,10 +15,10 @@ public class UICanvasHelpPopUpShowCommand : BaseCommand
 
     public override void Execute()
     {
-        Object prefab = GameObject.Find("UICanvasHelpPopUp");
+        Object helpPopUp = GameObject.Find("UICanvasHelpPopUp");
         // GameObject.Find sees only active objects; an inactive popup counts as absent, and a
         // second copy is loaded.
-        if (!prefab)
+        if (!helpPopUp)
         {
             var instancePrefab = Resources.Load("Prefabs/UI/UICanvasHelpPopUp", typeof(GameObject));
 
