@@ -90,15 +90,15 @@ public class UICanvasCookingShowCommand : BaseCommand
             // GetComponentsInChildren includes the root's own Canvas, so this can be the same
             // Canvas that gets the camera below.
             canvas = instance.GetComponentsInChildren<Canvas>()[0];
-            GameObject cameraLoader = getCamera();
-            if (cameraLoader != null)
+            GameObject cameraObject = getCamera();
+            if (cameraObject != null)
             {
-                Camera cam = cameraLoader.GetComponent<Camera>();
-                Canvas preloader = instance.GetComponent<Canvas>();
-                if (preloader != null && cam != null)
+                Camera cam = cameraObject.GetComponent<Camera>();
+                Canvas canvasComponent = instance.GetComponent<Canvas>();
+                if (canvasComponent != null && cam != null)
                 {
-                    preloader.renderMode = RenderMode.ScreenSpaceCamera;
-                    preloader.worldCamera = cam;
+                    canvasComponent.renderMode = RenderMode.ScreenSpaceCamera;
+                    canvasComponent.worldCamera = cam;
                 }
             }
 

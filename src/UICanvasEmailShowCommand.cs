@@ -36,15 +36,15 @@ public class UICanvasEmailShowCommand : BaseCommand
                 // The name must match the Find calls here and in the hide command.
                 instance.name = "UICanvasEmail";
                 canvas = instance.GetComponent<Canvas>();
-                GameObject cameraLoader = getCamera();
-                if (cameraLoader != null)
+                GameObject cameraObject = getCamera();
+                if (cameraObject != null)
                 {
-                    Camera cam = cameraLoader.GetComponent<Camera>();
-                    Canvas preloader = instance.GetComponent<Canvas>();
-                    if (preloader != null && cam != null)
+                    Camera cam = cameraObject.GetComponent<Camera>();
+                    Canvas canvasComponent = instance.GetComponent<Canvas>();
+                    if (canvasComponent != null && cam != null)
                     {
-                        preloader.renderMode = RenderMode.ScreenSpaceCamera;
-                        preloader.worldCamera = cam;
+                        canvasComponent.renderMode = RenderMode.ScreenSpaceCamera;
+                        canvasComponent.worldCamera = cam;
                     }
                 }
                 

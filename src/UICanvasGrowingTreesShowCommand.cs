@@ -81,13 +81,13 @@ public class UICanvasGrowingTreesShowCommand : BaseCommand
             instance.transform.position = Vector3.one;
             instance.name = "UICanvasGrowingTreesScreen";
             canvas = instance.GetComponent<Canvas>();
-            GameObject cameraLoader = getCamera();
-            if (cameraLoader != null) {
-                Camera cam = cameraLoader.GetComponent<Camera>();
-                Canvas preloader = instance.GetComponent<Canvas>();
-                if (preloader != null && cam != null) {
-                    preloader.renderMode = RenderMode.ScreenSpaceCamera;
-                    preloader.worldCamera = cam;
+            GameObject cameraObject = getCamera();
+            if (cameraObject != null) {
+                Camera cam = cameraObject.GetComponent<Camera>();
+                Canvas canvasComponent = instance.GetComponent<Canvas>();
+                if (canvasComponent != null && cam != null) {
+                    canvasComponent.renderMode = RenderMode.ScreenSpaceCamera;
+                    canvasComponent.worldCamera = cam;
                 }
             }
 

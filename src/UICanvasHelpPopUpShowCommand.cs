@@ -33,17 +33,17 @@ public class UICanvasHelpPopUpShowCommand : BaseCommand
                 // The name must match the Find calls here and in the hide command.
                 instance.name = "UICanvasHelpPopUp";
                 canvas = instance.GetComponent<Canvas>();
-                GameObject cameraLoader = getCamera();
-                if (cameraLoader != null)
+                GameObject cameraObject = getCamera();
+                if (cameraObject != null)
                 {
-                    Camera cam = cameraLoader.GetComponent<Camera>();
-                    Canvas preloader = instance.GetComponent<Canvas>();
-                    if (preloader != null && cam != null)
+                    Camera cam = cameraObject.GetComponent<Camera>();
+                    Canvas canvasComponent = instance.GetComponent<Canvas>();
+                    if (canvasComponent != null && cam != null)
                     {
                         // In ScreenSpaceOverlay mode the canvas draws above all cameras.
                         // worldCamera takes effect only in ScreenSpaceCamera mode.
-                        preloader.renderMode = RenderMode.ScreenSpaceOverlay;
-                        preloader.worldCamera = cam;
+                        canvasComponent.renderMode = RenderMode.ScreenSpaceOverlay;
+                        canvasComponent.worldCamera = cam;
                     }
                 }
                 
