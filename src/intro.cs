@@ -30,12 +30,12 @@ public class intro : MonoBehaviour {
 	}
 	System.Collections.IEnumerator PlayVideoCoroutine () {
 		Log.Write ("Video play");
-		FullScreenMovieControlMode ContgrolMode = FullScreenMovieControlMode.Hidden;
+		FullScreenMovieControlMode controlMode = FullScreenMovieControlMode.Hidden;
 		// Minimal shows a cancel control. Hidden shows no controls.
 		if ( (IntroFlags == runIntro.StartWithScreenMovieControl) || isGame) {
-			ContgrolMode = FullScreenMovieControlMode.Minimal;
+			controlMode = FullScreenMovieControlMode.Minimal;
 		}
-		Handheld.PlayFullScreenMovie ("intro.mp4", Color.black, ContgrolMode );
+		Handheld.PlayFullScreenMovie ("intro.mp4", Color.black, controlMode );
 		// Unity pauses during full-screen playback, so the next scene loads after the movie.
 		yield return new WaitForEndOfFrame ();
 		LoadNext( false );
