@@ -628,7 +628,7 @@ public class UICookingScreenView : UIMiniGameBaseView
         // worldPositionStays is false, so the local layout is kept. The world position is then
         // pinned to the anchor point.
         feedText.transform.SetParent(zalvolioFeedTextPosition, false);
-        feedText.SetText(value.ToString());
+        feedText.SetText(value);
         feedText.transform.position = zalvolioFeedTextPosition.position;
         // Each floating text destroys itself after 5 seconds.
         Destroy(feedText.gameObject, 5f);
