@@ -40,7 +40,7 @@ public class UICanvasCookingShowCommand : BaseCommand
         recipeBookModel.LoadRecipes();
         cookModel.LoadCookedSweet();
 
-        Object prefab = GameObject.Find("UICanvasCookingScreen");
+        Object cookingScreen = GameObject.Find("UICanvasCookingScreen");
         // A missing payload means direction false.
         if (eventData.data != null)
         {
@@ -53,7 +53,7 @@ public class UICanvasCookingShowCommand : BaseCommand
 
         // GameObject.Find sees only active objects, so an inactive screen counts as absent and a
         // new copy is loaded.
-        if (!prefab)
+        if (!cookingScreen)
         {
             // Keeps the command alive across the coroutine; LoadAsync releases it at its end, even
             // when the load fails.
@@ -90,15 +90,15 @@ public class UICanvasCookingShowCommand : BaseCommand
             // GetComponentsInChildren includes the root's own Canvas, so this can be the same
             // Canvas that gets the camera below.
             canvas = instance.GetComponentsInChildren<Canvas>()[0];
-            GameObject cameraLoader = getCamera();
-            if (cameraLoader != null)
+            GameObject cameraObject = getCamera();
+            if (cameraObject != null)
             {
-                Camera cam = cameraLoader.GetComponent<Camera>();
-                Canvas preloader = instance.GetComponent<Canvas>();
-                if (preloader != null && cam != null)
+                Camera cam = cameraObject.GetComponent<Camera>();
+                Canvas canvasComponent = instance.GetComponent<Canvas>();
+                if (canvasComponent != null && cam != null)
                 {
-                    preloader.renderMode = RenderMode.ScreenSpaceCamera;
-                    preloader.worldCamera = cam;
+                    canvasComponent.renderMode = RenderMode.ScreenSpaceCamera;
+                    canvasComponent.worldCamera = cam;
                 }
             }
 

@@ -18,10 +18,10 @@ public class UICanvasEmailShowCommand : BaseCommand
 
     public override void Execute()
     {
-        Object prefab = GameObject.Find("UICanvasEmail");
+        Object email = GameObject.Find("UICanvasEmail");
         // GameObject.Find sees only active objects; an inactive screen counts as absent, and a
         // second copy is loaded.
-        if (!prefab)
+        if (!email)
         {
             var instancePrefab = Resources.Load("Prefabs/UI/UICanvasEmail", typeof(GameObject));
 
@@ -36,15 +36,15 @@ public class UICanvasEmailShowCommand : BaseCommand
                 // The name must match the Find calls here and in the hide command.
                 instance.name = "UICanvasEmail";
                 canvas = instance.GetComponent<Canvas>();
-                GameObject cameraLoader = getCamera();
-                if (cameraLoader != null)
+                GameObject cameraObject = getCamera();
+                if (cameraObject != null)
                 {
-                    Camera cam = cameraLoader.GetComponent<Camera>();
-                    Canvas preloader = instance.GetComponent<Canvas>();
-                    if (preloader != null && cam != null)
+                    Camera cam = cameraObject.GetComponent<Camera>();
+                    Canvas canvasComponent = instance.GetComponent<Canvas>();
+                    if (canvasComponent != null && cam != null)
                     {
-                        preloader.renderMode = RenderMode.ScreenSpaceCamera;
-                        preloader.worldCamera = cam;
+                        canvasComponent.renderMode = RenderMode.ScreenSpaceCamera;
+                        canvasComponent.worldCamera = cam;
                     }
                 }
                 

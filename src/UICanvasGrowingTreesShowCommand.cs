@@ -40,7 +40,7 @@ public class UICanvasGrowingTreesShowCommand : BaseCommand
         field.LoadData();
         ingredientsInventory.LoadData();
         
-        Object prefab = GameObject.Find("UICanvasGrowingTreesScreen");
+        Object growingTreesScreen = GameObject.Find("UICanvasGrowingTreesScreen");
         // A missing payload means direction false.
         if (eventData.data != null) {
             direction = (bool) eventData.data;
@@ -50,7 +50,7 @@ public class UICanvasGrowingTreesShowCommand : BaseCommand
         
         // GameObject.Find sees only active objects, so an inactive screen counts as absent and a
         // new copy is loaded.
-        if (!prefab)
+        if (!growingTreesScreen)
         {
             // LoadAsync releases the command at its end, even when the load fails.
             Retain();
@@ -81,13 +81,13 @@ public class UICanvasGrowingTreesShowCommand : BaseCommand
             instance.transform.position = Vector3.one;
             instance.name = "UICanvasGrowingTreesScreen";
             canvas = instance.GetComponent<Canvas>();
-            GameObject cameraLoader = getCamera();
-            if (cameraLoader != null) {
-                Camera cam = cameraLoader.GetComponent<Camera>();
-                Canvas preloader = instance.GetComponent<Canvas>();
-                if (preloader != null && cam != null) {
-                    preloader.renderMode = RenderMode.ScreenSpaceCamera;
-                    preloader.worldCamera = cam;
+            GameObject cameraObject = getCamera();
+            if (cameraObject != null) {
+                Camera cam = cameraObject.GetComponent<Camera>();
+                Canvas canvasComponent = instance.GetComponent<Canvas>();
+                if (canvasComponent != null && cam != null) {
+                    canvasComponent.renderMode = RenderMode.ScreenSpaceCamera;
+                    canvasComponent.worldCamera = cam;
                 }
             }
 

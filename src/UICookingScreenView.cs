@@ -535,10 +535,9 @@ public class UICookingScreenView : UIMiniGameBaseView
         bakeUnlockedImage.SetActive(cookModel.BakeUnlocked);
         glazeLockedImage.SetActive(!cookModel.GlazeUnlocked);
         glazeUnlockedImage.SetActive(cookModel.GlazeUnlocked);
-        // The prices for Bake (50) and Glaze (75) are written inline. They are not read from the
-        // model.
-        bakePrice.text = cookModel.BakeUnlocked? string.Empty : 50.ToString();
-        glazePrice.text = cookModel.GlazeUnlocked ? string.Empty : 75.ToString();
+        // The prices for Bake (50) and Glaze (75) are CookModel's constants.
+        bakePrice.text = cookModel.BakeUnlocked? string.Empty : CookModel.BAKE_PRICE.ToString();
+        glazePrice.text = cookModel.GlazeUnlocked ? string.Empty : CookModel.GLAZE_PRICE.ToString();
         bakePrice.gameObject.SetActive(!cookModel.BakeUnlocked);
         glazePrice.gameObject.SetActive(!cookModel.GlazeUnlocked);
 
@@ -629,7 +628,7 @@ public class UICookingScreenView : UIMiniGameBaseView
         // worldPositionStays is false, so the local layout is kept. The world position is then
         // pinned to the anchor point.
         feedText.transform.SetParent(zalvolioFeedTextPosition, false);
-        feedText.SetText(value.ToString());
+        feedText.SetText(value);
         feedText.transform.position = zalvolioFeedTextPosition.position;
         // Each floating text destroys itself after 5 seconds.
         Destroy(feedText.gameObject, 5f);
